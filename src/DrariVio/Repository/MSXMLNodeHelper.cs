@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.Collections;
 using System.Runtime.InteropServices;
+using DrariVio.Omega.XML;
 
 namespace DrariVio.Repository
 {
