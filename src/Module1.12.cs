@@ -294,6 +294,7 @@ unsafe internal partial class Module1
         *(int*)node = unchecked((int)pNode);
         return node;
     }
+#if BUILD_DUPLICATES // a second copy: the one built is named in the README
     /// <summary>
     /// These cache category pointers in statics so later comparisons can use pointer identity.
     /// </summary>
@@ -309,6 +310,7 @@ unsafe internal partial class Module1
     {
         fse = acsx();
     }
+#endif
     unsafe internal static DrariVio.Librarian.SoundsBankMIDIProtocol* SoundsBankMidiProtocolConstruct(DrariVio.Librarian.SoundsBankMIDIProtocol* protocol)
     {
         *(int*)protocol = 0;
@@ -341,11 +343,13 @@ unsafe internal partial class Module1
     {
         return unchecked((std.cx*)((int)productVersion + 32));
     }
+#if BUILD_DUPLICATES // a second copy: the one built is named in the README
     unsafe internal static void RegisterExitHandler()
     {
         // This registers acue to run at process exit.
         _atexit_m((delegate* <void>)(&acue));
     }
+#endif
     unsafe internal static uint GetPrimaryCapacity(DrariVio.Librarian.CBank* bank)
     {
         // Capacity is (last bank − first bank + 1) × (value at +524, plus 1), and it is 0 whenever

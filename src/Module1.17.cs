@@ -127,6 +127,7 @@ internal partial class Module1
 		return EType;
 	}
 
+#if BUILD_DUPLICATES // a second copy: the one built is named in the README
 	/// <summary>
 	/// Reads the chunk's id, version and release from bytes 16, 17 and 18 of the chunk header and
 	/// classifies them with the byte overload below.
@@ -172,6 +173,7 @@ internal partial class Module1
 		}
 		return format;
 	}
+#endif
 
 	unsafe internal static void InitializeGlobalGom()
 	{

@@ -998,10 +998,12 @@ internal partial class Module1
 	/// The table starts at offset 260. The char is cast to an unsigned byte before indexing, so
 	/// negative chars use entries 128 to 255 instead of reading before the table.
 	/// </summary>
+#if BUILD_DUPLICATES // a second copy: the one built is named in the README
 	unsafe internal static sbyte TranslateChar(boost.re_detail.aoh* traits, sbyte c)
 	{
 		return *(sbyte*)((IntPtr)(void*)traits + (byte)c + 260);
 	}
+#endif
 
 	internal static boost.regex_constants._match_flags MatchFlagsAnd(boost.regex_constants._match_flags m1, boost.regex_constants._match_flags m2)
 	{

@@ -2,6 +2,13 @@ using System;
 using System.Runtime.InteropServices;
 using DrariVio.Z104A.V1_00;
 using DrariVio.Z104A.V1_00.XFoMan;
+using SPad = DrariVio.Z104A.V1_00.XFoMan.SPad;
+using SGenParams = DrariVio.Z104A.V1_00.XFoMan.SGenParams;
+using SInputSetUp = DrariVio.Z104A.V1_00.XFoMan.SInputSetUp;
+using SEnsemble = DrariVio.Z104A.V1_00.XFoMan.SEnsemble;
+using SArrgParams = DrariVio.Z104A.V1_00.XFoMan.SArrgParams;
+using CPStyle = DrariVio.Z104A.V1_00.XFoMan.CPStyle;
+using STrackParams = DrariVio.Z104A.V1_00.XFoMan.STrackParams;
 
 internal partial class Module1
 {

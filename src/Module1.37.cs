@@ -3,6 +3,13 @@ using DrariVio.Z110A.V1_00.XFoMan;
 using SPStyleData = DrariVio.Z110A.V1_00.XFoMan.CPStyle.SPStyleData;
 using SPRealTData = DrariVio.Z110A.V1_00.XFoMan.CPRealT.SPRealTData;
 using TPRealTDataStructureDescriptor = DrariVio.Z110A.V1_00.XFoMan.CPRealT.SPRealTData.TPRealTDataStructureDescriptor;
+using SArrgParams = DrariVio.Z110A.V1_00.XFoMan.SArrgParams;
+using SEnsemble = DrariVio.Z110A.V1_00.XFoMan.SEnsemble;
+using SGenParams = DrariVio.Z110A.V1_00.XFoMan.SGenParams;
+using SInputSetUp = DrariVio.Z110A.V1_00.XFoMan.SInputSetUp;
+using SPad = DrariVio.Z110A.V1_00.XFoMan.SPad;
+using STrackParams = DrariVio.Z110A.V1_00.XFoMan.STrackParams;
+using SUserDB = DrariVio.Z110A.V1_00.XFoMan.SUserDB;
 
 internal partial class Module1
 {

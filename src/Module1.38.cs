@@ -1,5 +1,6 @@
 using System.Runtime.InteropServices;
 using DrariVio.Z110A.V1_00;
+using XFoMan = DrariVio.Z110A.V1_00.XFoMan;
 
 internal partial class Module1
 {

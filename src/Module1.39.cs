@@ -4,6 +4,9 @@ using DrariVio.Z110A.V1_00.XFoMan;
 using DrariVio.Z110A.V1_00;
 
 using COldPerformancesChunkReader = DrariVio.Z110A.V1_00.COldPerformancesChunkReader;
+using XFoMan = DrariVio.Z110A.V1_00.XFoMan;
+using CPStyle = DrariVio.Z110A.V1_00.XFoMan.CPStyle;
+using STrackParams = DrariVio.Z110A.V1_00.XFoMan.STrackParams;
 
 internal partial class Module1
 {

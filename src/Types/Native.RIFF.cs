@@ -1,0 +1,33 @@
+// Native types of the first commit that no file declared: opaque structs sized from the
+// offsets the code reads, named fields only where the code reads them by name.
+using System.Runtime.InteropServices;
+
+namespace RIFF
+{
+	[StructLayout(LayoutKind.Sequential, Size = 36)]
+	public partial struct Chunk
+	{
+	}
+	[StructLayout(LayoutKind.Sequential, Size = 100)]
+	public partial struct File
+	{
+	}
+	[StructLayout(LayoutKind.Sequential, Size = 44)]
+	public partial struct List
+	{
+	}
+	public enum endian_t
+	{
+		endian_big,
+	}
+	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	public partial struct stream_mode_t
+	{
+	}
+	public enum stream_whence_t
+	{
+		stream_whence_seek_cur,
+		stream_whence_seek_end,
+		stream_whence_seek_end_inverse,
+	}
+}
