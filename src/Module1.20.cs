@@ -206,7 +206,7 @@ DrariVio.Librarian.ProgramsStore* store)
   *((byte*)store + 169) = 1;
   uint map = *(uint*)((byte*)store + 172);
   if (map != 0u) {
-    adss(map);
+    adss((DrariVio.Librarian.VariationsMap*)map);
   }
 }
 
@@ -1226,7 +1226,7 @@ DrariVio.Librarian.DrumKitsStore* store)
   *((byte*)store + 169) = 1;
   uint map = *(uint*)((byte*)store + 172);
   if (map != 0u) {
-    adxc(map);
+    adxc((DrariVio.Librarian.DrumKitsMap*)map);
   }
 }
 

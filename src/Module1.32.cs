@@ -586,7 +586,7 @@ internal partial class Module1
         if (handle != 0u)
         {
             // Without a handle the result stays NotFound.
-            result = GetResIndexes(handle, ruiX, ruiY, ruiZ);
+            result = GetResIndexes((void*)handle, ruiX, ruiY, ruiZ);
         }
         return result;
     }

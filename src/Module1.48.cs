@@ -15,7 +15,7 @@ internal partial class Module1
 			int v = pfp->val;
 			// The sum is multiplied by 65536 to move it into the upper 16 bits of the 32-bit word.
 			// So the sum must stay below 32768, or the result wraps negative.
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_OTA_AMT, (v * v * 2504 / 10000 + 12) * 65536);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_OTA_AMT, (v * v * 2504 / 10000 + 12) * 65536);
 		}
 		return auiy(msg, pfp);
 	}
@@ -43,8 +43,8 @@ internal partial class Module1
 		{
 			// Size is the value times 122880, and the size-decay amount is always reset to zero
 			// right after it. Values above about 17476 overflow int.
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_MDL_SIZE, pfp->val * 122880);
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_MDL_SIZE_DECAY, 0);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_MDL_SIZE, pfp->val * 122880);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_MDL_SIZE_DECAY, 0);
 			result = 0;
 		}
 		return result;
@@ -66,10 +66,10 @@ internal partial class Module1
 		else
 		{
 			eFxLFOType lfoType = (eFxLFOType)pfp->val;
-			xutl_cmnlfopatch_SHIFT2(pfp->block, pfp->pid, lfoType, 17);
-			xutl_cmnlfopatch_SPEEDPHASE(pfp->block, pfp->pid, lfoType, 105, 6, 30);
-			xutl_cmnlfopatch_SOURCE(pfp->block, pfp->pid, lfoType, 13);
-			xutl_cmnlfopatch_DBUS_SRC(pfp->block, pfp->pid, lfoType, 10);
+			xutl_cmnlfopatch_SHIFT2(pfp->fxmem, pfp->block, lfoType, 17);
+			xutl_cmnlfopatch_SPEEDPHASE(pfp->fxmem, pfp->block, lfoType, 105, 6, 30);
+			xutl_cmnlfopatch_SOURCE(pfp->fxmem, pfp->block, lfoType, 13);
+			xutl_cmnlfopatch_DBUS_SRC(pfp->fxmem, pfp->block, lfoType, 10);
 			eLFOFreqMod lo_FREQMOD;
 			// The freq-mod source is read only for the insert LFO type. Every other type falls
 			// back to the enum default, which is zero.
@@ -86,7 +86,7 @@ internal partial class Module1
 			int lo_RANGE = gp_getparamvalue((int)pfp->pid, 6, 0, 0) << 1;
 			// The freq-mod value is multiplied by 26 to form the EDynaModSrc. This matches the
 			// same *26 scaling in avpo.
-			xutl_frq_fd(pfp->block, pfp->pid, lo_TONE, (EDynaModSrc)(checked((int)lo_FREQMOD) * 26), lo_RANGE, 6, 17);
+			xutl_frq_fd(pfp->fxmem, pfp->block, lo_TONE, (EDynaModSrc)(checked((int)lo_FREQMOD) * 26), lo_RANGE, 6, 17);
 			result = 0;
 		}
 		return result;
@@ -95,7 +95,7 @@ internal partial class Module1
 	internal unsafe static int
 	avpl(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		int hi_OFFSETID = 30;
+		const int hi_OFFSETID = 30;
 		return xutl_cmnlfo_ofspf(msg, pfp, hi_OFFSETID);
 	}
 
@@ -143,7 +143,7 @@ internal partial class Module1
 			}
 			if (gp_getparamvalue((int)pid, 12, 0, 0) == 0)
 			{
-				xutl_dmod_out(fxmem, block, pid, modsrc, val, 13, 14, 15, 10, 11, eDMOD_INDEX.DMOD1);
+				xutl_dmod_out(fxmem, block, pid, modsrc, val, 13, 14, 15, 10, 11, (short)eDMOD_INDEX.DMOD1);
 			}
 		}
 	}
@@ -183,25 +183,25 @@ internal partial class Module1
 			{
 				if (mode != 1U)
 				{
-					aumd(pfp->block, pfp->pid, EDynaModAddr.D_MB_OUT, int.MaxValue);
-					aumd(pfp->block, pfp->pid, EDynaModAddr.D_MB_OUT_L, 0);
-					aumd(pfp->block, pfp->pid, EDynaModAddr.D_MB_OUT_R, int.MaxValue);
-					aumd(pfp->block, pfp->pid, EDynaModAddr.D_RIGHT_DLYOUT, 0);
+					aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_MB_OUT, int.MaxValue);
+					aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_MB_OUT_L, 0);
+					aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_MB_OUT_R, int.MaxValue);
+					aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_RIGHT_DLYOUT, 0);
 				}
 				else
 				{
-					aumd(pfp->block, pfp->pid, EDynaModAddr.D_MB_OUT, 0);
-					aumd(pfp->block, pfp->pid, EDynaModAddr.D_MB_OUT_L, int.MaxValue);
-					aumd(pfp->block, pfp->pid, EDynaModAddr.D_MB_OUT_R, int.MaxValue);
-					aumd(pfp->block, pfp->pid, EDynaModAddr.D_RIGHT_DLYOUT, 0);
+					aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_MB_OUT, 0);
+					aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_MB_OUT_L, int.MaxValue);
+					aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_MB_OUT_R, int.MaxValue);
+					aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_RIGHT_DLYOUT, 0);
 				}
 			}
 			else
 			{
 				// In mode 0 only the R output and right delay output are written. The MB_OUT and
 				// MB_OUT_L values set by the other modes stay as they were.
-				aumd(pfp->block, pfp->pid, EDynaModAddr.D_MB_OUT_R, 0);
-				aumd(pfp->block, pfp->pid, EDynaModAddr.D_RIGHT_DLYOUT, int.MaxValue);
+				aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_MB_OUT_R, 0);
+				aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_RIGHT_DLYOUT, int.MaxValue);
 			}
 		}
 		return auiy(msg, pfp);
@@ -226,8 +226,8 @@ internal partial class Module1
 			{
 				lo_RIGHT_DLY = -lo_SIZE;
 			}
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_DLY_WET, lo_SIZE);
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_RIGHT_DLYADD, lo_RIGHT_DLY);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_DLY_WET, lo_SIZE);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_RIGHT_DLYADD, lo_RIGHT_DLY);
 		}
 		return auiy(msg, pfp);
 	}
@@ -255,8 +255,8 @@ internal partial class Module1
 			{
 				lo_RIGHT_LVL = -lo_SIZE;
 			}
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_MB_WET, lo_SIZE);
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_MB_WET_R, lo_RIGHT_LVL);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_MB_WET, lo_SIZE);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_MB_WET_R, lo_RIGHT_LVL);
 		}
 		return auiy(msg, pfp);
 	}
@@ -276,7 +276,7 @@ internal partial class Module1
 			// Parameter 19 is offset by 5 to form the note index. Parameter 20 plays the same role
 			// in avpw.
 			int lo_NOTE = checked(gp_getparamvalue((int)pfp->pid, 19, 0, 0) + 5);
-			xutl_note2tap(pfp->block, pfp->pid, lo_FRMNT, lo_NOTE, 3, 5);
+			xutl_note2tap(pfp->fxmem, pfp->block, lo_FRMNT, lo_NOTE, 3, 5);
 		}
 		return auiy(msg, pfp);
 	}
@@ -288,7 +288,7 @@ internal partial class Module1
 		{
 			int lo_FRMNT = pfp->val;
 			int lo_NOTE = checked(gp_getparamvalue((int)pfp->pid, 20, 0, 0) + 5);
-			xutl_note2tap(pfp->block, pfp->pid, lo_FRMNT, lo_NOTE, 4, 6);
+			xutl_note2tap(pfp->fxmem, pfp->block, lo_FRMNT, lo_NOTE, 4, 6);
 		}
 		return auiy(msg, pfp);
 	}
@@ -313,7 +313,7 @@ internal partial class Module1
 		{
 			int lo_NOTE = checked(pfp->val + 5);
 			int lo_TONE = gp_getparamvalue((int)pfp->pid, 6, 0, 0);
-			xutl_note2tap(pfp->block, pfp->pid, lo_TONE, lo_NOTE, 3, 5);
+			xutl_note2tap(pfp->fxmem, pfp->block, lo_TONE, lo_NOTE, 3, 5);
 			result = 0;
 		}
 		return result;
@@ -339,7 +339,7 @@ internal partial class Module1
 		{
 			int lo_NOTE = checked(pfp->val + 5);
 			int lo_TONE = gp_getparamvalue((int)pfp->pid, 7, 0, 0);
-			xutl_note2tap(pfp->block, pfp->pid, lo_TONE, lo_NOTE, 4, 6);
+			xutl_note2tap(pfp->fxmem, pfp->block, lo_TONE, lo_NOTE, 4, 6);
 			result = 0;
 		}
 		return result;
@@ -389,7 +389,7 @@ internal partial class Module1
 			// The value range -6..6 becomes 0..12 and is then scaled to 0..int.MaxValue. For
 			// example, 0 gives half scale.
 			int lo_FRMNT = checked(pfp->val + 6);
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_RB_RESO, (int)(lo_FRMNT * 2147483647.0 / 12.0));
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_RB_RESO, (int)(lo_FRMNT * 2147483647.0 / 12.0));
 		}
 		return auiy(msg, pfp);
 	}
@@ -407,7 +407,7 @@ internal partial class Module1
 		{
 			// This mirrors avqh: 6 - val, so the right channel moves opposite to the left.
 			int lo_FRMNT = checked(6 - pfp->val);
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_RB_RESO_R, (int)(lo_FRMNT * 2147483647.0 / 12.0));
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_RB_RESO_R, (int)(lo_FRMNT * 2147483647.0 / 12.0));
 			result = 0;
 		}
 		return result;
@@ -429,9 +429,9 @@ internal partial class Module1
 		if (msg == EParamFuncMessage.EPF_EXECUTE)
 		{
 			eFxLFOType lfoType = (eFxLFOType)pfp->val;
-			xutl_cmnlfopatch_SHIFT(pfp->block, pfp->pid, lfoType, 12);
-			xutl_cmnlfopatch_SPEEDPHASE(pfp->block, pfp->pid, lfoType, 8, 7, 32);
-			xutl_cmnlfopatch_SOURCE(pfp->block, pfp->pid, lfoType, 10);
+			xutl_cmnlfopatch_SHIFT(pfp->fxmem, pfp->block, lfoType, 12);
+			xutl_cmnlfopatch_SPEEDPHASE(pfp->fxmem, pfp->block, lfoType, 8, 7, 32);
+			xutl_cmnlfopatch_SOURCE(pfp->fxmem, pfp->block, lfoType, 10);
 			result = 0;
 		}
 		else
@@ -444,7 +444,7 @@ internal partial class Module1
 	internal unsafe static int
 	avql(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		int hi_OFFSETID = 32;
+		const int hi_OFFSETID = 32;
 		return xutl_cmnlfo_ofspf(msg, pfp, hi_OFFSETID);
 	}
 
@@ -486,9 +486,9 @@ internal partial class Module1
 	internal unsafe static void
 	avqs(CEffectMemory* fxmem, short block, short pid, int on)
 	{
-		int parOnOff = 16;
-		int txt_LEV_WET = 23;
-		int txt_LEV_DRY = 24;
+		const int parOnOff = 16;
+		const int txt_LEV_WET = 23;
+		const int txt_LEV_DRY = 24;
 		xutl_onoff(fxmem, block, pid, parOnOff, txt_LEV_WET, txt_LEV_DRY, on);
 	}
 
@@ -509,7 +509,7 @@ internal partial class Module1
 			{
 				lo_TAP_DYN = 0;
 			}
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_TAP, lo_TAP_DYN);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_TAP, lo_TAP_DYN);
 		}
 		return auiy(msg, pfp);
 	}
@@ -556,7 +556,7 @@ internal partial class Module1
 		if (msg == EParamFuncMessage.EPF_EXECUTE)
 		{
 			int lo_DEPTH = pfp->val;
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_BS_LEV, xutl_val2dpth1(lo_DEPTH) * 65);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_BS_LEV, xutl_val2dpth1(lo_DEPTH) * 65);
 		}
 		return auiy(msg, pfp);
 	}
@@ -570,8 +570,8 @@ internal partial class Module1
 	internal unsafe static int
 	avrd(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		int iD_USER_DATA = 5;
-		int iD_USER_DATA2 = 6;
+		const int iD_USER_DATA = 5;
+		const int iD_USER_DATA2 = 6;
 		return xutl_wetdry_ln2(msg, pfp, iD_USER_DATA, iD_USER_DATA2);
 	}
 
@@ -585,8 +585,8 @@ internal partial class Module1
 			// Parameter 0 holds the LFO mode, which is read before the type-specific patches are
 			// applied.
 			eLFOMode lfoMode = (eLFOMode)gp_getparamvalue((int)pfp->pid, 0, 0, 0);
-			CEffectMemory* block = pfp->block;
-			int pId = (int)pfp->pid;
+			CEffectMemory* block = pfp->fxmem;
+			int pId = (int)pfp->block;
 			eFxLFOType lfoType = (eFxLFOType)pfp->val;
 			xutl_cmnlfopatch_SHIFT(block, (short)pId, lfoType, 27);
 			xutl_cmnlfopatch_SPEEDPHASE(block, (short)pId, lfoType, 24, 0, 23);
@@ -619,7 +619,7 @@ internal partial class Module1
 	internal unsafe static int
 	avrf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		int txt_OFFSET_ID = 23;
+		const int txt_OFFSET_ID = 23;
 		return xutl_cmnlfo_ofspf(msg, pfp, txt_OFFSET_ID);
 	}
 
@@ -636,9 +636,9 @@ internal partial class Module1
 	internal unsafe static void
 	avri(CEffectMemory* fxmem, short block, short pid, int on)
 	{
-		int iD_USER_DATA = 5;
-		int iD_USER_DATA2 = 6;
-		int pTXT_BYPASS = 16;
+		const int iD_USER_DATA = 5;
+		const int iD_USER_DATA2 = 6;
+		const int pTXT_BYPASS = 16;
 		xutl_onoff_ln2(fxmem, block, pid, pTXT_BYPASS, iD_USER_DATA, iD_USER_DATA2, on);
 	}
 
@@ -651,8 +651,8 @@ internal partial class Module1
 			// Feedback and threshold both drop as density rises, with threshold falling 8 times
 			// faster. For example, density 50 gives 32751 and 32639, each shifted into the upper
 			// 16 bits.
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_DLY_FB, (int)((long)checked(32767 - lo_DENSE * 16 / 50) * 65536L));
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_THR_LVL, (int)((long)checked(32767 - lo_DENSE * 128 / 50) * 65536L));
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_DLY_FB, (int)((long)checked(32767 - lo_DENSE * 16 / 50) * 65536L));
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_THR_LVL, (int)((long)checked(32767 - lo_DENSE * 128 / 50) * 65536L));
 		}
 		return auiy(msg, pfp);
 	}
@@ -660,8 +660,8 @@ internal partial class Module1
 	internal unsafe static int
 	avrl(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		int txt_WAVE_TYPE = 12;
-		int lo_THR_WIDTH = 13;
+		const int txt_WAVE_TYPE = 12;
+		const int lo_THR_WIDTH = 13;
 		return xutl_wavepf(msg, pfp, lo_THR_WIDTH, txt_WAVE_TYPE);
 	}
 
@@ -672,7 +672,7 @@ internal partial class Module1
 		{
 			// Each step of the value lowers the amount by 21045339 from full scale. About 102
 			// steps reach zero, and anything past that goes negative.
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_F_AMT, int.MaxValue - pfp->val * 21045339);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_F_AMT, int.MaxValue - pfp->val * 21045339);
 		}
 		return auiy(msg, pfp);
 	}
@@ -686,9 +686,9 @@ internal partial class Module1
 			// Value 0 enables the L output and value 2 enables the main output. Any other value
 			// leaves both at zero.
 			int lo_BS_OUT_L = checked((lo_TAP != 0) ? 0 : 2147483647);
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_CH_BSOUT_L, lo_BS_OUT_L);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_CH_BSOUT_L, lo_BS_OUT_L);
 			int lo_BS_OUT = checked((lo_TAP != 2) ? 0 : 2147483647);
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_CH_BSOUT, lo_BS_OUT);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_CH_BSOUT, lo_BS_OUT);
 		}
 		return auiy(msg, pfp);
 	}
@@ -719,7 +719,7 @@ internal partial class Module1
 			{
 				lo_BS_LEV = checked(32719 - lo_REP * 3);
 			}
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_CH_BS_LEV, lo_BS_LEV * 65536);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_CH_BS_LEV, lo_BS_LEV * 65536);
 		}
 		return auiy(msg, pfp);
 	}
@@ -784,16 +784,16 @@ internal partial class Module1
 				int lo_SIZE = lo_TAP_DYN;
 				aumd(fxmem, block, EDynaModAddr.D_TAP_FB, lo_SIZE);
 			}
-			xutl_dmod_out(fxmem, block, pid, modsrc, val, 7, 8, 9, 19, 20, eDMOD_INDEX.DMOD_ZERO);
+			xutl_dmod_out(fxmem, block, pid, modsrc, val, 7, 8, 9, 19, 20, (short)eDMOD_INDEX.DMOD_ZERO);
 		}
 	}
 
 	internal unsafe static void
 	avrt(CEffectMemory* fxmem, short block, short pid, int on)
 	{
-		int parOnOff = 7;
-		int txt_LEV_WET = 19;
-		int txt_LEV_DRY = 20;
+		const int parOnOff = 7;
+		const int txt_LEV_WET = 19;
+		const int txt_LEV_DRY = 20;
 		xutl_onoff(fxmem, block, pid, parOnOff, txt_LEV_WET, txt_LEV_DRY, on);
 	}
 
@@ -813,10 +813,10 @@ internal partial class Module1
 		if (msg == EParamFuncMessage.EPF_EXECUTE)
 		{
 			eFxLFOType lfoType = (eFxLFOType)pfp->val;
-			xutl_cmnlfopatch_SHIFT3(pfp->block, pfp->pid, lfoType, 25);
-			xutl_cmnlfopatch_SPEEDPHASE(pfp->block, pfp->pid, lfoType, 21, 4, 21);
-			xutl_cmnlfopatch_SOURCE3(pfp->block, pfp->pid, lfoType, 24);
-			xutl_cmnlfopatch_SOURCE4(pfp->block, pfp->pid, lfoType, 20);
+			xutl_cmnlfopatch_SHIFT3(pfp->fxmem, pfp->block, lfoType, 25);
+			xutl_cmnlfopatch_SPEEDPHASE(pfp->fxmem, pfp->block, lfoType, 21, 4, 21);
+			xutl_cmnlfopatch_SOURCE3(pfp->fxmem, pfp->block, lfoType, 24);
+			xutl_cmnlfopatch_SOURCE4(pfp->fxmem, pfp->block, lfoType, 20);
 			result = 0;
 		}
 		else
@@ -829,7 +829,7 @@ internal partial class Module1
 	internal unsafe static int
 	avrw(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		int hi_OFFSETID = 21;
+		const int hi_OFFSETID = 21;
 		return xutl_cmnlfo_ofspf(msg, pfp, hi_OFFSETID);
 	}
 
@@ -856,8 +856,8 @@ internal partial class Module1
 			if (gp_getparamvalue((int)pfp->pid, 8, 0, 0) == 0)
 			{
 				int lo_COEF = xutl_frq2coe(xutl_val2frq(pfp->val));
-				aumd(pfp->block, pfp->pid, EDynaModAddr.D_DCF_F, lo_COEF);
-				aumd(pfp->block, pfp->pid, EDynaModAddr.D_DCF_Q, avru(pfp->block, pfp->pid, gp_getparamvalue((int)pfp->pid, 13, 0, 0)));
+				aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_DCF_F, lo_COEF);
+				aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_DCF_Q, avru(pfp->fxmem, pfp->block, gp_getparamvalue((int)pfp->pid, 13, 0, 0)));
 			}
 			result = auiy(msg, pfp);
 		}
@@ -911,7 +911,7 @@ internal partial class Module1
 		}
 		else
 		{
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_DCF_Q, avru(pfp->block, pfp->pid, pfp->val));
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_DCF_Q, avru(pfp->fxmem, pfp->block, pfp->val));
 			// auiy always receives EPF_EXECUTE here, which on this branch is the same as msg.
 			result = auiy(EParamFuncMessage.EPF_EXECUTE, pfp);
 		}
@@ -942,9 +942,9 @@ internal partial class Module1
 	internal unsafe static void
 	avsi(CEffectMemory* fxmem, short block, short pid, int on)
 	{
-		int parOnOff = 0;
-		int txt_LEV_WET = 1;
-		int txt_LEV_DRY = 2;
+		const int parOnOff = 0;
+		const int txt_LEV_WET = 1;
+		const int txt_LEV_DRY = 2;
 		xutl_onoff(fxmem, block, pid, parOnOff, txt_LEV_WET, txt_LEV_DRY, on);
 	}
 
@@ -1006,7 +1006,7 @@ internal partial class Module1
 	internal unsafe static int
 	avsv(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		int iD_USER_DATA = 9;
+		const int iD_USER_DATA = 9;
 		return xutl_wetdry_ln1(msg, pfp, iD_USER_DATA);
 	}
 
@@ -1018,11 +1018,11 @@ internal partial class Module1
 		if (msg == EParamFuncMessage.EPF_EXECUTE)
 		{
 			eFxLFOType lfoType = (eFxLFOType)pfp->val;
-			xutl_cmnlfopatch_SHIFT(pfp->block, pfp->pid, lfoType, 7);
-			xutl_cmnlfopatch_SHIFT3(pfp->block, pfp->pid, lfoType, 113);
-			xutl_cmnlfopatch_SPEEDPHASE(pfp->block, pfp->pid, lfoType, 2, 7, 21);
-			xutl_cmnlfopatch_SPEEDSPEED(pfp->block, pfp->pid, lfoType, 114, 7, 20);
-			xutl_cmnlfopatch_SOURCE(pfp->block, pfp->pid, lfoType, 4);
+			xutl_cmnlfopatch_SHIFT(pfp->fxmem, pfp->block, lfoType, 7);
+			xutl_cmnlfopatch_SHIFT3(pfp->fxmem, pfp->block, lfoType, 113);
+			xutl_cmnlfopatch_SPEEDPHASE(pfp->fxmem, pfp->block, lfoType, 2, 7, 21);
+			xutl_cmnlfopatch_SPEEDSPEED(pfp->fxmem, pfp->block, lfoType, 114, 7, 20);
+			xutl_cmnlfopatch_SOURCE(pfp->fxmem, pfp->block, lfoType, 4);
 			result = 0;
 		}
 		else
@@ -1035,7 +1035,7 @@ internal partial class Module1
 	internal unsafe static int
 	avsx(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		int hi_OFFSETID = 21;
+		const int hi_OFFSETID = 21;
 		return xutl_cmnlfo_ofspf(msg, pfp, hi_OFFSETID);
 	}
 
@@ -1050,8 +1050,8 @@ internal partial class Module1
 	internal unsafe static void
 	avta(CEffectMemory* fxmem, short block, short pid, int on)
 	{
-		int pTXT_BYPASS = 14;
-		int iD_USER_DATA = 9;
+		const int pTXT_BYPASS = 14;
+		const int iD_USER_DATA = 9;
 		xutl_onoff_ln1(fxmem, block, pid, pTXT_BYPASS, iD_USER_DATA, on);
 	}
 
@@ -1077,11 +1077,11 @@ internal partial class Module1
 			// 1 or 2. Each name pairs with a different destination, so follow the destination
 			// rather than the variable name.
 			int lo_ODIV4 = checked((lo_RATE != 0) ? 0 : 2147483647);
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_FIRE_RATE, lo_ODIV4);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_FIRE_RATE, lo_ODIV4);
 			int lo_ODIV3 = checked((lo_RATE != 1) ? 0 : 2147483647);
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_CLOCK_DIV4_RATE, lo_ODIV3);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_CLOCK_DIV4_RATE, lo_ODIV3);
 			int lo_ODIV2 = checked((lo_RATE != 2) ? 0 : 2147483647);
-			aumd(pfp->block, pfp->pid, EDynaModAddr.D_CLOCK_DIV3_RATE, lo_ODIV2);
+			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_CLOCK_DIV3_RATE, lo_ODIV2);
 		}
 		return auiy(msg, pfp);
 	}

@@ -463,7 +463,7 @@ internal partial class Module1
 			case EParamFuncMessage.APF_Set_SubValue:
 				int val1;
 				// Values are in thousandths of Hz, so 200000 is 200 Hz.
-				int val = Module1.zu_fsto1000i(*((int*) pfp + 3));
+				int val = zu_fsto1000i(*((int*) pfp + 3));
 				if (200000 <= val)
 				{
 					if (val <= 1000000)
@@ -524,7 +524,7 @@ internal partial class Module1
 				break;
 			case EParamFuncMessage.APF_Set_SubValue:
 				// Index 0 means Q 0.5 in steps of 0.1, e.g. a value of 1.5 (1500) gives 10.
-				result = (Module1.zu_fsto1000i(*((int*) pfp + 3)) - 500) / 100;
+				result = (zu_fsto1000i(*((int*) pfp + 3)) - 500) / 100;
 				break;
 			default:
 				result = Module1.auiy(msg, pfp);
@@ -550,7 +550,7 @@ internal partial class Module1
 				break;
 			case EParamFuncMessage.APF_Set_SubValue:
 				// Gain steps are 0.5 dB, e.g. 6 dB (6000) gives 12.
-				result = Module1.zu_fsto1000i(*((int*) pfp + 3)) / 500;
+				result = zu_fsto1000i(*((int*) pfp + 3)) / 500;
 				break;
 			default:
 				result = Module1.auiy(msg, pfp);
@@ -796,7 +796,7 @@ internal partial class Module1
 				BiQuaCoefAmplifier_7 = Module1.auiy(EParamFuncMessage.APF_Set_DynaMod, pfp);
 				break;
 			case EParamFuncMessage.APF_Set_SubValue:
-				val = Module1.zu_fsto1000i(*((int*) pfp + 3));
+				val = zu_fsto1000i(*((int*) pfp + 3));
 				if (0 <= val)
 				{
 					if (val <= 100000)
@@ -1039,7 +1039,7 @@ internal partial class Module1
 				}
 				break;
 			case EParamFuncMessage.APF_Set_SubValue:
-				int val = Module1.zu_fsto1000i(*((int*) pfp + 3));
+				int val = zu_fsto1000i(*((int*) pfp + 3));
 				int val1;
 				if (20000 <= val)
 				{
@@ -1108,7 +1108,7 @@ internal partial class Module1
 				break;
 			case EParamFuncMessage.APF_Set_SubValue:
 				// 0.5 dB steps, as in PeqGainParam.
-				r = Module1.zu_fsto1000i(*((int*) pfp + 3)) / 500;
+				r = zu_fsto1000i(*((int*) pfp + 3)) / 500;
 				break;
 			default:
 				r = Module1.auiy(msg, pfp);

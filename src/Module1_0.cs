@@ -119,7 +119,7 @@ internal unsafe partial class Module1 {
     if (browser == 0u) {
       return null;
     }
-    return aegv(browser);
+    return aegv((DrariVio.Librarian.SoundsBrowser*)browser);
   }
 
   internal static unsafe CPCMExtSample*  zrt(DrariVio.Librarian.CSuperSET* self, uint Idx) {

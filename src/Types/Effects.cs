@@ -1,9 +1,17 @@
 // The effect parameter framework types: the message a parameter handler takes, its parameter block and the effect memory.
 using System.Runtime.InteropServices;
 
-[StructLayout(LayoutKind.Sequential, Size = 1640)]
-public partial struct CEffectMemory
+/// <summary>
+/// The program's own effect memory (1640 bytes, see FxProcConstruct): byte 0 is set while a
+/// batch is open, byte 1 while it is an all-dump batch, the shorts at 2, 4 and 6 are the block
+/// and the dirty range [first, last] of the batch, and from byte 1000 on are the DSP words that
+/// the handlers write, one int per address, to be read back with EffectMemoryGetCoef.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 1640)]
+public unsafe partial struct CEffectMemory
 {
+	// The memory read as words.
+	[FieldOffset(0)] public fixed int param[410];
 }
 public enum EDynaModSrc
 {
@@ -19,55 +27,106 @@ public enum EDynaModSrc
 	edmsMSGCLOCK,
 	kDMOD_TEMPO,
 }
+/// <summary>
+/// The message a parameter handler takes. The handlers use many names for a few messages:
+/// 20 is the write (the value at +8 is turned into DSP words at the block and address), 31 is
+/// the text message (the display text at +12 is turned back into a value), and 21 asks for the
+/// value to show, which handlers may clamp.
+/// </summary>
 public enum EParamFuncMessage
 {
-	ACT_WRITE,
-	APF_Set_DynaMod,
-	APF_Set_SubValue,
-	EFpf_call,
-	EFpf_disp,
-	EPF_DISP,
-	EPF_EXECUTE,
-	EPF_FIX,
-	EPF_READ,
-	EP_ENG_MAINTE_1,
-	EP_UPF_SET_FRQ,
-	FloatToValue,
-	FsToValue,
-	GPM_ENTRY,
-	GPM_GETSTRING,
-	GetFsValue,
-	MSG_CV2UDISP,
-	MSG_VALCHG,
-	PARAMFUNC_DATAWRITE,
-	PFMSG_DISP,
-	PFMSG_GETSTRING,
-	PFMSG_PARAMSTORE,
-	PFMSG_SETPARAMVALUE,
-	PFM_DISPLAY_TO_VALUE,
-	PFM_DSP2STR,
-	PFM_IN,
-	PFM_SET_VALUE,
-	Prepare,
-	STORE_VALUE,
-	SetValue,
-	UPCMD_GETTITLE,
-	UPCMD_GET_ENVSTS,
-	Update,
-	ValueToText,
-	eMsg_EP_CYCLIC_VALIDITY,
-	eMsg_EP_WRITE,
-	epfmDetailValue,
-	epfmValue2String,
-	iFP_VTFP,
-	iFP_WRITE,
-	paramValueIn,
-	paramValueOut,
-	pfmsgCONV,
-	pfmsgINITIALIZE,
-	pfmsgSTORE,
+	// The write message.
+	ACT_WRITE = 20,
+	APF_Set_DynaMod = 20,
+	EFpf_call = 20,
+	EPF_EXECUTE = 20,
+	EPF_READ = 20,
+	EP_ENG_MAINTE_1 = 20,
+	GPM_ENTRY = 20,
+	MSG_VALCHG = 20,
+	PARAMFUNC_DATAWRITE = 20,
+	PFMSG_PARAMSTORE = 20,
+	PFMSG_SETPARAMVALUE = 20,
+	PFM_IN = 20,
+	PFM_SET_VALUE = 20,
+	Prepare = 20,
+	SetValue = 20,
+	UPCMD_GET_ENVSTS = 20,
+	Update = 20,
+	eMsg_EP_WRITE = 20,
+	epfmValue2String = 20,
+	iFP_WRITE = 20,
+	paramValueIn = 20,
+	pfmsgSTORE = 20,
+	// The text message.
+	APF_Set_SubValue = 31,
+	EFpf_disp = 31,
+	EPF_DISP = 31,
+	EPF_FIX = 31,
+	EP_UPF_SET_FRQ = 31,
+	FloatToValue = 31,
+	FsToValue = 31,
+	GPM_GETSTRING = 31,
+	GetFsValue = 31,
+	MSG_CV2UDISP = 31,
+	PFMSG_DISP = 31,
+	PFMSG_GETSTRING = 31,
+	PFM_DISPLAY_TO_VALUE = 31,
+	PFM_DSP2STR = 31,
+	STORE_VALUE = 31,
+	UPCMD_GETTITLE = 31,
+	ValueToText = 31,
+	eMsg_EP_CYCLIC_VALIDITY = 31,
+	epfmDetailValue = 31,
+	iFP_VTFP = 31,
+	paramValueOut = 31,
+	pfmsgINITIALIZE = 31,
+	// The value to show.
+	pfmsgCONV = 21,
 }
-[StructLayout(LayoutKind.Sequential, Size = 28)]
-public partial struct UPFParam
+/// <summary>
+/// The block a parameter handler gets. The handlers read it under many names; each name sits at
+/// the offset that the raw-offset code reads for the same thing: +0 the effect part (pid), +2 the
+/// parameter within it, +8 the value, +12 the DSP block (on the text message: the text), +16 the
+/// effect memory, +24 the effect's on switch, +28 the flag that holds back the DSP write.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 32)]
+public unsafe partial struct UPFParam
 {
+	[FieldOffset(0)] public short pid;
+	[FieldOffset(0)] public short sPid;
+	[FieldOffset(0)] public short fxNo;
+	[FieldOffset(0)] public short fxid;
+	[FieldOffset(0)] public short r;
+	[FieldOffset(0)] public int pvalue;
+	[FieldOffset(4)] public int displaytype;
+	[FieldOffset(8)] public int val;
+	[FieldOffset(8)] public int value;
+	[FieldOffset(8)] public int Value;
+	[FieldOffset(8)] public int v;
+	[FieldOffset(8)] public int mtvalue;
+	[FieldOffset(8)] public int lActParam;
+	[FieldOffset(8)] public int param;
+	[FieldOffset(12)] public short block;
+	[FieldOffset(12)] public short sid;
+	[FieldOffset(12)] public short sAdrsT;
+	[FieldOffset(12)] public short vc;
+	[FieldOffset(12)] public sbyte* paramvalue;
+	[FieldOffset(12)] public sbyte* ctl;
+	[FieldOffset(12)] public sbyte* src;
+	[FieldOffset(12)] public sbyte* lAcsParam;
+	[FieldOffset(12)] public sbyte* vtfval;
+	[FieldOffset(12)] public sbyte* s;
+	[FieldOffset(12)] public sbyte* dispValue;
+	[FieldOffset(16)] public CEffectMemory* fxmem;
+	[FieldOffset(16)] public CEffectMemory* pFx;
+	[FieldOffset(16)] public int efmem;
+	[FieldOffset(16)] public int lAdrs;
+	[FieldOffset(16)] public int vr;
+	[FieldOffset(16)] public int gs;
+	[FieldOffset(28)] public int reset;
+	[FieldOffset(28)] public int enable;
+	[FieldOffset(28)] public int disprecall;
+	[FieldOffset(28)] public int runMode;
+	[FieldOffset(28)] public int dynamod;
 }

@@ -15,7 +15,7 @@ namespace DrariVio.Librarian
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	public partial struct CDLSExporter
 	{
-		[StructLayout(LayoutKind.Sequential, Size = 1)]
+		[StructLayout(LayoutKind.Sequential, Size = 12)]
 		public partial struct Sample2Sample
 		{
 		}
@@ -32,7 +32,7 @@ namespace DrariVio.Librarian
 		{
 		}
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 36)]
+	[StructLayout(LayoutKind.Sequential, Size = 44)]
 	public partial struct CProduct
 	{
 	}
@@ -78,8 +78,7 @@ namespace DrariVio.Librarian
 		UNNUMBERED,
 		Unnumbered,
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct ESoundsBrowserStyle
+	public enum ESoundsBrowserStyle
 	{
 	}
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
@@ -161,8 +160,7 @@ namespace DrariVio.Librarian
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	public partial struct SoundsBankMIDIProtocol
 	{
-		[StructLayout(LayoutKind.Sequential, Size = 1)]
-		public partial struct EValues
+		public enum EValues
 		{
 		}
 	}
@@ -170,7 +168,7 @@ namespace DrariVio.Librarian
 	public partial struct SoundsBrowser
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 120)]
+	[StructLayout(LayoutKind.Sequential, Size = 128)]
 	public partial struct SoundsBrowserFolder
 	{
 	}

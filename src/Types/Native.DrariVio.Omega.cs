@@ -15,8 +15,7 @@ namespace DrariVio.Omega.SysEx
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	public partial struct CBufferField
 	{
-		[StructLayout(LayoutKind.Sequential, Size = 1)]
-		public partial struct EFormat
+		public enum EFormat
 		{
 		}
 	}
@@ -27,12 +26,10 @@ namespace DrariVio.Omega.SysEx
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
 	public partial struct CLongParameterField
 	{
-		[StructLayout(LayoutKind.Sequential, Size = 1)]
-		public partial struct EByteOrder
+		public enum EByteOrder
 		{
 		}
-		[StructLayout(LayoutKind.Sequential, Size = 1)]
-		public partial struct ESign
+		public enum ESign
 		{
 		}
 	}
@@ -43,8 +40,7 @@ namespace DrariVio.Omega.SysEx
 		public partial struct CFieldsConflictTester
 		{
 		}
-		[StructLayout(LayoutKind.Sequential, Size = 1)]
-		public partial struct ECheckSum
+		public enum ECheckSum
 		{
 		}
 		[StructLayout(LayoutKind.Sequential, Size = 1)]

@@ -15,8 +15,7 @@ namespace DrariVio.Z110A.V1_00
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	public partial struct COldPerformancesChunkReader
 	{
-		[StructLayout(LayoutKind.Sequential, Size = 1)]
-		public partial struct EInstrumentClass
+		public enum EInstrumentClass
 		{
 		}
 		[StructLayout(LayoutKind.Sequential, Size = 12)]

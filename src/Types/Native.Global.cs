@@ -14,7 +14,7 @@ public partial struct C2LHEQCalc
 public partial struct CApiBase
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 112)]
+[StructLayout(LayoutKind.Sequential, Size = 164)]
 public partial struct CBackupChunk
 {
 	public enum EReadResult
@@ -59,24 +59,19 @@ public partial struct CCharBuffer
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 public partial struct CChord
 {
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EChordTension11
+	public enum EChordTension11
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EChordTension13
+	public enum EChordTension13
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EChordTension9
+	public enum EChordTension9
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EChordType
+	public enum EChordType
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EInflection
+	public enum EInflection
 	{
 	}
 }
@@ -95,8 +90,7 @@ public partial struct CChunk
 [StructLayout(LayoutKind.Sequential, Size = 24)]
 public partial struct CChunkBase
 {
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EStatus
+	public enum EStatus
 	{
 	}
 }
@@ -191,8 +185,7 @@ public partial struct CDecProp
 [StructLayout(LayoutKind.Sequential, Size = 1)]
 public partial struct CDecSMF0
 {
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EType
+	public enum EType
 	{
 	}
 }
@@ -312,9 +305,12 @@ public partial struct CFinal
 public partial struct CFixTrig
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+[StructLayout(LayoutKind.Explicit, Size = 8)]
 public partial struct CFixed
 {
+	[FieldOffset(0)] public short S;
+	[FieldOffset(2)] public ushort I;
+	[FieldOffset(4)] public uint F;
 }
 [StructLayout(LayoutKind.Sequential, Size = 1)]
 public partial struct CFullProgramChange
@@ -371,8 +367,7 @@ public partial struct CJSMidiOut
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 public partial struct CKeySign
 {
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EMode
+	public enum EMode
 	{
 	}
 }
@@ -497,7 +492,7 @@ public partial struct CNstPaIfc
 public partial struct CNstPattern
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 76)]
+[StructLayout(LayoutKind.Sequential, Size = 132)]
 public partial struct CNstStyle
 {
 }
@@ -540,8 +535,7 @@ public partial struct CPCMDrumKit
 	public partial struct CPart
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EPlayMode
+	public enum EPlayMode
 	{
 	}
 }
@@ -719,7 +713,7 @@ public partial struct CPool
 	{
 	}
 }
-[StructLayout(LayoutKind.Sequential, Size = 20)]
+[StructLayout(LayoutKind.Sequential, Size = 28)]
 public partial struct CProductsDB
 {
 }
@@ -815,7 +809,7 @@ public partial struct CResourcesNames
 public partial struct CSeekPos
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 public partial struct CSerialNumber
 {
 }
@@ -891,29 +885,46 @@ public partial struct CSystemApi
 public partial struct CSystemApiImpl
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 12)]
+[StructLayout(LayoutKind.Explicit, Size = 24)]
 public partial struct CT1HEQCalc
 {
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct HighEQFc
+	public enum HighEQFc
 	{
 	}
+	[FieldOffset(0)] public int gain;
+	[FieldOffset(4)] public int shft;
+	[FieldOffset(8)] public HighEQFc Fc;
+	[FieldOffset(12)] public int b1;
+	[FieldOffset(16)] public int b0p1;
+	[FieldOffset(20)] public int p1;
 }
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+[StructLayout(LayoutKind.Explicit, Size = 20)]
 public partial struct CT1LEQCalc
 {
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct LowEQFc
+	public enum LowEQFc
 	{
 	}
+	[FieldOffset(0)] public int gain;
+	[FieldOffset(4)] public LowEQFc Fc;
+	[FieldOffset(8)] public int z1;
+	[FieldOffset(12)] public int b1;
+	[FieldOffset(16)] public int a1;
 }
 [StructLayout(LayoutKind.Sequential, Size = 112)]
 public partial struct CTDPEQCalc
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 28)]
+[StructLayout(LayoutKind.Explicit, Size = 28)]
 public partial struct CTEQCalc
 {
+	[FieldOffset(0)] public int gain;
+	[FieldOffset(4)] public int Fc;
+	[FieldOffset(8)] public EFcType type;
+	[FieldOffset(12)] public int Qx10;
+	[FieldOffset(16)] public int shft;
+	[FieldOffset(20)] public int adj;
+	// The coefficient store (CDRCoefD) made by New_CDRCoefD, held as a 32-bit pointer.
+	[FieldOffset(24)] public int aiwk;
 }
 [StructLayout(LayoutKind.Sequential, Size = 1)]
 public partial struct CTGEQCalc
@@ -947,7 +958,7 @@ public partial struct CTimerObject
 public partial struct CTrackData
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 public partial struct CUID64
 {
 }
@@ -969,15 +980,16 @@ public partial struct ChunkedFileReader
 }
 public enum ConversionFlags
 {
-	strictConversion,
+	strictConversion = 0,
+	lenientConversion = 1,
 }
 public enum ConversionResult
 {
-	conversionLossy,
-	conversionOK,
-	sourceExhausted,
-	sourceIllegal,
-	targetExhausted,
+	conversionOK = 0,
+	sourceExhausted = 1,
+	targetExhausted = 2,
+	sourceIllegal = 3,
+	conversionLossy = 4,
 }
 [StructLayout(LayoutKind.Sequential, Size = 1)]
 public partial struct DSPCore
@@ -1023,8 +1035,7 @@ public partial struct EDeviceAccess
 public partial struct EDriverType
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct EDrumFamily
+public enum EDrumFamily
 {
 }
 [StructLayout(LayoutKind.Sequential, Size = 1)]
@@ -1035,8 +1046,7 @@ public enum EDrvIOCTLResult
 {
 	eDrvIR_CommandFailed,
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct EEventClass
+public enum EEventClass
 {
 }
 public enum EFMApiReturn
@@ -1068,8 +1078,7 @@ public enum EFcType
 	tpfRS1,
 	tpfRS2,
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct EFixedSign
+public enum EFixedSign
 {
 }
 [StructLayout(LayoutKind.Sequential, Size = 1)]
@@ -1084,16 +1093,14 @@ public partial struct EFormatType
 public partial struct EListFilterType
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct ELocalValues
+public enum ELocalValues
 {
 }
 public enum EMIDIProtocol
 {
 	PE2,
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct EMSMap
+public enum EMSMap
 {
 }
 [StructLayout(LayoutKind.Sequential, Size = 1)]
@@ -1102,9 +1109,9 @@ public partial struct EMakePartitionType
 }
 public enum EMetaEventType
 {
-	Proprietary,
-	Tempo,
-	meMetaEnd,
+	Proprietary = 0x7F,
+	Tempo = 0x51,
+	meMetaEnd = 0x2F,
 }
 [StructLayout(LayoutKind.Sequential, Size = 1)]
 public partial struct EMoveTreeType
@@ -1134,8 +1141,7 @@ public enum EParamType
 	UInt32,
 	UInt8,
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct EPhysicalBankType
+public enum EPhysicalBankType
 {
 }
 [StructLayout(LayoutKind.Sequential, Size = 1)]
@@ -1161,8 +1167,7 @@ public enum ETableResult
 	CQEFileManagementTableIfc__SOk,
 	NotFound,
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct ETaskLevel
+public enum ETaskLevel
 {
 }
 public enum EValueVurve
@@ -1196,8 +1201,7 @@ public partial struct IFilterConverterOwner
 [StructLayout(LayoutKind.Sequential, Size = 1)]
 public partial struct IIOBase
 {
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EResultType
+	public enum EResultType
 	{
 	}
 }
@@ -1277,20 +1281,16 @@ public partial struct SGeneralInfo
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 public partial struct SIdVRF
 {
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EComp
+	public enum EComp
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct ECrypt
+	public enum ECrypt
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EFinal
+	public enum EFinal
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct EType
+	public enum EType
 	{
 	}
 }
@@ -1302,9 +1302,14 @@ public partial struct SLazyParams
 public partial struct SLoadBankOffset
 {
 }
-public enum SMSRemapTable
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+public partial struct SMSRemapTable
 {
-	EType,
+	public enum EType
+	{
+		Sample,
+		Drumkit,
+	}
 }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 public partial struct SMSRemapTableItem
@@ -1374,7 +1379,7 @@ public partial struct SingleSBListStorage
 public partial struct SingleStyleStorage
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 12)]
+[StructLayout(LayoutKind.Sequential, Size = 32)]
 public partial struct SoundsBrowserItem
 {
 }
@@ -1446,7 +1451,7 @@ public partial struct ari
 public partial struct asi
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 public partial struct asm
 {
 }
@@ -1510,20 +1515,17 @@ public partial struct cju
 public partial struct coa
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct eBassAmp1Type
+public enum eBassAmp1Type
 {
 }
 public enum eBassAmp2Type
 {
 	BA2_CLASSIC,
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct eCabinetType
+public enum eCabinetType
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct eEnvSrc
+public enum eEnvSrc
 {
 }
 public enum eFilterType
@@ -1536,40 +1538,32 @@ public enum eFxLFOType
 {
 	FXLFO_INSERT,
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct eGuitarAmpType
+public enum eGuitarAmpType
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct eInputMode
+public enum eInputMode
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct eLFOFreqMod
+public enum eLFOFreqMod
 {
 }
 public enum eLFOMode
 {
 	LFO_NOTE,
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct eLFOWaveform
+public enum eLFOWaveform
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct eLowMidFc
+public enum eLowMidFc
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct eMicPosition
+public enum eMicPosition
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct eMicType
+public enum eMicType
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-public partial struct eMidHighFc
+public enum eMidHighFc
 {
 }
 public enum ePresetType

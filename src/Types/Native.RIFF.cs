@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace RIFF
 {
-	[StructLayout(LayoutKind.Sequential, Size = 36)]
+	[StructLayout(LayoutKind.Sequential, Size = 40)]
 	public partial struct Chunk
 	{
 	}
@@ -12,7 +12,7 @@ namespace RIFF
 	public partial struct File
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 44)]
+	[StructLayout(LayoutKind.Sequential, Size = 60)]
 	public partial struct List
 	{
 	}
@@ -20,8 +20,7 @@ namespace RIFF
 	{
 		endian_big,
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct stream_mode_t
+	public enum stream_mode_t
 	{
 	}
 	public enum stream_whence_t

@@ -288,9 +288,10 @@ namespace boost.detail
 
 namespace boost.filesystem
 {
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct copy_option
+	public enum copy_option
 	{
+		fail_if_exists,
+		overwrite_if_exists,
 	}
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
 	public partial struct directory_entry
@@ -304,9 +305,19 @@ namespace boost.filesystem
 	public partial struct file_status
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct file_type
+	public enum file_type
 	{
+		status_error,
+		file_not_found,
+		regular_file,
+		directory_file,
+		symlink_file,
+		block_file,
+		character_file,
+		fifo_file,
+		socket_file,
+		reparse_file,
+		type_unknown,
 	}
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
 	public partial struct path
@@ -316,9 +327,30 @@ namespace boost.filesystem
 		{
 		}
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct perms
+	public enum perms
 	{
+		no_perms = 0,
+		others_exe = 1,
+		others_write = 2,
+		others_read = 4,
+		others_all = 7,
+		group_exe = 8,
+		group_write = 16,
+		group_read = 32,
+		group_all = 56,
+		owner_exe = 64,
+		owner_write = 128,
+		owner_read = 256,
+		owner_all = 448,
+		all_all = 511,
+		sticky_bit = 512,
+		set_gid_on_exe = 1024,
+		set_uid_on_exe = 2048,
+		perms_mask = 4095,
+		add_perms = 4096,
+		remove_perms = 8192,
+		symlink_perms = 16384,
+		perms_not_known = 65535,
 	}
 }
 
@@ -492,8 +524,7 @@ namespace boost.system.detail
 
 namespace boost.system.errc
 {
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public partial struct errc_t
+	public enum errc_t
 	{
 	}
 }

@@ -900,7 +900,7 @@ namespace std
 	public partial struct bly
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	public partial struct bm
 	{
 	}
@@ -1252,11 +1252,11 @@ namespace std
 	public partial struct caf
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	public partial struct cag
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	public partial struct cah
 	{
 	}
@@ -1660,11 +1660,11 @@ namespace std
 	public partial struct ip
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	public partial struct ix
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	public partial struct iy
 	{
 	}
@@ -1700,7 +1700,7 @@ namespace std
 	public partial struct le
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	public partial struct lf
 	{
 	}

@@ -183,7 +183,7 @@ namespace DrariVio.Librarian
                     break;
                 }
                 default:
-                    num = Module1.auiy(msg, pfp);
+                    num = global::Module1.auiy(msg, pfp);
                     break;
 
                 case EParamFuncMessage.paramValueIn:
@@ -194,7 +194,7 @@ namespace DrariVio.Librarian
                     // gives 419430. At 131 and above it is 0. The two formulas meet at 90/91, with
                     // divisors 100 and 110.
                     int num4 = (val >= 0x5b) ? ((val >= 0x83) ? 0 : (83886070 / ((val - 80)*10))) : 83886070 /(val+10);
-                    Module1.aumd(pfp->fxmem, pfp->block, 5, num4);
+                    global::Module1.aumd(pfp->fxmem, pfp->block, 5, num4);
                     break;
                 }
             }
@@ -220,7 +220,7 @@ namespace DrariVio.Librarian
                     break;
 
                 default:
-                    num = Module1.auiy(msg, pfp);
+                    num = global::Module1.auiy(msg, pfp);
                     break;
 
                 case EParamFuncMessage.paramValueIn:
@@ -228,8 +228,8 @@ namespace DrariVio.Librarian
                     int val = pfp->Value;
                     // The stored value is negated before conversion, and the result is scaled by
                     // 256 before it is written.
-                    int gain = Module1.xutl_val2gain(-val);
-                    Module1.aumd(pfp->fxmem, pfp->block, 4, gain*256);
+                    int gain = global::Module1.xutl_val2gain(-val);
+                    global::Module1.aumd(pfp->fxmem, pfp->block, 4, gain*256);
                     break;
                 }
             }
@@ -274,9 +274,9 @@ namespace DrariVio.Librarian
                 {
                     num2 = (num - 0x5fL) << 20;
                 }
-                Module1.aumd(pfp->fxmem, pfp->block, 2, (int) (num2));
+                global::Module1.aumd(pfp->fxmem, pfp->block, 2, (int) (num2));
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         /// <summary>
@@ -291,9 +291,9 @@ namespace DrariVio.Librarian
             {
                 int num = 0x65 - pfp->Value;
                 int val = (num <= 0x50) ? num : ((num <= 0x5b) ? ((num - 0x4b) * 0x10) : ((num <= 0x62) ? ((num - 90) * 0x100) : ((num == 0x63) ? 0xc00 : 0x1000)));
-                Module1.aumd(pfp->fxmem, pfp->block, 3, val << 8);
+                global::Module1.aumd(pfp->fxmem, pfp->block, 3, val << 8);
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         /// <summary>
@@ -315,14 +315,14 @@ namespace DrariVio.Librarian
                     break;
 
                 default:
-                    num = Module1.auiy(msg, pfp);
+                    num = global::Module1.auiy(msg, pfp);
                     break;
 
                 case EParamFuncMessage.paramValueIn:
                 {
                     int val = pfp->Value;
-                    int gain = Module1.xutl_val2gain(-val);
-                    Module1.aumd(pfp->fxmem, pfp->block, (short) addr, gain*256);
+                    int gain = global::Module1.xutl_val2gain(-val);
+                    global::Module1.aumd(pfp->fxmem, pfp->block, (short) addr, gain*256);
                     break;
                 }
             }
@@ -357,7 +357,7 @@ namespace DrariVio.Librarian
                     break;
 
                 default:
-                    num = Module1.auiy(msg, pfp);
+                    num = global::Module1.auiy(msg, pfp);
                     break;
 
                 case EParamFuncMessage.paramValueIn:
@@ -365,8 +365,8 @@ namespace DrariVio.Librarian
                     // The value is offset by 24 before conversion. Unlike the gain handlers, the
                     // result is not scaled by 256.
                     int val = pfp->Value - 0x18;
-                    int gain = Module1.xutl_val2gain(-val);
-                    Module1.aumd(pfp->fxmem, pfp->block, 6, (int)gain);
+                    int gain = global::Module1.xutl_val2gain(-val);
+                    global::Module1.aumd(pfp->fxmem, pfp->block, 6, (int)gain);
                     break;
                 }
             }
@@ -375,7 +375,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int xgp_pk4_P_wetdry(EParamFuncMessage msg, UPFParam* pfp)
         {
-            return Module1.xutl_wetdry_ln1(msg, pfp, 7);
+            return global::Module1.xutl_wetdry_ln1(msg, pfp, 7);
         }
 
         /// <summary>
@@ -430,32 +430,32 @@ namespace DrariVio.Librarian
 
         internal static unsafe void thexgp_mpeq_fc1_fxdisp(CGrafSpace* gs, int val, CPEInfo* poPEInfo, int bIsMaster)
         {
-            Module1.xutl_fc_Hz(gs, (val + 2) * 10);
+            global::Module1.xutl_fc_Hz(gs, (val + 2) * 10);
         }
 
         internal static unsafe void thexgp_mpeq_fc2_fxdisp(CGrafSpace* gs, int val, CPEInfo* poPEInfo, int bIsMaster)
         {
-            Module1.xutl_fc_Hz(gs, (val + 5) * 10);
+            global::Module1.xutl_fc_Hz(gs, (val + 5) * 10);
         }
 
         internal static unsafe void thexgp_mpeq_fc3_fxdisp(CGrafSpace* gs, int val, CPEInfo* poPEInfo, int bIsMaster)
         {
-            Module1.xutl_fc_Hz(gs, (val + 3) * 100);
+            global::Module1.xutl_fc_Hz(gs, (val + 3) * 100);
         }
 
         internal static unsafe void thexgp_mpeq_fc4_fxdisp(CGrafSpace* gs, int val, CPEInfo* poPEInfo, int bIsMaster)
         {
-            Module1.xutl_fc_Hz(gs, (val + 5) * 100);
+            global::Module1.xutl_fc_Hz(gs, (val + 5) * 100);
         }
 
         internal static unsafe void xgp_mpeq_writeband1(CEffectMemory* fxmem, short block, int gain, int Q, int fc, short addr)
         {
-            Module1.xutl_tpeqwrite_24_shift(fxmem, block, addr, fc, EFcType.tpfLB, Q + 5, gain << 1, 1, 1);
+            global::Module1.xutl_tpeqwrite_24_shift(fxmem, block, addr, fc, EFcType.tpfLB, Q + 5, gain << 1, 1, 1);
         }
 
         internal static unsafe void xgp_mpeq_writeband2(CEffectMemory* fxmem, short block, int gain, int Q, int fc, short addr)
         {
-            Module1.xutl_tpeqwrite_24_shift(fxmem, block, addr, fc, EFcType.tpfHB, Q + 5, gain << 1, 3, 1);
+            global::Module1.xutl_tpeqwrite_24_shift(fxmem, block, addr, fc, EFcType.tpfHB, Q + 5, gain << 1, 3, 1);
         }
 
         internal static unsafe void xgp_mpeq_writeband3(CEffectMemory* fxmem, short block, int gain, int Q, int fc, short addr, short dummy)
@@ -466,7 +466,7 @@ namespace DrariVio.Librarian
             // P4EQCommon_Gain use the same thresholds.
             int num2 = (fc + 3) * 100;
             bandNo = ((num2 < 0x4b0) ? 1 : ((num2 >= 0x1324) ? 3 : 2));
-            Module1.xutl_tpeqwrite_24_shift(fxmem, block, addr, fc, EFcType.tpfPK1, Q + 5, gain << 1, bandNo, 0);
+            global::Module1.xutl_tpeqwrite_24_shift(fxmem, block, addr, fc, EFcType.tpfPK1, Q + 5, gain << 1, bandNo, 0);
         }
 
         internal static unsafe void xgp_mpeq_writeband4(CEffectMemory* fxmem, short block, int gain, int Q, int fc, short addr, short dummy)
@@ -475,7 +475,7 @@ namespace DrariVio.Librarian
             // Same classification, with the +5 offset from thexgp_mpeq_fc4_fxdisp.
             int num2 = (fc + 5) * 100;
             bandNo = ((num2 < 0x4b0) ? 1 : ((num2 >= 0x1324) ? 3 : 2));
-            Module1.xutl_tpeqwrite_24_shift(fxmem, block, addr, fc, EFcType.tpfPK3, Q + 5, gain << 1, bandNo, 0);
+            global::Module1.xutl_tpeqwrite_24_shift(fxmem, block, addr, fc, EFcType.tpfPK3, Q + 5, gain << 1, bandNo, 0);
         }
 
         internal static unsafe int P4EQCommon_Trim(EParamFuncMessage msg, UPFParam* pfp, short addr)
@@ -509,7 +509,7 @@ namespace DrariVio.Librarian
             }
             else
             {
-                int num = Module1.gp_getparamvalue(pfp->fxNo, sidFc, 0, 0);
+                int num = global::Module1.gp_getparamvalue(pfp->fxNo, sidFc, 0, 0);
                 int num2 = (band == 3) ? 300 : 500;
                 num3 = (num * 100) + num2;
                 bandNo = (num3 < 0x4b0) ? ((short) 1) : ((num3 >= 0x1324) ? ((short) 3) : ((short) 2));
@@ -523,7 +523,7 @@ namespace DrariVio.Librarian
                     break;
 
                 default:
-                    num4 = Module1.auiy(msg, pfp);
+                    num4 = global::Module1.auiy(msg, pfp);
                     break;
 
                 case EParamFuncMessage.paramValueIn:
@@ -531,10 +531,10 @@ namespace DrariVio.Librarian
                     // passed on to auiy either way.
                     if (pfp->runMode == 0)
                     {
-                        num3 = Module1.gp_getparamvalue(pfp->fxNo, sidFc, 0, 0);
-                        Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, baseAddr, num3, type, pfp->Value + 5, Module1.gp_getparamvalue(pfp->fxNo, sidGain, 0, 0) << 1, (int) bandNo, 0);
+                        num3 = global::Module1.gp_getparamvalue(pfp->fxNo, sidFc, 0, 0);
+                        global::Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, baseAddr, num3, type, pfp->Value + 5, global::Module1.gp_getparamvalue(pfp->fxNo, sidGain, 0, 0) << 1, (int) bandNo, 0);
                     }
-                    num4 = Module1.auiy(EParamFuncMessage.paramValueIn, pfp);
+                    num4 = global::Module1.auiy(EParamFuncMessage.paramValueIn, pfp);
                     break;
             }
             return num4;
@@ -557,7 +557,7 @@ namespace DrariVio.Librarian
             }
             else
             {
-                int num = Module1.gp_getparamvalue(pfp->fxNo, sidFc, 0, 0);
+                int num = global::Module1.gp_getparamvalue(pfp->fxNo, sidFc, 0, 0);
                 int num2 = (band == 3) ? 300 : 500;
                 int num3 = (num * 100) + num2;
                 bandNo = (num3 < 0x4b0) ? ((short) 1) : ((num3 >= 0x1324) ? ((short) 3) : ((short) 2));
@@ -567,12 +567,12 @@ namespace DrariVio.Librarian
             {
                 if (pfp->runMode == 0)
                 {
-                    Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, baseAddr, Module1.gp_getparamvalue(pfp->fxNo, sidFc, 0, 0), type, Module1.gp_getparamvalue(pfp->fxNo, sidQ, 0, 0) + 5, pfp->Value << 1, (int) bandNo, 0);
+                    global::Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, baseAddr, global::Module1.gp_getparamvalue(pfp->fxNo, sidFc, 0, 0), type, global::Module1.gp_getparamvalue(pfp->fxNo, sidQ, 0, 0) + 5, pfp->Value << 1, (int) bandNo, 0);
                 }
             }
             else
             {
-                num4 = Module1.auiy(msg, pfp);
+                num4 = global::Module1.auiy(msg, pfp);
             }
             return num4;
         }
@@ -593,7 +593,7 @@ namespace DrariVio.Librarian
             num4 = ((top - num5)*0x7fffffffL) / 100L;
             // The bottom uses 0x7ffe0000 as its scale, so bottom 0 gives 0x7ffe0000 and bottom 100
             // gives 0.
-            Module1.aumd(fxmem, block, wah_manu, (int) (((100L - num5) * 0x7ffe0000L) / 100L));
+            global::Module1.aumd(fxmem, block, wah_manu, (int) (((100L - num5) * 0x7ffe0000L) / 100L));
             switch (mode)
             {
                 case 0:
@@ -614,9 +614,9 @@ namespace DrariVio.Librarian
                     num3 = num4;
                     break;
             }
-            Module1.aumd(fxmem, block, wah_d_env, (int) num2);
-            Module1.aumd(fxmem, block, wah_d_dmod, (int) num);
-            Module1.aumd(fxmem, block, wah_d_lfo, (int) num3);
+            global::Module1.aumd(fxmem, block, wah_d_env, (int) num2);
+            global::Module1.aumd(fxmem, block, wah_d_dmod, (int) num);
+            global::Module1.aumd(fxmem, block, wah_d_lfo, (int) num3);
         }
 
         /// <summary>
@@ -647,8 +647,8 @@ namespace DrariVio.Librarian
             }
             num = num << 0x10;
             num2 = (mode == 0) ? ((int) (num3 << 0x10)) : ((int) (num4 << 0x10));
-            Module1.aumd(fxmem, block, wah_rate, num2);
-            Module1.aumd(fxmem, block, wah_hold, (int) num);
+            global::Module1.aumd(fxmem, block, wah_rate, num2);
+            global::Module1.aumd(fxmem, block, wah_hold, (int) num);
         }
 
         internal static unsafe void xgp_wah_dmod(CEffectMemory* fxmem, short block, int val, int btm, int top, short wah_dmod)
@@ -674,7 +674,7 @@ namespace DrariVio.Librarian
             {
                 num = (btm * -127) / num2;
             }
-            Module1.aumd(fxmem, block, wah_dmod, (int) ((num * 0x7fffffffL) / 0x7fL));
+            global::Module1.aumd(fxmem, block, wah_dmod, (int) ((num * 0x7fffffffL) / 0x7fL));
         }
 
         internal static unsafe int WahCommon_FrequencyBottom(EParamFuncMessage msg, UPFParam* pfp, short baseAddr, short sidTop, short sidMode)
@@ -685,13 +685,13 @@ namespace DrariVio.Librarian
                 int num2;
                 int num3;
                 int val = pfp->Value;
-                num2 = Module1.gp_getparamvalue(pfp->fxNo, sidTop, 0, 0);
-                num3 = Module1.gp_getparamvalue(pfp->fxNo, sidMode, 0, 0);
+                num2 = global::Module1.gp_getparamvalue(pfp->fxNo, sidTop, 0, 0);
+                num3 = global::Module1.gp_getparamvalue(pfp->fxNo, sidMode, 0, 0);
                 // Address layout: manual at baseAddr, dmod at +2, env at +3, lfo at +4.
                 Module1.xgp_wah_freqs(pfp->fxmem, pfp->block, val, num2, num3, baseAddr, (short) (baseAddr + 3), (short) (baseAddr + 2), (short) (baseAddr + 4));
                 return num;
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         internal static unsafe int WahCommon_Resonance(EParamFuncMessage msg, UPFParam* pfp, short addr)
@@ -709,9 +709,9 @@ namespace DrariVio.Librarian
             if (msg == EParamFuncMessage.paramValueIn)
             {
                 // Only the low bit is used: 0 gives 0 and 1 gives 0x7fffffff.
-                Module1.aumd(pfp->fxmem, pfp->block, addr, (pfp->Value & 1) * 0x7fffffff);
+                global::Module1.aumd(pfp->fxmem, pfp->block, addr, (pfp->Value & 1) * 0x7fffffff);
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         internal static unsafe int xgp_deci_pre(EParamFuncMessage msg, UPFParam* pfp, short add_Pre, short sid_Fs)
@@ -721,13 +721,13 @@ namespace DrariVio.Librarian
                 // Scales by (480 - Fs)/480. For example, Fs 240 and Value 1 give 1073741823. Fs
                 // must not exceed 480 and Value must not be negative, or the unsigned product is
                 // not meaningful.
-                long num = 0x1e0L - Module1.gp_getparamvalue(pfp->fxNo, sid_Fs, 0, 0);
+                long num = 0x1e0L - global::Module1.gp_getparamvalue(pfp->fxNo, sid_Fs, 0, 0);
                 ulong num2 = (ulong) pfp->Value;
                 ulong num3 = (ulong) ((num * ((long) num2)) * 0x7fffffffL);
                 num3 /= 480;
-                Module1.aumd(pfp->fxmem, pfp->block, add_Pre, (int) num3);
+                global::Module1.aumd(pfp->fxmem, pfp->block, add_Pre, (int) num3);
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         internal static unsafe int LinearUpParameter(EParamFuncMessage msg, UPFParam* pfp, short addr, uint max, int denomi)
@@ -735,9 +735,9 @@ namespace DrariVio.Librarian
             if (msg == EParamFuncMessage.paramValueIn)
             {
                 // Computed in double and truncated: Value * max / denomi.
-                Module1.aumd(pfp->fxmem, pfp->block, addr, (int) ((pfp->Value * max) / ((double) denomi)));
+                global::Module1.aumd(pfp->fxmem, pfp->block, addr, (int) ((pfp->Value * max) / ((double) denomi)));
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         internal static unsafe int LinearDownParameter(EParamFuncMessage msg, UPFParam* pfp, short addr, uint max, int denomi)
@@ -745,9 +745,9 @@ namespace DrariVio.Librarian
             if (msg == EParamFuncMessage.paramValueIn)
             {
                 // Runs downward: Value 0 gives max, and Value equal to denomi gives 0.
-                Module1.aumd(pfp->fxmem, pfp->block, addr, (int) (((denomi - pfp->Value) * max) / ((double) denomi)));
+                global::Module1.aumd(pfp->fxmem, pfp->block, addr, (int) (((denomi - pfp->Value) * max) / ((double) denomi)));
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         internal static unsafe int LinearUpParameterMinus(EParamFuncMessage msg, UPFParam* pfp, short addr, uint max, int denomi)
@@ -755,9 +755,9 @@ namespace DrariVio.Librarian
             if (msg == EParamFuncMessage.paramValueIn)
             {
                 // Same as LinearUpParameter, with the result negated.
-                Module1.aumd(pfp->fxmem, pfp->block, addr, (int) (-((pfp->Value * max) / ((double) denomi))));
+                global::Module1.aumd(pfp->fxmem, pfp->block, addr, (int) (-((pfp->Value * max) / ((double) denomi))));
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         internal static unsafe int xgp_od_P_drive(EParamFuncMessage msg, UPFParam* pfp)
@@ -766,10 +766,10 @@ namespace DrariVio.Librarian
             if (msg == EParamFuncMessage.paramValueIn)
             {
                 // Value 4 gives 0x7ffffffc, almost full scale.
-                Module1.aumd(pfp->fxmem, pfp->block, 11, (int) (((long) pfp->Value) * 0x1fffffffL));
+                global::Module1.aumd(pfp->fxmem, pfp->block, 11, (int) (((long) pfp->Value) * 0x1fffffffL));
                 return num;
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         internal static unsafe int xgp_od_mode(EParamFuncMessage msg, UPFParam* pfp)
@@ -784,34 +784,34 @@ namespace DrariVio.Librarian
             {
                 // Offset to a signed 16-bit range, then shifted by 8. Value 0 gives -32767*256,
                 // and Value 10 gives (767-32767)*256.
-                Module1.aumd(pfp->fxmem, pfp->block, 5, ((((pfp->Value) * 0x2ff) / 10 - 0x7fff) * 0x100));
+                global::Module1.aumd(pfp->fxmem, pfp->block, 5, ((((pfp->Value) * 0x2ff) / 10 - 0x7fff) * 0x100));
             }
             else
             {
-                num = Module1.auiy(msg, pfp);
+                num = global::Module1.auiy(msg, pfp);
             }
             return num;
         }
 
         internal static unsafe int xgp_od_store(EParamFuncMessage msg, UPFParam* pfp)
         {
-            return Module1.xutl_store(msg, pfp, 0x13);
+            return global::Module1.xutl_store(msg, pfp, 0x13);
         }
 
         internal static unsafe void thexgp_od_fc1_fxdisp(CGrafSpace* gs, int val, CPEInfo* poPEInfo, int bIsMaster)
         {
             // Displays (val+1)*20, so 0 shows as 20.
-            Module1.xutl_fc_Hz(gs, (val + 1) * 20);
+            global::Module1.xutl_fc_Hz(gs, (val + 1) * 20);
         }
 
         internal static unsafe int xgp_od_lowcutoff(EParamFuncMessage msg, UPFParam* pfp)
         {
-            return Module1.OverdriveCommon_LowCutoff(msg, pfp, 0x15, 0xc);
+            return global::Module1.OverdriveCommon_LowCutoff(msg, pfp, 0x15, 0xc);
         }
 
         internal static unsafe int xgp_od_lowgain(EParamFuncMessage msg, UPFParam* pfp)
         {
-            return Module1.OverdriveCommon_LowGain(msg, pfp, 0x15, 11);
+            return global::Module1.OverdriveCommon_LowGain(msg, pfp, 0x15, 11);
         }
 
         internal static int xgp_od_qvalue(int val)
@@ -834,11 +834,11 @@ namespace DrariVio.Librarian
             // 3000.
             if (val < 0x1c)
             {
-                Module1.xutl_fc_Hz(gs, (val + 2) * 100);
+                global::Module1.xutl_fc_Hz(gs, (val + 2) * 100);
             }
             else
             {
-                Module1.xutl_fc_Hz(gs, (val - 13) * 200);
+                global::Module1.xutl_fc_Hz(gs, (val - 13) * 200);
             }
         }
 
@@ -884,15 +884,15 @@ namespace DrariVio.Librarian
                     // Parameter 15 holds the gain and 14 the Q. Q gets the same two-slope mapping
                     // as xgp_od_qvalue. This band's frequency is passed as value minus 1, matching
                     // xgp_od_P_q3 and xgp_od_P_gn3.
-                    int num3 = Module1.gp_getparamvalue(pfp->fxNo, 15, 0, 0);
+                    int num3 = global::Module1.gp_getparamvalue(pfp->fxNo, 15, 0, 0);
                     int val = pfp->Value;
-                    int num5 = Module1.gp_getparamvalue(pfp->fxNo, 14, 0, 0);
+                    int num5 = global::Module1.gp_getparamvalue(pfp->fxNo, 14, 0, 0);
                     num5 = (num5 >= 0x19) ? ((num5 * 2) - 20) : (num5 + 5);
-                    Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, 0x18, val - 1, EFcType.tpfRS1, num5, num3 << 1, 3, 0);
+                    global::Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, 0x18, val - 1, EFcType.tpfRS1, num5, num3 << 1, 3, 0);
                     return num2;
                 }
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         internal static unsafe int xgp_od_q3(EParamFuncMessage msg, UPFParam* pfp)
@@ -920,7 +920,7 @@ namespace DrariVio.Librarian
                     break;
 
                 default:
-                    val = Module1.auiy(msg, pfp);
+                    val = global::Module1.auiy(msg, pfp);
                     break;
 
                 case EParamFuncMessage.paramValueIn:
@@ -929,11 +929,11 @@ namespace DrariVio.Librarian
                     // band at 0x18 is written consistently.
                     if (pfp->runMode == 0)
                     {
-                        int num2 = Module1.gp_getparamvalue(pfp->fxNo, 15, 0, 0);
-                        int num3 = Module1.gp_getparamvalue(pfp->fxNo, 13, 0, 0);
+                        int num2 = global::Module1.gp_getparamvalue(pfp->fxNo, 15, 0, 0);
+                        int num3 = global::Module1.gp_getparamvalue(pfp->fxNo, 13, 0, 0);
                         int num4 = pfp->Value;
                         num4 = (num4 >= 0x19) ? ((num4 * 2) - 20) : (num4 + 5);
-                        Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, 0x18, num3 - 1, EFcType.tpfRS1, num4, num2 << 1, 3, 0);
+                        global::Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, 0x18, num3 - 1, EFcType.tpfRS1, num4, num2 << 1, 3, 0);
                     }
                     break;
                 }
@@ -956,14 +956,14 @@ namespace DrariVio.Librarian
                     int num3;
                     int val = pfp->Value;
                     // Uses the same frequency (-1 offset) and Q mapping as xgp_od_P_fc3.
-                    int num5 = Module1.gp_getparamvalue(pfp->fxNo, 13, 0, 0);
-                    num3 = Module1.gp_getparamvalue(pfp->fxNo, 14, 0, 0);
+                    int num5 = global::Module1.gp_getparamvalue(pfp->fxNo, 13, 0, 0);
+                    num3 = global::Module1.gp_getparamvalue(pfp->fxNo, 14, 0, 0);
                     num3 = (num3 >= 0x19) ? ((num3 * 2) - 20) : (num3 + 5);
-                    Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, 0x18, num5 - 1, EFcType.tpfRS1, num3, val << 1, 3, 0);
+                    global::Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, 0x18, num5 - 1, EFcType.tpfRS1, num3, val << 1, 3, 0);
                 }
                 return num2;
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         internal static unsafe void thexgp_od_fc4_fxdisp(CGrafSpace* gs, int val, CPEInfo* poPEInfo, int bIsMaster)
@@ -972,15 +972,15 @@ namespace DrariVio.Librarian
             // from 25 (5000 and up).
             if (val < 6)
             {
-                Module1.xutl_fc_Hz(gs, (val + 5) * 100);
+                global::Module1.xutl_fc_Hz(gs, (val + 5) * 100);
             }
             else if (val < 0x19)
             {
-                Module1.xutl_fc_Hz(gs, val * 200);
+                global::Module1.xutl_fc_Hz(gs, val * 200);
             }
             else
             {
-                Module1.xutl_fc_Hz(gs, (val - 15) * 500);
+                global::Module1.xutl_fc_Hz(gs, (val - 15) * 500);
             }
         }
 
@@ -1035,15 +1035,15 @@ namespace DrariVio.Librarian
                 {
                     // Parameter 18 holds the gain and 17 the Q, for the band at 0x1d. Unlike fc3,
                     // the frequency here is passed without an offset.
-                    int num3 = Module1.gp_getparamvalue(pfp->fxNo, 0x12, 0, 0);
+                    int num3 = global::Module1.gp_getparamvalue(pfp->fxNo, 0x12, 0, 0);
                     int val = pfp->Value;
-                    int num5 = Module1.gp_getparamvalue(pfp->fxNo, 0x11, 0, 0);
+                    int num5 = global::Module1.gp_getparamvalue(pfp->fxNo, 0x11, 0, 0);
                     num5 = (num5 >= 0x19) ? ((num5 * 2) - 20) : (num5 + 5);
-                    Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, 0x1d, val, EFcType.tpfRS2, num5, num3 << 1, 3, 0);
+                    global::Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, 0x1d, val, EFcType.tpfRS2, num5, num3 << 1, 3, 0);
                     return num2;
                 }
             }
-            return Module1.auiy(msg, pfp);
+            return global::Module1.auiy(msg, pfp);
         }
 
         internal static unsafe int xgp_od_q4(EParamFuncMessage msg, UPFParam* pfp)
@@ -1071,7 +1071,7 @@ namespace DrariVio.Librarian
                     break;
 
                 default:
-                    val = Module1.auiy(msg, pfp);
+                    val = global::Module1.auiy(msg, pfp);
                     break;
 
                 case EParamFuncMessage.paramValueIn:
@@ -1080,11 +1080,11 @@ namespace DrariVio.Librarian
                     {
                         // Re-reads gain (parameter 18) and frequency (parameter 16) to rewrite the
                         // band at 0x1d.
-                        int num2 = Module1.gp_getparamvalue(pfp->fxNo, 0x12, 0, 0);
-                        int num3 = Module1.gp_getparamvalue(pfp->fxNo, 0x10, 0, 0);
+                        int num2 = global::Module1.gp_getparamvalue(pfp->fxNo, 0x12, 0, 0);
+                        int num3 = global::Module1.gp_getparamvalue(pfp->fxNo, 0x10, 0, 0);
                         int num4 = pfp->Value;
                         num4 = (num4 >= 0x19) ? ((num4 * 2) - 20) : (num4 + 5);
-                        Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, 0x1d, num3, EFcType.tpfRS2, num4, num2 << 1, 3, 0);
+                        global::Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, 0x1d, num3, EFcType.tpfRS2, num4, num2 << 1, 3, 0);
                     }
                     break;
                 }
@@ -1094,7 +1094,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int xgp_od_gn4(EParamFuncMessage msg, UPFParam* pfp)
         {
-            return Module1.xgp_od_P_gn4(msg, pfp);
+            return global::Module1.xgp_od_P_gn4(msg, pfp);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace DrariVio.Librarian
                 // 1610612735. Each percent lowers the word by 5368709.12, so the full range spans
                 // a quarter of the 31-bit scale. The double result is truncated toward zero by the
                 // int cast.
-                __pfMasterBypassOfs(pfp->gs, pfp->param, 2, (int)(2147483647.0 - pfp->value / 100.0 * 536870912.0));
+                __pfMasterBypassOfs(pfp->gs, pfp->block, 2, (int)(2147483647.0 - pfp->value / 100.0 * 536870912.0));
             }
             // Runs for every message, including a set, so the stored value is kept after the
             // memory write above.
@@ -61,7 +61,7 @@ namespace DrariVio.Librarian
         /// </summary>
         internal static void DriveEq_WriteMidEq(UPFParam* pfp, int gain, int q, int fcval) {
             int gs = pfp->gs;
-            int param = pfp->param;
+            int param = pfp->block;
             // The step maps to Hz as (step + 3) * 100. Step 9 gives 1200 Hz and band 2; step 46
             // gives 4900 Hz and band 3.
             short range = DriveEq_GetFrequencyRange((fcval + 3) * 100);
@@ -354,7 +354,7 @@ namespace DrariVio.Librarian
                     value2 = 2147483647;
                 }
 				int val = value2;
-                __pfMasterBypassOfs(pfp->gs, pfp->param, 68, val);
+                __pfMasterBypassOfs(pfp->gs, pfp->block, 68, val);
                 int value3;
                 if (value != 1) {
                     value3 = 2147483647;
@@ -362,7 +362,7 @@ namespace DrariVio.Librarian
                     value3 = 0;
                 }
                 int val2 = value3;
-                __pfMasterBypassOfs(pfp->gs, pfp->param, 67, val2);
+                __pfMasterBypassOfs(pfp->gs, pfp->block, 67, val2);
             }
             // Runs for every message, so the type is stored after the slots are set.
             return pfParamLinearFuncShort(msg, pfp);
@@ -649,10 +649,10 @@ namespace DrariVio.Librarian
             int retValue = 0;
             if (msg == EParamFuncMessage.PFM_SET_VALUE) {
                 lfoType = (eFxLFOType)pfp->value;
-                xutl_cmnlfopatch_SHIFT(pfp->gs, pfp->param, lfoType, 0);
+                xutl_cmnlfopatch_SHIFT(pfp->gs, pfp->block, lfoType, 0);
                 // Slot 26 must match the offset slot used by MasherOffset_LFOAmp_Global.
-                xutl_cmnlfopatch_SPEEDPHASE(pfp->gs, pfp->param, lfoType, 1, 3, 26);
-                xutl_cmnlfopatch_SOURCE(pfp->gs, pfp->param, lfoType, 2);
+                xutl_cmnlfopatch_SPEEDPHASE(pfp->gs, pfp->block, lfoType, 1, 3, 26);
+                xutl_cmnlfopatch_SOURCE(pfp->gs, pfp->block, lfoType, 2);
             } else {
                 retValue = xutl_cmnlfo_typepf(msg, pfp);
             }
@@ -752,10 +752,10 @@ namespace DrariVio.Librarian
             int retValue = 0;
             if (msg == EParamFuncMessage.PFM_SET_VALUE) {
                 lfoType = (eFxLFOType)pfp->value;
-                xutl_cmnlfopatch_SHIFT(pfp->gs, pfp->param, lfoType, 0);
+                xutl_cmnlfopatch_SHIFT(pfp->gs, pfp->block, lfoType, 0);
                 // Slot 22 must match the offset slot used by MasherFlanger_LFOAmp_Global.
-                xutl_cmnlfopatch_SPEEDPHASE(pfp->gs, pfp->param, lfoType, 1, 3, 22);
-                xutl_cmnlfopatch_SOURCE(pfp->gs, pfp->param, lfoType, 2);
+                xutl_cmnlfopatch_SPEEDPHASE(pfp->gs, pfp->block, lfoType, 1, 3, 22);
+                xutl_cmnlfopatch_SOURCE(pfp->gs, pfp->block, lfoType, 2);
             } else {
                 retValue = xutl_cmnlfo_typepf(msg, pfp);
             }

@@ -1,0 +1,347 @@
+// Memory streams (+16 growth step, +20 begin, +24 cursor, +28 end, +32 error bits, +36
+// status), the PropForm decoder (+20 delta, +24 current tick, +32 cursor, +36 data size, +44
+// data, +48 status byte) and the encoder base (+4 length, +8 current tick, +12 started,
+// +16 quantize, +20/+24 quantize window, +28 last tick, +36 events lists).
+internal partial class Module1
+{
+	/// <summary>
+	/// Free bytes after the cursor.
+	/// </summary>
+	internal static unsafe uint aqqf(CMStream* self)
+	{
+		return (uint)(*(int*)((byte*)self + 28) - *(int*)((byte*)self + 24));
+	}
+
+	/// <summary>
+	/// Grows the buffer to hold uNewCapacity bytes: a new block gets the bytes so far and the
+	/// stream moves onto it with the same cursor offset. The old block stays with whoever
+	/// handed it to the stream (ardt opens over a caller's buffer).
+	/// </summary>
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+	internal static unsafe bool ardr(CMStream* self, uint uNewCapacity)
+	{
+		byte* begin = *(byte**)((byte*)self + 20);
+		uint capacity = (uint)(*(int*)((byte*)self + 28) - (int)begin);
+		if (uNewCapacity <= capacity)
+		{
+			return true;
+		}
+		byte* block = (byte*)@new(uNewCapacity);
+		if (block == null)
+		{
+			return false;
+		}
+		if (capacity != 0)
+		{
+			memcpy(block, begin, capacity);
+		}
+		ardv(self, block, (int)uNewCapacity);
+		return true;
+	}
+
+	internal static unsafe void aqpv(CMStream* self)
+	{
+		ardu(self);
+	}
+
+	/// <summary>
+	/// Copies the decoder base fields after the table pointer.
+	/// </summary>
+	internal static unsafe void aqrf(CDecBase* self, CDecBase* other)
+	{
+		for (int i = 4; i < 32; i++)
+		{
+			((byte*)self)[i] = ((byte*)other)[i];
+		}
+	}
+
+	/// <summary>
+	/// Starts decoding at tStartTick: reads the first delta from the cursor. At the end of the
+	/// data the delta becomes -1 (no next event) and -1 is returned; else the next tick.
+	/// </summary>
+	internal static unsafe uint aqrk(CDecProp* self, uint tStartTick)
+	{
+		*(uint*)((byte*)self + 24) = tStartTick;
+		byte* cursor = *(byte**)((byte*)self + 32);
+		byte* end = *(byte**)((byte*)self + 44) + *(int*)((byte*)self + 36);
+		if (cursor == null || cursor >= end)
+		{
+			*(int*)((byte*)self + 20) = -1;
+			return uint.MaxValue;
+		}
+		byte status;
+		uint delta;
+		cursor = PropFormDecodeDelta(cursor, &status, &delta);
+		*((byte*)self + 48) = status;
+		*(byte**)((byte*)self + 32) = cursor;
+		*(uint*)((byte*)self + 20) = delta;
+		return tStartTick + delta;
+	}
+
+	/// <summary>
+	/// Rewinds a decoder to its first event and returns that event's tick.
+	/// </summary>
+	internal static unsafe uint apqc(CDecBase* self)
+	{
+		return DecPropRewind((CDecProp*)self);
+	}
+
+	internal static unsafe uint apqc(CDecSMF0* self)
+	{
+		return apqc((CDecBase*)self);
+	}
+
+	/// <summary>
+	/// Adds events at an absolute tick: the delta from the current tick goes to
+	/// Encoder_AddEvents. A tick before the current one is refused.
+	/// </summary>
+	internal static unsafe int apqe(CEncoderBase* self, uint tAbsTick, CLinkedEvent* kroEvents)
+	{
+		uint current = (uint)*(int*)((byte*)self + 8);
+		if (tAbsTick < current)
+		{
+			return 0;
+		}
+		return Encoder_AddEvents(self, tAbsTick - current, kroEvents);
+	}
+
+	internal static unsafe void aqeu(CEncoderBase* self, int tAbsTickOffset)
+	{
+		CEncoderBase_ShiftTicks(self, tAbsTickOffset);
+	}
+
+	/// <summary>
+	/// Resets the encoder state: window and last tick to 0 and every queued events list
+	/// cleared.
+	/// </summary>
+	internal static unsafe void aqes(CEncoderBase* self)
+	{
+		*(int*)((byte*)self + 20) = 0;
+		*(int*)((byte*)self + 24) = 0;
+		*(int*)((byte*)self + 28) = 0;
+		CLinkedEventsList* list = *(CLinkedEventsList**)((byte*)self + 36);
+		while (list != null)
+		{
+			CLinkedEventsList_Clear(list);
+			list = *(CLinkedEventsList**)((byte*)list + 12);
+		}
+	}
+
+	/// <summary>
+	/// Flushes what the quantize window holds and closes the window.
+	/// </summary>
+	internal static unsafe void aqeo(CEncoderBase* self)
+	{
+		aqen(self);
+		*(int*)((byte*)self + 24) = *(int*)((byte*)self + 20);
+	}
+
+	/// <summary>
+	/// Moves the quantize window on to the current tick; 1 when done.
+	/// </summary>
+	internal static unsafe int aqen(CEncoderBase* self)
+	{
+		if (CEncoderBase_HasReachedLimit(self) != 0)
+		{
+			CEncoderBase_UpdateQuantWindow(self);
+		}
+		return 1;
+	}
+
+	/// <summary>
+	/// Encodes the events at tAbsTick: each accepted event adds its 8 bytes to the length.
+	/// </summary>
+	internal static unsafe int aqek(CEncoderBase* self, uint tAbsTick, CLinkedEvent* kroEvents)
+	{
+		if (CEncoderBase_CanEncodeAt(self, tAbsTick) == 0)
+		{
+			return 0;
+		}
+		CEncoderBase_OnTick(self, tAbsTick);
+		for (CLinkedEvent* ev = kroEvents; ev != null; ev = *(CLinkedEvent**)((byte*)ev + 8))
+		{
+			if (CEncoderBase_AcceptEvent(self, ev) != 0)
+			{
+				*(int*)((byte*)self + 4) += 8;
+			}
+		}
+		return 1;
+	}
+
+	/// <summary>
+	/// Events inside the quantize window: they go at the quantized tick.
+	/// </summary>
+	internal static unsafe int aqel(CEncoderBase* self, uint tAbsTick, CLinkedEvent* kroEvents)
+	{
+		return aqek(self, CEncoderBase_QuantizeTick(self, tAbsTick), kroEvents);
+	}
+
+	internal static unsafe int aqeh(CEncoderBase* self)
+	{
+		return CEncoderBase_Start(self);
+	}
+
+	internal static unsafe int aqei(CEncoderBase* self)
+	{
+		return CEncoderBase_Stop(self);
+	}
+
+	internal static unsafe int arez(CEncoderProp* self, uint tAbsTick, CEvent* kroEvent)
+	{
+		*(int*)((byte*)kroEvent + 8) = 0;
+		return apqe((CEncoderBase*)self, tAbsTick, (CLinkedEvent*)kroEvent);
+	}
+
+	internal static unsafe void arfd(CEncoderProp* self, uint tAbsTick, CEvent* kroEvent)
+	{
+		arez(self, tAbsTick, kroEvent);
+	}
+
+	/// <summary>
+	/// Drops the filter converter at +96.
+	/// </summary>
+	internal static unsafe void arfi(CEncoderProp* self)
+	{
+		*(int*)((byte*)self + 96) = 0;
+	}
+
+	internal static unsafe int aqug(CMemEncoder* self, uint tAbsTick)
+	{
+		return CEncoderBase_CanEncodeAt((CEncoderBase*)self, tAbsTick);
+	}
+
+	internal static unsafe int aqxi(CEncoderSMFBase* self, uint tAbsTick)
+	{
+		return CEncoderBase_CanEncodeAt((CEncoderBase*)self, tAbsTick);
+	}
+
+	/// <summary>
+	/// Writes the SMF header chunk kept from +52 (MThd, length 6, format, tracks at +63/+64,
+	/// division) to the output stream at +48; 1 when all 14 bytes went out.
+	/// </summary>
+	internal static unsafe int aqxf(CEncoderSMFBase* self)
+	{
+		CMStream* output = *(CMStream**)((byte*)self + 48);
+		if (output == null)
+		{
+			return 0;
+		}
+		return ardo(output, (byte*)self + 52, 14u) == 14u ? 1 : 0;
+	}
+
+	internal static unsafe int aqxe(CEncoderSMFBase* self)
+	{
+		return CEncoderBase_Stop((CEncoderBase*)self);
+	}
+
+	/// <summary>
+	/// Links pNew in front of the list at rpoHead.
+	/// </summary>
+	internal static unsafe void aqut(CPropPattMerge.CPropPatt* pNew, CPropPattMerge.CPropPatt** rpoHead)
+	{
+		if (pNew == null)
+		{
+			return;
+		}
+		*(CPropPattMerge.CPropPatt**)pNew = *rpoHead;
+		*rpoHead = pNew;
+	}
+
+	/// <summary>
+	/// Reserves room for uCapacity pools (12 bytes each), moving the pools to a new block.
+	/// </summary>
+	internal static unsafe void aqzu(nq* self, uint uCapacity)
+	{
+		byte* begin = *(byte**)((byte*)self + 4);
+		byte* last = *(byte**)((byte*)self + 8);
+		uint used = (uint)(last - begin);
+		byte* block = (byte*)@new(uCapacity * 12u);
+		if (used != 0)
+		{
+			memcpy(block, begin, used);
+		}
+		if (begin != null)
+		{
+			delete(begin);
+		}
+		*(byte**)((byte*)self + 4) = block;
+		*(byte**)((byte*)self + 8) = block + used;
+		*(byte**)((byte*)self + 12) = block + uCapacity * 12u;
+	}
+
+	/// <summary>
+	/// Erases the pools from first to last, moving the rest down.
+	/// </summary>
+	internal static unsafe nq* aqzs(nq* self, CPool.SPool* first, CPool.SPool* last)
+	{
+		byte* end = *(byte**)((byte*)self + 8);
+		uint tail = (uint)(end - (byte*)last);
+		memmove(first, last, tail);
+		*(byte**)((byte*)self + 8) = (byte*)first + tail;
+		return self;
+	}
+
+	/// <summary>
+	/// Opens an SMF0 decoder on a chunk stream: the stream and type are kept.
+	/// </summary>
+	internal static unsafe int argr(CDecSMF0* self, CIn* poChunkStream, CDecSMF0.EType eType)
+	{
+		if (poChunkStream == null)
+		{
+			return 0;
+		}
+		*(CIn**)((byte*)self + 4) = poChunkStream;
+		*(int*)((byte*)self + 8) = (int)eType;
+		return 1;
+	}
+
+	internal static unsafe int argt(CDecSMF0* self)
+	{
+		return *(void**)((byte*)self + 4) != null ? 1 : 0;
+	}
+
+	/// <summary>
+	/// Reads the chunk header at the raw pointer (+8): 4 ID bytes, then a big-endian length.
+	/// </summary>
+	internal static unsafe void aqie(SChunkHeader* self)
+	{
+		byte* raw = *(byte**)((byte*)self + 8);
+		for (int i = 0; i < 4; i++)
+		{
+			((byte*)self)[i] = raw[i];
+		}
+		*(uint*)((byte*)self + 4) = (uint)(raw[4] << 24 | raw[5] << 16 | raw[6] << 8 | raw[7]);
+	}
+
+	/// <summary>
+	/// Steps the navigator over dwLength bytes, never past its end.
+	/// </summary>
+	internal static unsafe void aqjb(CChunkNav* self, uint dwLength)
+	{
+		uint left = *(uint*)((byte*)self + 12);
+		if (dwLength > left)
+		{
+			dwLength = left;
+		}
+		*(byte**)((byte*)self + 8) += dwLength;
+		*(uint*)((byte*)self + 12) = left - dwLength;
+	}
+
+	/// <summary>
+	/// Pattern data over a chunk: type byte at +0 (5: no pattern), version, release and ID at
+	/// +1..+3, data at +4, event count at +8 when bCountEvents is set.
+	/// </summary>
+	internal static unsafe void aqvc(CPatternData* self, byte* pbyData, byte byChunkVer, byte byChunkRel, byte byId, int bCountEvents)
+	{
+		*(byte*)self = pbyData == null ? (byte)5 : *pbyData;
+		((byte*)self)[1] = byChunkVer;
+		((byte*)self)[2] = byChunkRel;
+		((byte*)self)[3] = byId;
+		*(byte**)((byte*)self + 4) = pbyData;
+		*(int*)((byte*)self + 8) = 0;
+		if (bCountEvents != 0 && pbyData != null)
+		{
+			*(int*)((byte*)self + 8) = *(int*)((byte*)self + 28);
+		}
+	}
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Runtime.InteropServices;
+using Xunit;
+
+public unsafe class R2ContainerTests
+{
+    [Fact]
+    public void PointerVectorPushBackGrowsAndKeepsOrder()
+    {
+        byte* v = (byte*)Marshal.AllocHGlobal(12);
+        Module1.ConstructPointerVector((std.bnt*)v);
+        for (int i = 1; i <= 5; i++)
+        {
+            std.ku* value = (std.ku*)(i * 16);
+            Module1.PushBack((std.bnt*)v, &value);
+        }
+        Assert.Equal(5u, Module1.Size((std.bnt*)v));
+        for (uint i = 0; i < 5; i++)
+        {
+            Assert.Equal((int)((i + 1) * 16), *(int*)Module1.ElementAt((std.bnt*)v, i));
+        }
+        // Pushing an element of the vector itself while it must grow copies the right value.
+        Module1.PushBack((std.bnt*)v, Module1.ElementAt((std.bnt*)v, 1));
+        Assert.Equal(32, *(int*)Module1.ElementAt((std.bnt*)v, 5));
+        Module1.Tidy((std.bnt*)v);
+        Marshal.FreeHGlobal((IntPtr)v);
+    }
+
+    [Fact]
+    public void SharedPtrVectorInsertCountsReferences()
+    {
+        byte* v = (byte*)Marshal.AllocHGlobal(12);
+        int* counter = (int*)Marshal.AllocHGlobal(12);
+        counter[0] = 0; counter[1] = 1; counter[2] = 1;
+        long sp = ((long)(int)counter << 32) | 0x1234;
+        *(int*)v = 0; *(int*)(v + 4) = 0; *(int*)(v + 8) = 0;
+        byte* result = stackalloc byte[4];
+        std.iz where = default;
+        Module1.Insert((std.nu*)v, (std.im*)result, where, 3u, (boost.jo*)&sp);
+        Assert.Equal(24, *(int*)(v + 4) - *(int*)v);
+        Assert.Equal(4, counter[1]);
+        Assert.Equal(0x1234, *(int*)(*(int*)v + 16));
+        Marshal.FreeHGlobal((IntPtr)v);
+        Marshal.FreeHGlobal((IntPtr)counter);
+    }
+}
