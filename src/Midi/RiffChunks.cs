@@ -1,8 +1,9 @@
 using System;
 
 // RIFF chunk tree kept in memory. Chunk layout (40 bytes): +4 chunk ID, +8 current size,
-// +12 new size, +16 parent list, +20 file, +24 start position, +28 read/write position,
-// +32 loaded data, +36 size of the loaded data block. A list adds +40 list type, +44 the
+// +12 new size, +16 parent list, +20 file, +24 start position (the address of the body block
+// in memory), +28 read/write position, +32 loaded data (a copy of the body), +36 size of the
+// loaded data block. A list adds +40 list type, +44 the
 // sub-chunk list (std.caj, nodes: next, prev, Chunk*), +48 the ID map (std.cao, value at node
 // +16: ID, +20: Chunk*), +52 the chunk iterator and +56 the sub-list iterator (node pointers).
 // A file is a list whose flag byte at +92 is 0 when the data is big endian and whose mode
@@ -12,37 +13,45 @@ internal partial class Module1
 	private const uint RiffListId = 0x5453494C; // "LIST"
 
 	/// <summary>
-	/// Makes sure the data block holds at least uBytes bytes; new bytes read as zero.
+	/// The chunk body kept in memory: the block at +24 (the start position, here an address)
+	/// holds its capacity in its first word and the body bytes after it. Makes sure it holds at
+	/// least uBytes bytes; new bytes read as zero. The loaded data block at +32 is a copy of
+	/// it, so releasing that copy (aosh) loses nothing.
 	/// </summary>
 	private static unsafe byte* RiffEnsureData(RIFF.Chunk* self, uint uBytes)
 	{
-		byte* data = *(byte**)((byte*)self + 32);
-		uint have = *(uint*)((byte*)self + 36);
-		if (data != null && have >= uBytes)
+		byte* block = *(byte**)((byte*)self + 24);
+		uint have = block == null ? 0u : *(uint*)block;
+		if (block != null && have >= uBytes)
 		{
-			return data;
+			return block + 4;
 		}
 		uint size = uBytes == 0 ? 1u : uBytes;
-		byte* fresh = (byte*)@new(size);
+		byte* fresh = (byte*)@new(size + 4u);
 		if (fresh == null)
 		{
 			return null;
 		}
+		*(uint*)fresh = size;
 		for (uint i = 0; i < size; i++)
 		{
-			fresh[i] = 0;
+			fresh[4 + i] = i < have ? block[4 + i] : (byte)0;
 		}
-		if (data != null)
+		if (block != null)
 		{
-			for (uint i = 0; i < have; i++)
-			{
-				fresh[i] = data[i];
-			}
-			delete(data);
+			delete(block);
 		}
-		*(byte**)((byte*)self + 32) = fresh;
-		*(uint*)((byte*)self + 36) = size;
-		return fresh;
+		*(byte**)((byte*)self + 24) = fresh;
+		return fresh + 4;
+	}
+
+	/// <summary>
+	/// Body byte at index, zero where the body was never written.
+	/// </summary>
+	private static unsafe byte RiffBodyByte(RIFF.Chunk* self, uint index)
+	{
+		byte* block = *(byte**)((byte*)self + 24);
+		return block != null && index < *(uint*)block ? block[4 + index] : (byte)0;
 	}
 
 	/// <summary>
@@ -74,14 +83,36 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Loads the chunk data: returns the data block, sized to the larger of the current and
-	/// new chunk size.
+	/// Loads the chunk data: returns a copy of the body at +32, sized to the larger of the
+	/// current and new chunk size (+36 keeps that size).
 	/// </summary>
 	internal static unsafe void* aosg(RIFF.Chunk* self)
 	{
 		uint current = *(uint*)((byte*)self + 8);
 		uint wanted = *(uint*)((byte*)self + 12);
-		return RiffEnsureData(self, current > wanted ? current : wanted);
+		uint size = current > wanted ? current : wanted;
+		byte* loaded = *(byte**)((byte*)self + 32);
+		if (loaded != null && *(uint*)((byte*)self + 36) >= size)
+		{
+			return loaded;
+		}
+		uint bytes = size == 0 ? 1u : size;
+		byte* fresh = (byte*)@new(bytes);
+		if (fresh == null)
+		{
+			return null;
+		}
+		for (uint i = 0; i < bytes; i++)
+		{
+			fresh[i] = RiffBodyByte(self, i);
+		}
+		if (loaded != null)
+		{
+			delete(loaded);
+		}
+		*(byte**)((byte*)self + 32) = fresh;
+		*(uint*)((byte*)self + 36) = bytes;
+		return fresh;
 	}
 
 	/// <summary>
@@ -101,11 +132,9 @@ internal partial class Module1
 			WordCount = (size - pos) / WordSize;
 		}
 		uint bytes = WordCount * WordSize;
-		byte* data = *(byte**)((byte*)self + 32);
-		uint have = *(uint*)((byte*)self + 36);
 		for (uint i = 0; i < bytes; i++)
 		{
-			((byte*)pData)[i] = data != null && pos + i < have ? data[pos + i] : (byte)0;
+			((byte*)pData)[i] = RiffBodyByte(self, pos + i);
 		}
 		if (WordSize > 1 && RiffNeedsSwap(self))
 		{
@@ -158,6 +187,13 @@ internal partial class Module1
 		if (WordSize > 1 && RiffNeedsSwap(self))
 		{
 			RiffSwapWords(self, data + pos, WordCount, WordSize);
+		}
+		// A loaded copy stays in step with the body.
+		byte* loaded = *(byte**)((byte*)self + 32);
+		uint loadedSize = *(uint*)((byte*)self + 36);
+		for (uint i = 0; loaded != null && i < bytes && pos + i < loadedSize; i++)
+		{
+			loaded[pos + i] = data[pos + i];
 		}
 		*(uint*)((byte*)self + 28) = pos + bytes;
 		if (*(uint*)((byte*)self + 8) < pos + bytes)

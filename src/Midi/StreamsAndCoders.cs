@@ -93,16 +93,12 @@ internal partial class Module1
 
 	/// <summary>
 	/// Adds events at an absolute tick: the delta from the current tick goes to
-	/// Encoder_AddEvents. A tick before the current one is refused.
+	/// Encoder_AddEvents, as MemEncoder_AddEventsAt does (an earlier tick wraps in uint and
+	/// comes back right when added as int).
 	/// </summary>
 	internal static unsafe int apqe(CEncoderBase* self, uint tAbsTick, CLinkedEvent* kroEvents)
 	{
-		uint current = (uint)*(int*)((byte*)self + 8);
-		if (tAbsTick < current)
-		{
-			return 0;
-		}
-		return Encoder_AddEvents(self, tAbsTick - current, kroEvents);
+		return Encoder_AddEvents(self, tAbsTick - (uint)*(int*)((byte*)self + 8), kroEvents);
 	}
 
 	internal static unsafe void aqeu(CEncoderBase* self, int tAbsTickOffset)
@@ -186,10 +182,16 @@ internal partial class Module1
 		return CEncoderBase_Stop(self);
 	}
 
+	/// <summary>
+	/// Adds one plain event: it goes to apqe as a linked event of its own (a copy with no next
+	/// link), since a CEvent has no room for the link.
+	/// </summary>
 	internal static unsafe int arez(CEncoderProp* self, uint tAbsTick, CEvent* kroEvent)
 	{
-		*(int*)((byte*)kroEvent + 8) = 0;
-		return apqe((CEncoderBase*)self, tAbsTick, (CLinkedEvent*)kroEvent);
+		byte* linked = stackalloc byte[12];
+		*(long*)linked = *(long*)kroEvent;
+		*(int*)(linked + 8) = 0;
+		return apqe((CEncoderBase*)self, tAbsTick, (CLinkedEvent*)linked);
 	}
 
 	internal static unsafe void arfd(CEncoderProp* self, uint tAbsTick, CEvent* kroEvent)

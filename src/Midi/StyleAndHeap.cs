@@ -160,7 +160,10 @@ internal partial class Module1
 		}
 		if (old != null)
 		{
-			int keep = count < iNewDimension ? count : iNewDimension;
+			// The old array holds at most its dimension (+0), whatever the count says: a
+			// restore sets the new count before it grows the array.
+			int keep = count < *(int*)self ? count : *(int*)self;
+			keep = keep < iNewDimension ? keep : iNewDimension;
 			memcpy(items, old, (uint)keep * 8u);
 			delete(old);
 		}

@@ -202,9 +202,6 @@ internal partial class Module1
     internal static unsafe int afiu(uint target, CTripletRemapTable* RemapTable) { throw EngineMissing("afiu"); }
     internal static unsafe void acnm(ChunkedFileReader* self) { throw EngineMissing("acnm"); }
     internal static unsafe void adzo(ChunkedFileReaderItem* self) { throw EngineMissing("adzo"); }
-    internal static unsafe void aomx(boost.re_detail.raw_storage* storage, uint size) { throw EngineMissing("aomx"); }
-    internal static unsafe void aonp(boost.regex_error* ex) { throw EngineMissing("aonp"); }
-    internal static unsafe void ajnc(std.runtime_error* ex) { throw EngineMissing("ajnc"); }
     internal static void aonj() { }
     internal static unsafe void aopo(CPCMOsc.CTrigger* trigger) { throw EngineMissing("aopo"); }
 }

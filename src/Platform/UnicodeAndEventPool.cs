@@ -131,8 +131,27 @@ internal partial class Module1
     internal static unsafe void aqgi(CNstStyle* style, byte bySeNr, byte byCvNr) { throw StyleEngineMissing("aqgi"); }
     internal static unsafe void aqgj(CNstStyle* style, byte bySeNr, byte byCvNr, byte byPNr) { throw StyleEngineMissing("aqgj"); }
     internal static unsafe CNstPattern* aqfn(CNstChordVar* chordVar, byte byTrack) { throw StyleEngineMissing("aqfn"); }
-    internal static unsafe CDecProp* aqqx(CDecProp* prop, byte* data, uint length, int owns) { throw StyleEngineMissing("aqqx"); }
-    internal static unsafe CDecProp* aqqx(CMemory* memory, int owns) { throw StyleEngineMissing("aqqx"); }
+    /// <summary>
+    /// CDecProp construction over a PropForm block (88 bytes: data at 44, its size at 36, see
+    /// DecPropSetData): every field cleared, the data set and the decoder rewound to its first
+    /// event. The last argument is not read by any code here.
+    /// </summary>
+    internal static unsafe CDecProp* aqqx(CDecProp* prop, byte* data, uint length, int owns)
+    {
+        for (int i = 0; i < 88; i++)
+        {
+            ((byte*)prop)[i] = 0;
+        }
+        *(int*)((byte*)prop + 20) = -1;
+        DecPropSetData(prop, data, length);
+        return prop;
+    }
+
+    /// <summary>CDecProp construction with no data yet (CreateDecProp): DecPropSetData adds it.</summary>
+    internal static unsafe CDecProp* aqqx(CDecProp* prop, int owns)
+    {
+        return aqqx(prop, null, 0u, owns);
+    }
     internal static unsafe bool apxp(CRMIndex* rmIndex, uint usedLength, STriplet* rktElem, uint* ruiOffset, uint* ruiPos, CResInfo* roElem) { throw StyleEngineMissing("apxp"); }
     internal static unsafe void wdw(CResInfo* info, byte version, byte release) { throw StyleEngineMissing("wdw"); }
     internal static unsafe uint wdl(CResInfo* info, byte* data) { throw StyleEngineMissing("wdl"); }

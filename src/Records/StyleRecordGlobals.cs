@@ -30,8 +30,9 @@ internal partial class Module1
     internal static byte kug;
     internal static byte kuf;
 
-    // Default drum-family send written by atbr into bytes 17..19 of each family block.
-    internal static byte ktz;
+    // Default drum-family send written by atbr into bytes 17..19 of each family block; the Z104A
+    // sibling SDKFamiliesParams_Initialize writes 64 there.
+    internal static byte ktz = 64;
 
     // Performance deserialization state (Module1.37).
     internal static bool kpb;

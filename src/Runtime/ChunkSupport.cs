@@ -1,6 +1,6 @@
 // Support for chunked files: the dynamic bit array range set/clear (woe, wof), the in/out access
 // mode (xez), chunk info item deletion (vzw) and hand-over (wuh), the file synchronizer
-// constructor (xdw), chunk root init (wau, wav) and CRC state (xcv) and the compressed-data skip
+// constructor (xdw), chunk root init (wau, wav), the CRC check (xcv) and the compressed-data skip
 // (xdo).
 internal partial class Module1
 {
@@ -57,28 +57,80 @@ internal partial class Module1
         return a;
     }
 
-    /// <summary>Read init of the chunk root: the error word at offset 12 is cleared.</summary>
+    // The chunk root keeps its error word at offset 12 (nonzero marks the chunk corrupt; the
+    // backup chunk's read and skip test it), its seek offset at 36 (ChunkSetOffset) and, in the
+    // CRC part that follows the 40-byte seekable root, the CRC32 stored with the chunk at 40.
+    // The backup chunk's data lies at 112 with its stored length at 152 (one byte more than the
+    // data when the flag at 160 is 1) and its compression mode at 148.
+
+    /// <summary>Read init of the chunk root: no error, seek offset 0, no stored CRC yet.</summary>
     internal static unsafe void wau(CChunkRootBase* a)
     {
         *(int*)((byte*)a + 12) = 0;
+        *(uint*)((byte*)a + 36) = 0u;
+        *(uint*)((byte*)a + 40) = 0u;
     }
 
-    /// <summary>Write init of the chunk root: the error word at offset 12 is cleared.</summary>
+    /// <summary>Write init of the chunk root: the same cleared state as for reading.</summary>
     internal static unsafe void wav(CChunkRootBase* a)
     {
         *(int*)((byte*)a + 12) = 0;
+        *(uint*)((byte*)a + 36) = 0u;
+        *(uint*)((byte*)a + 40) = 0u;
     }
 
-    /// <summary>1 when the chunk carries no error (offset 12), else 0.</summary>
+    /// <summary>The CRC32 (polynomial 0x04C11DB7, start 0xFFFFFFFF, through CCrc32) of count
+    /// bytes.</summary>
+    internal static unsafe uint ChunkCrc32(byte* data, uint count)
+    {
+        byte* crc = stackalloc byte[1032];
+        wxr((CCrc32*)crc, 0x04C11DB7u, uint.MaxValue);
+        if (data != null && count != 0u)
+        {
+            wxs((CCrc32*)crc, data, count);
+        }
+        return *(uint*)(crc + 4);
+    }
+
+    /// <summary>Checks the chunk's data (the bytes the read copies) against the CRC stored at
+    /// 40: 1 when they agree and the chunk carries no error, else 0 and the error word is set,
+    /// so that reading the chunk then reports it corrupt.</summary>
     internal static unsafe int xcv(CChunkRootWithSeekWithCRC* a)
     {
-        return *(int*)((byte*)a + 12) == 0 ? 1 : 0;
+        byte* fields = (byte*)a;
+        if (*(int*)(fields + 12) != 0)
+        {
+            return 0;
+        }
+        uint count = *(uint*)(fields + 152);
+        if (*(uint*)(fields + 160) == 1u && count != 0u)
+        {
+            count = count - 1u;
+        }
+        if (ChunkCrc32(*(byte**)(fields + 112), count) != *(uint*)(fields + 40))
+        {
+            *(int*)(fields + 12) = 1;
+            return 0;
+        }
+        return 1;
     }
 
-    /// <summary>Skipping compressed data moves past the stored count of bytes.</summary>
+    /// <summary>Skipping compressed data: the data is decompressed into the compressor's work
+    /// buffer (offset 20, set by xdq) to learn its length, which is returned; 0 when there is no
+    /// work buffer or the data is bad.</summary>
     internal static unsafe uint xdo(COComp* a, int pbyData, uint dwCount)
     {
-        return dwCount;
+        byte* work = *(byte**)((byte*)a + 20);
+        if (work == null || pbyData == 0 || dwCount == 0u)
+        {
+            return 0u;
+        }
+        uint outLength = 0u;
+        if (OCDecompress((byte*)pbyData, dwCount, work, &outLength) != 0)
+        {
+            return 0u;
+        }
+        return outLength;
     }
 
 }

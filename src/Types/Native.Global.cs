@@ -142,7 +142,7 @@ public partial struct CConstantField
 public partial struct CCosTab
 {
 }
-[StructLayout(LayoutKind.Sequential, Size = 12)]
+[StructLayout(LayoutKind.Sequential, Size = 1032)]
 public partial struct CCrc32
 {
 }
@@ -1586,7 +1586,7 @@ public enum eWahMode
 {
 	Wah_classic,
 }
-[StructLayout(LayoutKind.Sequential, Size = 1)]
+[StructLayout(LayoutKind.Sequential, Size = 4)]
 public partial struct ig
 {
 }

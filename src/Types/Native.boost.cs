@@ -388,7 +388,7 @@ namespace boost.re_detail
 	public partial struct ana
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 520)]
+	[StructLayout(LayoutKind.Sequential, Size = 1028)]
 	public partial struct aoh
 	{
 	}

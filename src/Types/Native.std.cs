@@ -724,7 +724,7 @@ namespace std
 	public partial struct bel
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	public partial struct bey
 	{
 	}
@@ -1668,11 +1668,11 @@ namespace std
 	public partial struct iy
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	public partial struct iz
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	public partial struct ja
 	{
 	}
@@ -1692,7 +1692,7 @@ namespace std
 	public partial struct lc
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 1)]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	public partial struct ld
 	{
 	}

@@ -66,22 +66,12 @@ internal partial class Module1
         return true;
     }
 
-    // The following handle members read values whose place in the performance layouts is not
-    // known here; they report "not available" (no bank, no position, no SET, no STS name) and
-    // refuse every change, so the entry is never marked changed through them.
-    internal static unsafe byte affq(uint handle) { return byte.MaxValue; }
-    internal static unsafe byte affr(uint handle) { return byte.MaxValue; }
-    internal static unsafe void affs(int handle, byte Bank) { }
-    internal static unsafe void afft(int handle, byte Pos) { }
-    internal static unsafe bool affx(uint handle) { return false; }
+    // The other handle members (bank, position, SET, master transpose, STS names, remaps) are
+    // in PerformanceHandle.cs.
     internal static unsafe bool afen(uint handle) { return false; }
     internal static unsafe bool affu(int handle, std.cx* rOut) { return false; }
     internal static unsafe void affw(int handle, std.cx* SET) { }
     internal static unsafe bool afep(uint handle) { return false; }
-    internal static unsafe bool afgg(uint handle, sbyte MasterTranspose) { return false; }
-    internal static unsafe bool afhc(uint handle, int STS, std.cx* rOut) { return false; }
-    internal static unsafe bool afhd(uint handle, int STS, std.cx* NewName) { return false; }
-    internal static unsafe int afit(uint handle, DrariVio.Stash.CProgramChangeRemapTable* RemapTable) { return 0; }
 
     // ---- song book entry ----
 

@@ -44,3 +44,43 @@ public unsafe class R2ContainerTests
         Marshal.FreeHGlobal((IntPtr)counter);
     }
 }
+
+public unsafe class R2MoreContainerTests
+{
+    [Fact]
+    public void BitVectorResizeFillsNewBitsAndKeepsOldOnes()
+    {
+        byte* v = stackalloc byte[16];
+        for (int i = 0; i < 16; i++) v[i] = 0;
+        bool t = true, f = false;
+        Module1.ajkx((std.auj*)v, 5u, &t);
+        Module1.ajkx((std.auj*)v, 40u, &f);
+        Assert.Equal(40u, Module1.BitVectorSize((std.auj*)v));
+        Assert.Equal(8, *(int*)(v + 4) - *(int*)v);
+        Assert.Equal(0x1Fu, **(uint**)v);
+        Assert.Equal(0u, *(*(uint**)v + 1));
+        // Shrinking keeps only the words the bits need.
+        Module1.ajkx((std.auj*)v, 3u, &t);
+        Assert.Equal(4, *(int*)(v + 4) - *(int*)v);
+    }
+
+    [Fact]
+    public void RecursionInfoMoveCopiesTheSubMatches()
+    {
+        byte* src = stackalloc byte[56];
+        byte* dst = stackalloc byte[56];
+        for (int i = 0; i < 56; i++) { src[i] = 0; dst[i] = 0; }
+        int* subs = (int*)Marshal.AllocHGlobal(36);
+        for (int i = 0; i < 9; i++) subs[i] = i;
+        *(int*)src = 3;
+        *(int*)(src + 8) = (int)subs;
+        *(int*)(src + 12) = (int)(subs + 9);
+        *(int*)(src + 16) = (int)(subs + 9);
+        byte* end = (byte*)Module1.ajkl((boost.re_detail.ana*)src, (boost.re_detail.ana*)(src + 56), (boost.re_detail.ana*)dst, null);
+        Assert.Equal((int)(dst + 56), (int)end);
+        Assert.Equal(3, *(int*)dst);
+        Assert.NotEqual(*(int*)(src + 8), *(int*)(dst + 8));
+        Assert.Equal(36, *(int*)(dst + 12) - *(int*)(dst + 8));
+        Assert.Equal(8, ((int*)*(int*)(dst + 8))[8]);
+    }
+}
