@@ -465,7 +465,6 @@ internal partial class Module1
         {
             SetSubMatch(block + s * 12, last, last, false);
         }
-        SetSubMatch(block, last, last, false);
         SetSubMatch(block + 12, first, first, false);
         Group lastClosed = null;
         foreach (int n in numbers)

@@ -51,6 +51,19 @@ public unsafe class StyleStreamSysExTests
         Assert.Equal(0, *(int*)((byte*)s + 32));
     }
 
+    [Fact]
+    public void PropDecoderStartsAtFirstDeltaAndEndsOnEmptyData()
+    {
+        CDecProp* prop = (CDecProp*)Zeroed(88);
+        byte* data = stackalloc byte[3] { 0x81, 0x83, 0x00 };
+        Module1.DecPropSetData(prop, data, 3u);
+        Assert.Equal(131u, Module1.DecBaseGetNextTick((CDecBase*)prop));
+        Assert.Equal(0u, Module1.DecBaseGetCurrentTick((CDecBase*)prop));
+        Assert.True(*(byte**)((byte*)prop + 32) == data + 3);
+        Module1.DecPropSetData(prop, data, 0u);
+        Assert.Equal(uint.MaxValue, Module1.DecBaseGetNextTick((CDecBase*)prop));
+    }
+
     private static CNstStyle* NewStyle()
     {
         byte* style = Zeroed(132);

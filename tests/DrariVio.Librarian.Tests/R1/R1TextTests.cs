@@ -148,6 +148,33 @@ public unsafe class R1TextTests
     }
 
     [Fact]
+    public void Ucs2ToUtf8HandlesSurrogatesAndShortTargets()
+    {
+        ushort[] src = { 0xD83D, 0xDE00, 0xDC00, 0xD83D };
+        byte[] dst = new byte[8];
+        fixed (ushort* s = src)
+        fixed (byte* d = dst)
+        {
+            ushort* sp = s;
+            byte* dp = d;
+            Assert.Equal(ConversionResult.sourceIllegal, Module1.ConvertUCS2toUTF8(&sp, s + 4, &dp, d + 8, ConversionFlags.strictConversion));
+            Assert.Equal(2, (int)(sp - s));
+            Assert.Equal(new byte[] { 0xF0, 0x9F, 0x98, 0x80 }, new[] { d[0], d[1], d[2], d[3] });
+
+            sp = s + 3;
+            dp = d;
+            Assert.Equal(ConversionResult.sourceExhausted, Module1.ConvertUCS2toUTF8(&sp, s + 4, &dp, d + 8, ConversionFlags.strictConversion));
+            Assert.Equal(3, (int)(sp - s));
+
+            sp = s;
+            dp = d;
+            Assert.Equal(ConversionResult.targetExhausted, Module1.ConvertUCS2toUTF8(&sp, s + 2, &dp, d + 3, ConversionFlags.strictConversion));
+            Assert.Equal(0, (int)(sp - s));
+            Assert.Equal(0, (int)(dp - d));
+        }
+    }
+
+    [Fact]
     public void CodePage1252RoundTripsEuroAndAccents()
     {
         std.cl* narrow = (std.cl*)Marshal.AllocHGlobal(24);

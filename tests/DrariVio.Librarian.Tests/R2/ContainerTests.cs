@@ -83,4 +83,27 @@ public unsafe class R2MoreContainerTests
         Assert.Equal(36, *(int*)(dst + 12) - *(int*)(dst + 8));
         Assert.Equal(8, ((int*)*(int*)(dst + 8))[8]);
     }
+
+    [Fact]
+    public void SoundsGroupPushBackCopiesNameAndWordsWhileGrowing()
+    {
+        byte* v = stackalloc byte[12];
+        for (int i = 0; i < 12; i++) v[i] = 0;
+        byte* group = stackalloc byte[32];
+        sbyte* name = stackalloc sbyte[] { (sbyte)'P', (sbyte)'i', (sbyte)'a', (sbyte)'n', (sbyte)'o', 0 };
+        Module1.ConstructString((std.cl*)group, name);
+        *(int*)(group + 24) = 11;
+        *(int*)(group + 28) = 22;
+        for (int n = 0; n < 3; n++)
+        {
+            Module1.SoundsGroupVectorPushBack((std.kv*)v, (DrariVio.Librarian.CBank.SoundsGroup*)group);
+        }
+        // An element of the vector itself, pushed while the vector must grow.
+        Module1.SoundsGroupVectorPushBack((std.kv*)v, (DrariVio.Librarian.CBank.SoundsGroup*)(*(int*)v + 32));
+        Assert.Equal(4 * 32, *(int*)(v + 4) - *(int*)v);
+        byte* last = (byte*)(*(int*)v + 96);
+        Assert.Equal(5, *(int*)(last + 16));
+        Assert.Equal((sbyte)'P', *(sbyte*)last);
+        Assert.Equal(22, *(int*)(last + 28));
+    }
 }

@@ -1,0 +1,153 @@
+using System;
+using System.Runtime.InteropServices;
+using DrariVio.Librarian;
+using Xunit;
+
+public unsafe class L1SongHandleTests
+{
+    private static byte* Zeroed(int size)
+    {
+        byte* p = (byte*)Marshal.AllocHGlobal(size);
+        for (int i = 0; i < size; i++) p[i] = 0;
+        return p;
+    }
+
+    // A short wide string (inline, capacity 7).
+    private static std.cx* Wide(string text)
+    {
+        byte* s = Zeroed(24);
+        for (int i = 0; i < text.Length; i++) ((char*)s)[i] = text[i];
+        *(uint*)(s + 16) = (uint)text.Length;
+        *(uint*)(s + 20) = 7u;
+        return (std.cx*)s;
+    }
+
+    private static string Text(std.cx* s)
+    {
+        uint length = *(uint*)((byte*)s + 16);
+        char* data = *(uint*)((byte*)s + 20) >= 8u ? *(char**)s : (char*)s;
+        return new string(data, 0, (int)length);
+    }
+
+    // A type 3 song entry whose handle is a style performance (kind 7) with the newest layout.
+    private static byte* StyleEntry(out byte* data)
+    {
+        byte* perf = Zeroed(72);
+        perf[28] = 7;
+        data = Zeroed(39688);
+        *(int*)(perf + 68) = (int)data;
+        byte* entry = Zeroed(392);
+        entry[52] = 3;
+        *(int*)(entry + 384) = (int)perf;
+        return entry;
+    }
+
+    [Fact]
+    public void GenreIsStoredOnceAndMarksChange()
+    {
+        byte* entry = Zeroed(392);
+        *(uint*)(entry + 76) = 7u;
+        SingleSBSongStorage* song = (SingleSBSongStorage*)entry;
+        Module1.adlh(song, Wide("Jazz"));
+        Assert.Equal("Jazz", Text((std.cx*)(entry + 56)));
+        Assert.Equal(1, entry[49]);
+        entry[49] = 0;
+        Module1.adlh(song, Wide("Jazz"));
+        Assert.Equal(0, entry[49]);
+    }
+
+    [Fact]
+    public void RenameSTSThroughSongEntry()
+    {
+        byte* entry = StyleEntry(out byte* data);
+        SingleSBSongStorage* song = (SingleSBSongStorage*)entry;
+        Assert.True(Module1.admv(song, 2, Wide("Intro")));
+        Assert.Equal(1, entry[49]);
+        // STS 2 of the newest layout: 3072 + 2 * 1664, name at 4.
+        Assert.Equal((byte)'I', data[3072 + 2 * 1664 + 4]);
+        std.cx* read = Wide("");
+        Assert.True(Module1.admu(song, 2, read));
+        Assert.Equal("Intro", Text(read));
+        // A style performance has STS 0..3 only.
+        Assert.False(Module1.admv(song, 4, Wide("X")));
+        // A black box performance has no names to change.
+        *(int*)(*(int*)(entry + 384) + 68) = 0;
+        Assert.False(Module1.admv(song, 2, Wide("Y")));
+    }
+
+    [Fact]
+    public void BankPositionAndTransposeReachThePerformance()
+    {
+        byte* entry = StyleEntry(out byte* data);
+        SingleSBSongStorage* song = (SingleSBSongStorage*)entry;
+        Module1.adma(song, 9);
+        Module1.admb(song, 4);
+        Assert.Equal(9, Module1.admk(song));
+        Assert.Equal(4, Module1.adml(song));
+        Assert.Equal(9, data[20]);
+        Assert.True(Module1.adlr(song, -5));
+        Assert.Equal(-5, ((sbyte*)data)[184]);
+        Assert.Equal(-5, Module1.adkh(song));
+        // Other song types keep no bank.
+        entry[52] = 1;
+        Assert.Equal(255, Module1.admk(song));
+    }
+
+    [Fact]
+    public void ProgramChangeRemapCountsReplacedTracks()
+    {
+        byte* entry = StyleEntry(out byte* data);
+        uint* track2 = (uint*)(data + 788 + 2 * 260 + 12);
+        uint* sts1track0 = (uint*)(data + 3072 + 1664 + 556 + 12);
+        *track2 = 0x00010203u;
+        *sts1track0 = 0x00010203u;
+        byte* element = Zeroed(12);
+        *(uint*)element = 0x00010203u;
+        *(uint*)(element + 4) = 0x00050607u;
+        element[8] = 1;
+        int* table = (int*)Zeroed(12);
+        table[0] = (int)element; table[1] = (int)(element + 12); table[2] = table[1];
+        Assert.Equal(2, Module1.admx((SingleSBSongStorage*)entry, (DrariVio.Stash.CProgramChangeRemapTable*)table));
+        Assert.Equal(0x00050607u, *track2);
+        Assert.Equal(0x00050607u, *sts1track0);
+        Assert.Equal(1, entry[49]);
+        // Nothing left to remap.
+        Assert.Equal(0, Module1.admx((SingleSBSongStorage*)entry, (DrariVio.Stash.CProgramChangeRemapTable*)table));
+    }
+
+    [Fact]
+    public void CloneCopiesLayoutIntoOwnBlock()
+    {
+        byte* entry = StyleEntry(out byte* data);
+        data[39684] = 42;
+        SingleStylePerfStorage* perf = (SingleStylePerfStorage*)*(int*)(entry + 384);
+        byte* clone = (byte*)DrariVio.Librarian.Module1.ClonePerformanceStorage(perf);
+        Assert.Equal(7, clone[28]);
+        byte* cloneData = (byte*)*(int*)(clone + 68);
+        Assert.True(cloneData != data);
+        Assert.Equal(42, cloneData[39684]);
+    }
+
+    [Fact]
+    public void BankPositionIndexRoundTrip()
+    {
+        // Group: super group at 12 accepting banks 2..9, 128 positions, banks 3 and 5 in use.
+        byte* group = Zeroed(88);
+        byte* banks = Zeroed(2);
+        banks[0] = 3; banks[1] = 5;
+        uint* sg = (uint*)(group + 12);
+        sg[0] = 2; sg[1] = 9; sg[2] = 128;
+        sg[3] = (uint)banks; sg[4] = (uint)(banks + 2); sg[5] = sg[4];
+        Assert.Equal(128u + 44u, Module1.BankPositionToIndex((lo*)group, 5, 44));
+        byte bank, pos;
+        Module1.IndexToBankPosition((lo*)group, 172u, &bank, &pos);
+        Assert.Equal(5, bank);
+        Assert.Equal(44, pos);
+        // Bank 4 is accepted but not in use; bank 10 is out of range; position 128 is past the bank.
+        Assert.Equal(uint.MaxValue, Module1.BankPositionToIndex((lo*)group, 4, 0));
+        Assert.Equal(uint.MaxValue, Module1.BankPositionToIndex((lo*)group, 10, 0));
+        Assert.Equal(uint.MaxValue, Module1.BankPositionToIndex((lo*)group, 3, 128));
+        Module1.IndexToBankPosition((lo*)group, 256u, &bank, &pos);
+        Assert.Equal(255, bank);
+    }
+}
