@@ -41,8 +41,10 @@ internal partial class Module1
         return a;
     }
 
-    /// <summary>Gives the chunk to one item of the info list; the items keep no chunk state, so
-    /// nothing is recorded.</summary>
+    /// <summary>Gives the chunk to one item of the info list (wum hands the same chunk to every
+    /// item in turn). An item holds no field for a chunk, and the chunk (CChunkBase: data at 4,
+    /// read position at 8, used size at 20) has no write or capacity the code shows, so there
+    /// is nothing the item can record here.</summary>
     internal static unsafe void wuh(CChunkInfoItem* a, CChunk* poChunk)
     {
     }

@@ -60,15 +60,24 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A tone band as a (corner, gain) word pair: the one-pole coefficient of the corner at addrCoef
-    /// and the band gain (value 0..100, 50 flat, +-15 dB) at addrB0, Q23 over 4 for boost headroom.
+    /// A tone band of the bass amps: the one-pole coefficient of the corner at addrCoef and the
+    /// band's section from addrB0 (value 0..100, 50 flat, +-15 dB in 0.5 dB steps). The amps'
+    /// word maps leave three words for the bass and treble sections (a first-order low or high
+    /// shelf, b0 b1 -a1, taps over 4 for boost headroom) and five for the middle (a peaking biquad).
     /// </summary>
-    private static unsafe void WriteToneBand(CEffectMemory* fxmem, short block, double fcHz, int value, short addrCoef, short addrB0)
+    private static unsafe void WriteToneBand(CEffectMemory* fxmem, short block, double fcHz, int value, short addrCoef, short addrB0, EFcType kind)
     {
-        double db = (ClampCoef(value, 0, 100) - 50) * 0.3;
+        int gain = ((int)ClampCoef(value, 0, 100) - 50) * 3 / 5;
         aumf(fxmem, 0);
         aumd(fxmem, block, addrCoef, OnePoleQ23(fcHz));
-        aumd(fxmem, block, addrB0, Q23(Math.Pow(10.0, db / 20.0) / 4.0));
+        if (kind == EFcType.EFC_PEAKING)
+        {
+            WriteBand(fxmem, block, addrB0, (int)fcHz, EFcType.EFC_PEAKING, gain);
+        }
+        else
+        {
+            WriteShelfTaps(fxmem, block, addrB0, gain, fcHz, kind == EFcType.LOW ? 1 : 0, 2, 8388607.0);
+        }
         aumg(fxmem, 0);
     }
 
@@ -220,13 +229,13 @@ internal partial class Module1
 
     internal static unsafe void ayho(CEffectMemory* fxmem, short block, eBassAmp1Type type, int bass, short add_bassCoef, short add_bassB0)
     {
-        WriteToneBand(fxmem, block, 60 + 20 * (int)type, bass, add_bassCoef, add_bassB0);
+        WriteToneBand(fxmem, block, 60 + 20 * (int)type, bass, add_bassCoef, add_bassB0, EFcType.LOW);
     }
 
     /// <summary>Middle band at the midrange choice: 250 Hz times (midrange+1).</summary>
     internal static unsafe void ayhp(CEffectMemory* fxmem, short block, eBassAmp1Type type, int middle, int midrange, short add_midCoef, short add_midB0)
     {
-        WriteToneBand(fxmem, block, 250 * (midrange + 1) + 25 * (int)type, middle, add_midCoef, add_midB0);
+        WriteToneBand(fxmem, block, 250 * (midrange + 1) + 25 * (int)type, middle, add_midCoef, add_midB0, EFcType.EFC_PEAKING);
     }
 
     /// <summary>Post-EQ trim and two peaks at the midrange choice, keeping the level flat.</summary>
@@ -242,7 +251,7 @@ internal partial class Module1
 
     internal static unsafe void ayhq(CEffectMemory* fxmem, short block, eBassAmp1Type type, int treble, short add_trebleCoef, short add_trebleB0)
     {
-        WriteToneBand(fxmem, block, 3000 + 500 * (int)type, treble, add_trebleCoef, add_trebleB0);
+        WriteToneBand(fxmem, block, 3000 + 500 * (int)type, treble, add_trebleCoef, add_trebleB0, EFcType.HI1);
     }
 
     /// <summary>
@@ -273,19 +282,19 @@ internal partial class Module1
 
     internal static unsafe void axkn(int fxmem, short block, eBassAmp2Type type, int value, short addrCoef, short addrB0)
     {
-        WriteToneBand((CEffectMemory*)fxmem, block, type == eBassAmp2Type.BA2_CLASSIC ? 80 : 60, value, addrCoef, addrB0);
+        WriteToneBand((CEffectMemory*)fxmem, block, type == eBassAmp2Type.BA2_CLASSIC ? 80 : 60, value, addrCoef, addrB0, EFcType.LOW);
     }
 
     /// <summary>Middle: the tone band, and the mid switch word on while the middle is not flat.</summary>
     internal static unsafe void axko(int fxmem, short block, eBassAmp2Type type, int value, short addrCoef, short addrSw, short addrB0)
     {
-        WriteToneBand((CEffectMemory*)fxmem, block, type == eBassAmp2Type.BA2_CLASSIC ? 500 : 800, value, addrCoef, addrB0);
+        WriteToneBand((CEffectMemory*)fxmem, block, type == eBassAmp2Type.BA2_CLASSIC ? 500 : 800, value, addrCoef, addrB0, EFcType.EFC_PEAKING);
         aumd(fxmem, block, addrSw, value != 50 ? int.MaxValue : 0);
     }
 
     internal static unsafe void axkp(int fxmem, short block, eBassAmp2Type type, int value, short addrCoef, short addrB0)
     {
-        WriteToneBand((CEffectMemory*)fxmem, block, type == eBassAmp2Type.BA2_CLASSIC ? 3000 : 4500, value, addrCoef, addrB0);
+        WriteToneBand((CEffectMemory*)fxmem, block, type == eBassAmp2Type.BA2_CLASSIC ? 3000 : 4500, value, addrCoef, addrB0, EFcType.HI1);
     }
 
     #endregion

@@ -66,8 +66,9 @@ internal partial class Module1
         return true;
     }
 
-    // The other handle members (bank, position, SET, master transpose, STS names, remaps) are
-    // in PerformanceHandle.cs.
+    // Bank, position, master transpose, STS names and program-change remap are in
+    // PerformanceHandle.cs. Where the SET name and the afep flag live in the performance layouts
+    // is not known here: these report "not available" and refuse the change.
     internal static unsafe bool afen(uint handle) { return false; }
     internal static unsafe bool affu(int handle, std.cx* rOut) { return false; }
     internal static unsafe void affw(int handle, std.cx* SET) { }

@@ -16,12 +16,15 @@ internal partial class Module1
 		return info;
 	}
 
-	// alkp (the file buffer's inner close), yal and ybv (string buffer reset and fill), aevf
-	// (PCM reload) and aaom (path from a source) are left without work: no code shows the
-	// layouts they act on.
+	/// <summary>The file stream's inner basic_filebuf (at +96) closes the file it opened.</summary>
 	internal static unsafe void alkp(std.aim* fileBuffer)
 	{
+		vfg((std.jb*)fileBuffer);
 	}
+
+	// yal and ybv (string buffer reset and fill: only azca reaches them, and nothing calls azca),
+	// aevf (PCM reload from a source the storage does not name) and aaom (path from a source
+	// type nothing constructs) are left without work: no code shows the layouts they act on.
 
 	internal static unsafe void yal(std.xv* stream)
 	{

@@ -151,3 +151,47 @@ public unsafe class L1SongHandleTests
         Assert.Equal(255, bank);
     }
 }
+
+public unsafe class L1PerformanceLoadTests
+{
+    private static byte* Zeroed(int size)
+    {
+        byte* p = (byte*)Marshal.AllocHGlobal(size);
+        for (int i = 0; i < size; i++) p[i] = 0;
+        return p;
+    }
+
+    // A kind 7 item whose chunk (data at 4, read position at 8, version at 17, size at 20)
+    // carries a newest-layout record.
+    private static ChunkedFileReaderItem* Item(byte chunkVersion)
+    {
+        byte* payload = Zeroed(39688);
+        payload[39684] = 77;
+        byte* chunk = Zeroed(64);
+        *(int*)(chunk + 4) = (int)payload;
+        chunk[17] = chunkVersion;
+        *(uint*)(chunk + 20) = 39688u;
+        byte* item = Zeroed(100);
+        item[28] = 7;
+        *(int*)(item + 84) = (int)chunk;
+        return (ChunkedFileReaderItem*)item;
+    }
+
+    [Fact]
+    public void LoadPicksLayoutByChunkAndProductVersion()
+    {
+        byte* context = Zeroed(160);
+        *(int*)(context + 148) = 3;
+        byte* perf = (byte*)DrariVio.Librarian.Module1.LoadPerformanceStorage(Item(1), (CProductVersion*)context);
+        Assert.Equal(7, perf[28]);
+        Assert.Equal(3, *(int*)(perf + 52));
+        Assert.Equal(77, ((byte*)*(int*)(perf + 68))[39684]);
+        // Chunk version 2 loads only for product version 3.
+        *(int*)(context + 148) = 2;
+        Assert.True(DrariVio.Librarian.Module1.LoadPerformanceStorage(Item(2), (CProductVersion*)context) == null);
+        // Item kinds other than 1 and 7 carry no performance.
+        ChunkedFileReaderItem* other = Item(1);
+        ((byte*)other)[28] = 3;
+        Assert.True(DrariVio.Librarian.Module1.LoadPerformanceStorage(other, (CProductVersion*)context) == null);
+    }
+}

@@ -39,7 +39,7 @@ public unsafe class L2ChunkSizeAndDrumPartTests
 		Module1.SetUsing((CPCMDrumKit*)kit, true);
 		Module1.SetTotalParts((CPCMDrumKit*)kit, 2);
 		Assert.Equal(0x8002, Module1.GetPartsWord((CPCMDrumKit*)kit));
-		CPCMDrumKit.CPart* part1 = Module1.GetDrumKitPart((CPCMDrumKit*)kit, 1);
+		CPCMDrumKit.CPart* part1 = DrariVio.Librarian.Module1.GetDrumKitPart((CPCMDrumKit*)kit, 1);
 		Assert.True((byte*)part1 == kit + 3134);
 		Module1.aliy(part1);
 		Assert.Equal(0, Module1.aljd(part1));
