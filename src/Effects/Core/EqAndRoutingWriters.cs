@@ -72,7 +72,7 @@ internal partial class Module1
 	internal unsafe static void xutl_masterfx_drymix2(CEffectMemory* fxmem, short block, int addressL, int addressR)
 	{
 		Module1.xutl_masterfx_drymix_l(fxmem, block, (short)addressL);
-		Module1.xutl_masterfx_drymix_l(fxmem, block, (short)addressR);
+		Module1.xutl_masterfx_input_r(fxmem, block, (short)addressR);
 	}
 
 	internal unsafe static void xutl_masterfx_drymix2(int fxmem, short block, int addressL, int addressR)

@@ -9,15 +9,15 @@ internal partial class Module1
 
     /// <summary>
     /// Tempo delay: the delay for times notes of 1/base at the tempo bpm (below 4000 the MIDI
-    /// tempo), as the delay handlers compute it, capped at 131071, at word 0.
+    /// tempo), as the delay handlers compute it, capped at 261663 (the limit awjk checks), at word 0.
     /// </summary>
     internal static unsafe void awjf(int fxmem, short block, short bpm, short @base, short times, short tempoMidi)
     {
         short tempo = bpm >= 4000 ? bpm : tempoMidi;
         int delay = xutl_bpm2dly(tempo, times, @base, 0);
-        if (delay > 131071)
+        if (delay > 261663)
         {
-            delay = 131071;
+            delay = 261663;
         }
         aumd(fxmem, block, 0, delay);
     }
