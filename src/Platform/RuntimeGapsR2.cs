@@ -196,7 +196,25 @@ internal partial class Module1
         return GetBankName((global::CResourcesNames*)names, Bank);
     }
 
-    internal static unsafe std.cx* azej(DrariVio.Librarian.CResourcesNames* names, uint Bank, uint Pos) { throw EngineMissing("azej"); }
+    /// <summary>
+    /// Slot name: the names hold, after the bank name vector at 8, a vector at 20 of pointers to
+    /// one name vector per bank (std.bnt of std.ku*, whose members sit beside GetBankName); a bank
+    /// or slot out of range, or a bank with no name vector, gives the string at 56 as
+    /// GetBankName does.
+    /// </summary>
+    internal static unsafe std.cx* azej(DrariVio.Librarian.CResourcesNames* names, uint Bank, uint Pos)
+    {
+        std.bnt* banks = (std.bnt*)((byte*)names + 20);
+        if (Bank < Size(banks))
+        {
+            std.ku* slots = *ElementAt(banks, Bank);
+            if (slots != null && Pos < (uint)((*(int*)((byte*)slots + 4) - *(int*)slots) / 24))
+            {
+                return ElementAtKu(slots, Pos);
+            }
+        }
+        return (std.cx*)((byte*)names + 56);
+    }
     internal static unsafe void apse(CNstEditIfc* self) { throw EngineMissing("apse"); }
     internal static unsafe bool apsh(uint filter, byte elementIdx) { throw EngineMissing("apsh"); }
     internal static unsafe int afiu(uint target, CTripletRemapTable* RemapTable) { throw EngineMissing("afiu"); }

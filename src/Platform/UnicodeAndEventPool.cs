@@ -1,6 +1,7 @@
 // Module1.c.cs gaps: the UTF-16 to UTF-8 converter beside its siblings, the event buffer pool
-// allocation that apxi/apxj free and copy, and the style-engine calls whose engine is not part of
-// this code (they throw NotSupportedException so no caller gets a made-up answer).
+// allocation that apxi/apxj free and copy, the style size and pattern lookups (forwarded to the
+// CNstStyle/CNstChordVar members of Module1.28), and the style-engine calls whose engine is not
+// part of this code (they throw NotSupportedException so no caller gets a made-up answer).
 using System;
 
 internal partial class Module1
@@ -121,7 +122,8 @@ internal partial class Module1
 
     internal static unsafe uint apqb(CDecSMF0* decoder, CLinkedEvent** rpoEventList) { throw StyleEngineMissing("apqb"); }
     internal static unsafe void aqhr(CNstFilterIfc* filter) { throw StyleEngineMissing("aqhr"); }
-    internal static unsafe uint aqgl(CNstStyle* style, int kind) { throw StyleEngineMissing("aqgl"); }
+    /// <summary>The style's size with loops expanded or not (apsl adds its 55000 header).</summary>
+    internal static unsafe uint aqgl(CNstStyle* style, int bExpandLoops) { return CNstStyle_GetSize(style, bExpandLoops); }
     internal static unsafe void aqgf(CNstStyle* style) { throw StyleEngineMissing("aqgf"); }
     internal static unsafe uint aptd(CNstEditIfc* editIfc, byte** buffer, byte bySeNr, byte byCvNr, byte byPNr, int length) { throw StyleEngineMissing("aptd"); }
     internal static unsafe CNstFilterIfc* aqhs(CNstFilterIfc* filter, byte* data, uint length) { throw StyleEngineMissing("aqhs"); }
@@ -130,7 +132,7 @@ internal partial class Module1
     internal static unsafe void aqgh(CNstStyle* style, byte bySeNr) { throw StyleEngineMissing("aqgh"); }
     internal static unsafe void aqgi(CNstStyle* style, byte bySeNr, byte byCvNr) { throw StyleEngineMissing("aqgi"); }
     internal static unsafe void aqgj(CNstStyle* style, byte bySeNr, byte byCvNr, byte byPNr) { throw StyleEngineMissing("aqgj"); }
-    internal static unsafe CNstPattern* aqfn(CNstChordVar* chordVar, byte byTrack) { throw StyleEngineMissing("aqfn"); }
+    internal static unsafe CNstPattern* aqfn(CNstChordVar* chordVar, byte byPNr) { return CNstChordVar_GetPattern(chordVar, byPNr); }
     /// <summary>
     /// CDecProp construction over a PropForm block (88 bytes: data at 44, its size at 36, see
     /// DecPropSetData): every field cleared, the data set and the decoder rewound to its first

@@ -70,13 +70,13 @@ namespace DrariVio.Librarian
 	}
 	public enum EGroupNumberingMode
 	{
-		AUTO,
-		Auto,
-		MANUAL,
-		Manual,
-		NotNumbered,
-		UNNUMBERED,
-		Unnumbered,
+		AUTO = 0,
+		Auto = AUTO,
+		MANUAL = 1,
+		Manual = MANUAL,
+		NotNumbered = 2,
+		UNNUMBERED = NotNumbered,
+		Unnumbered = NotNumbered,
 	}
 	public enum ESoundsBrowserStyle
 	{

@@ -151,5 +151,11 @@ public unsafe class R2FilesAndWildcardTests
         Assert.True(Module1.afsg((boost.filesystem.path*)Wide("c:\\styles")));
         Assert.False(Module1.afsg((boost.filesystem.path*)Wide("c:styles")));
         Assert.False(Module1.afsg((boost.filesystem.path*)Wide("\\styles")));
+
+        // The parent path ends before the last element, keeping a root separator.
+        Assert.Equal(4u, Module1.afpq((boost.filesystem.path*)Wide("c:/a/b")));
+        Assert.Equal(1u, Module1.afpq((boost.filesystem.path*)Wide("a//b")));
+        Assert.Equal(3u, Module1.afpq((boost.filesystem.path*)Wide("c:/a")));
+        Assert.Equal(0u, Module1.afpq((boost.filesystem.path*)Wide("/")));
     }
 }
