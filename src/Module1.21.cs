@@ -462,9 +462,9 @@ internal partial class Module1
             return int.MinValue;
         }
 
-        // The result is 1200 times the base-10 logarithm, in 16.16 fixed point. 1 s gives 0 and 10
+        // DLS time cents: 1200 times the base-2 logarithm, in 16.16 fixed point. 1 s gives 0 and 2
         // s gives 1200 * 65536 = 78643200.
-        return (int)((((float)(Math.Log10(Time_sec))) * 1200.00000) * 65536.0000);
+        return (int)((((float)(Math.Log(Time_sec, 2.0))) * 1200.00000) * 65536.0000);
     }
 
 

@@ -109,7 +109,18 @@ internal partial class Module1
 
     internal static unsafe void* memmove(void* dest, void* src, uint count)
     {
-        if (count != 0u)
+        byte* d = (byte*)dest;
+        byte* s = (byte*)src;
+        if (d > s && d < s + count)
+        {
+            // The target lies later in the same buffer: copy from the end, so no source byte is
+            // overwritten before it is read.
+            for (uint i = count; i > 0u; i--)
+            {
+                d[i - 1u] = s[i - 1u];
+            }
+        }
+        else if (count != 0u)
         {
             Buffer.MemoryCopy(src, dest, count, count);
         }

@@ -133,11 +133,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Moves the quantize window on to the current tick; 1 when done.
+	/// Moves the quantize window on to the current tick; 1 when done. Without quantizing
+	/// (quant at +16 not above 0) there is no window to move.
 	/// </summary>
 	internal static unsafe int aqen(CEncoderBase* self)
 	{
-		if (CEncoderBase_HasReachedLimit(self) != 0)
+		if (*(int*)((byte*)self + 16) > 0 && CEncoderBase_HasReachedLimit(self) != 0)
 		{
 			CEncoderBase_UpdateQuantWindow(self);
 		}
@@ -218,8 +219,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Writes the SMF header chunk kept from +52 (MThd, length 6, format, tracks at +63/+64,
-	/// division) to the output stream at +48; 1 when all 14 bytes went out.
+	/// Writes the SMF header chunk kept from +53 (MThd, length 6, format, tracks at +63/+64 as
+	/// aqxq stores them, division) to the output stream at +48; 1 when all 14 bytes went out.
 	/// </summary>
 	internal static unsafe int aqxf(CEncoderSMFBase* self)
 	{
@@ -228,7 +229,7 @@ internal partial class Module1
 		{
 			return 0;
 		}
-		return ardo(output, (byte*)self + 52, 14u) == 14u ? 1 : 0;
+		return ardo(output, (byte*)self + 53, 14u) == 14u ? 1 : 0;
 	}
 
 	internal static unsafe int aqxe(CEncoderSMFBase* self)

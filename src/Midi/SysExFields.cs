@@ -100,17 +100,57 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Starts a build into pEmptyEvent (kept at +8 of the builder).
+	/// Starts a build into pEmptyEvent (kept at +8 of the builder): the builder's stream is
+	/// rewound and gets the message's bytes field by field, as arjh writes them; arnc then sets
+	/// the parameters one by one in that message.
 	/// </summary>
 	internal static unsafe void arnb(int iBuilder, CEvent* pEmptyEvent)
 	{
-		*(CEvent**)((byte*)iBuilder + 8) = pEmptyEvent;
+		byte* builder = (byte*)iBuilder;
+		*(CEvent**)(builder + 8) = pEmptyEvent;
+		CMStream* stream = *(CMStream**)(builder + 24);
+		byte* msg = *(byte**)(builder + 4);
+		if (stream == null || msg == null)
+		{
+			return;
+		}
+		*(int*)((byte*)stream + 24) = *(int*)((byte*)stream + 20);
+		for (int* p = *(int**)(msg + 24); p < *(int**)(msg + 28); p++)
+		{
+			byte value = ((byte*)*p)[8];
+			ardo(stream, &value, 1u);
+		}
 	}
 
+	/// <summary>
+	/// Sets parameter ID to Val in the message arnb started: the byte at the field's offset
+	/// (+4) is replaced. False when no field of the message has that ID (or its byte was not
+	/// written), so the callers stop setting further parameters.
+	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool arnc(int iBuilder, sbyte ID, byte Val)
 	{
-		return BuildByteEvent((CEventBuilder*)iBuilder, ID, Val);
+		byte* builder = (byte*)iBuilder;
+		byte* stream = *(byte**)(builder + 24);
+		byte* msg = *(byte**)(builder + 4);
+		if (stream == null || msg == null)
+		{
+			return false;
+		}
+		byte* begin = *(byte**)(stream + 20);
+		byte* cursor = *(byte**)(stream + 24);
+		bool found = false;
+		for (int* p = *(int**)(msg + 24); p < *(int**)(msg + 28); p++)
+		{
+			byte* field = (byte*)*p;
+			byte* at = begin + *(uint*)(field + 4);
+			if ((sbyte)field[8] == ID && at < cursor)
+			{
+				*at = Val;
+				found = true;
+			}
+		}
+		return found;
 	}
 
 	/// <summary>
