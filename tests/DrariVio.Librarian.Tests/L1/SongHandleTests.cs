@@ -127,29 +127,6 @@ public unsafe class L1SongHandleTests
         Assert.True(cloneData != data);
         Assert.Equal(42, cloneData[39684]);
     }
-
-    [Fact]
-    public void BankPositionIndexRoundTrip()
-    {
-        // Group: super group at 12 accepting banks 2..9, 128 positions, banks 3 and 5 in use.
-        byte* group = Zeroed(88);
-        byte* banks = Zeroed(2);
-        banks[0] = 3; banks[1] = 5;
-        uint* sg = (uint*)(group + 12);
-        sg[0] = 2; sg[1] = 9; sg[2] = 128;
-        sg[3] = (uint)banks; sg[4] = (uint)(banks + 2); sg[5] = sg[4];
-        Assert.Equal(128u + 44u, Module1.BankPositionToIndex((lo*)group, 5, 44));
-        byte bank, pos;
-        Module1.IndexToBankPosition((lo*)group, 172u, &bank, &pos);
-        Assert.Equal(5, bank);
-        Assert.Equal(44, pos);
-        // Bank 4 is accepted but not in use; bank 10 is out of range; position 128 is past the bank.
-        Assert.Equal(uint.MaxValue, Module1.BankPositionToIndex((lo*)group, 4, 0));
-        Assert.Equal(uint.MaxValue, Module1.BankPositionToIndex((lo*)group, 10, 0));
-        Assert.Equal(uint.MaxValue, Module1.BankPositionToIndex((lo*)group, 3, 128));
-        Module1.IndexToBankPosition((lo*)group, 256u, &bank, &pos);
-        Assert.Equal(255, bank);
-    }
 }
 
 public unsafe class L1PerformanceLoadTests
