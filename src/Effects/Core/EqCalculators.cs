@@ -48,11 +48,6 @@ internal partial class Module1
 		a->aiwk = 0;
 	}
 
-	private static double ShelfK(double hz)
-	{
-		return Math.Tan(Math.PI * hz / 48000.0);
-	}
-
 	/// <summary>
 	/// The first-order high shelf at the corner Fc picks (0: 4 kHz, any other: 8 kHz): b1, b0p1
 	/// (b0 + p1) and the pole p1 (-a1), on the Q23 scale divided by 2^shft. At 0 dB b1 + b0p1 is
@@ -60,22 +55,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void calculate_T1HEQCalc(CT1HEQCalc* a)
 	{
-		double v = Math.Pow(10.0, a->gain * 0.5 / 20.0);
-		double k = ShelfK((int)a->Fc == 0 ? HeqFcLowHz : HeqFcHighHz);
-		double b0, b1, a1;
-		if (v >= 1.0)
-		{
-			b0 = (v + k) / (1.0 + k);
-			b1 = (k - v) / (1.0 + k);
-			a1 = (k - 1.0) / (1.0 + k);
-		}
-		else
-		{
-			double w = 1.0 / v;
-			b0 = (1.0 + k) / (w + k);
-			b1 = (k - 1.0) / (w + k);
-			a1 = (k - w) / (w + k);
-		}
+		ShelfCoefs(a->gain, (int)a->Fc == 0 ? HeqFcLowHz : HeqFcHighHz, 0, out double b0, out double b1, out double a1);
 		double scale = 8388607.0 / (1 << a->shft);
 		a->b1 = TapWord(b1 * scale);
 		a->p1 = TapWord(-a1 * scale);
@@ -88,22 +68,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void calculate_T1LEQCalc(CT1LEQCalc* a)
 	{
-		double v = Math.Pow(10.0, a->gain * 0.5 / 20.0);
-		double k = ShelfK((int)a->Fc == 0 ? LeqFcLowHz : LeqFcHighHz);
-		double b0, b1, a1;
-		if (v >= 1.0)
-		{
-			b0 = (1.0 + v * k) / (1.0 + k);
-			b1 = (v * k - 1.0) / (1.0 + k);
-			a1 = (k - 1.0) / (1.0 + k);
-		}
-		else
-		{
-			double kw = k / v;
-			b0 = (1.0 + k) / (1.0 + kw);
-			b1 = (k - 1.0) / (1.0 + kw);
-			a1 = (kw - 1.0) / (1.0 + kw);
-		}
+		ShelfCoefs(a->gain, (int)a->Fc == 0 ? LeqFcLowHz : LeqFcHighHz, 1, out double b0, out double b1, out double a1);
 		a->z1 = TapWord(b0 * 8388607.0);
 		a->b1 = TapWord(b1 * 8388607.0);
 		a->a1 = TapWord(-a1 * 8388607.0);

@@ -152,14 +152,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// First-order shelf by the bilinear transform: low (isLow != 0) or high, boost or cut by
-    /// gain*0.5 dB at fcHz; writes b0, b1 and the negated a1 at adrs, adrs+1, adrs+2.
+    /// First-order shelf by the bilinear transform at 48 kHz: low (isLow != 0) or high, boost or
+    /// cut by gain*0.5 dB at fcHz; gives b0, b1 and a1.
     /// </summary>
-    private static unsafe void WriteShelfTaps(CEffectMemory* fxmem, short block, short adrs, int gain, double fcHz, int isLow, int sft, double fullScale)
+    internal static void ShelfCoefs(int gain, double fcHz, int isLow, out double b0, out double b1, out double a1)
     {
         double v = Math.Pow(10.0, gain * 0.5 / 20.0);
         double k = Math.Tan(Math.PI * ClampCoef(fcHz, 10.0, 23000.0) / 48000.0);
-        double b0, b1, a1;
         if (isLow != 0)
         {
             if (v >= 1.0)
@@ -192,6 +191,14 @@ internal partial class Module1
                 a1 = (k - w) / (w + k);
             }
         }
+    }
+
+    /// <summary>
+    /// Writes the shelf's b0, b1 and the negated a1 at adrs, adrs+1, adrs+2.
+    /// </summary>
+    private static unsafe void WriteShelfTaps(CEffectMemory* fxmem, short block, short adrs, int gain, double fcHz, int isLow, int sft, double fullScale)
+    {
+        ShelfCoefs(gain, fcHz, isLow, out double b0, out double b1, out double a1);
         double scale = fullScale / (1 << sft);
         aumf(fxmem, 0);
         aumd(fxmem, block, adrs, TapWord(b0 * scale));
