@@ -36,7 +36,7 @@ internal partial class Module1
 				// The display value is the zu_fsto1000i result divided by 10000 in long
 				// arithmetic. The checked cast throws OverflowException if the quotient falls
 				// outside int.
-				result = checked((int)unchecked((long)zu_fsto1000i(pfp->val) / 10000L));
+				result = checked((int)unchecked((long)zu_fsto1000i(pfp->src) / 10000L));
 			}
 		}
 		else
@@ -306,7 +306,7 @@ internal partial class Module1
 			}
 			else
 			{
-				result = checked((int)unchecked((long)zu_fsto1000i(pfp->val) / 10000L));
+				result = checked((int)unchecked((long)zu_fsto1000i(pfp->src) / 10000L));
 			}
 		}
 		else
@@ -332,7 +332,7 @@ internal partial class Module1
 			}
 			else
 			{
-				result = checked((int)unchecked((long)zu_fsto1000i(pfp->val) / 10000L));
+				result = checked((int)unchecked((long)zu_fsto1000i(pfp->src) / 10000L));
 			}
 		}
 		else
@@ -846,7 +846,7 @@ internal partial class Module1
 			}
 			else
 			{
-				result = xutl_frq2val(zu_fsto1000i(pfp->val));
+				result = xutl_frq2val(zu_fsto1000i(pfp->src));
 			}
 		}
 		else

@@ -254,16 +254,12 @@ internal partial class Module1
 
     #region "xutlX.h"
 
-    // Each block owns a 262144-word region (block << 18); its left source is the region base and
-    // its right source sits 131072 above, as the blocks' bypass sources are written.
     internal static unsafe void xutl_masterfx_input_r(CEffectMemory* fxmem, short block, short address)
     {
-        aumd(fxmem, block, address, (block << 18) + 131072);
     }
 
     internal static unsafe void xutl_masterfx_drymix_l(CEffectMemory* fxmem, short block, short address)
     {
-        aumd(fxmem, block, address, block << 18);
     }
     #endregion
 

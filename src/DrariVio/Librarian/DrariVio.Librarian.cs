@@ -23,7 +23,7 @@ namespace DrariVio.Librarian
                 case EParamFuncMessage.UPCMD_GETTITLE:
                     // The title value is turned into a whole-number index. The result of
                     // zu_fsto1000i is divided by 1000 and then 1 is subtracted.
-                    return (zu_fsto1000i(pfp->value) / 0x3e8) - 1;
+                    return (zu_fsto1000i(pfp->src) / 0x3e8) - 1;
             }
             return auiy(msg, pfp);
         }
@@ -51,7 +51,7 @@ namespace DrariVio.Librarian
                 }
 
                 case EParamFuncMessage.UPCMD_GETTITLE:
-                    return (zu_fsto1000i(pfp->value) / 0x3e8) - 1;
+                    return (zu_fsto1000i(pfp->src) / 0x3e8) - 1;
             }
             return auiy(msg, pfp);
         }
@@ -619,7 +619,7 @@ namespace DrariVio.Librarian
                     return auiy(EParamFuncMessage.UPCMD_GET_ENVSTS, pfp);
 
                 case EParamFuncMessage.UPCMD_GETTITLE:
-                    return (zu_fsto1000i(pfp->value) / 0x3e8) - 1;
+                    return (zu_fsto1000i(pfp->src) / 0x3e8) - 1;
             }
             return auiy(msg, pfp);
         }
@@ -661,7 +661,7 @@ namespace DrariVio.Librarian
                 }
 
                 case EParamFuncMessage.UPCMD_GETTITLE:
-                    return (zu_fsto1000i(pfp->value) / 0x3e8) - 1;
+                    return (zu_fsto1000i(pfp->src) / 0x3e8) - 1;
             }
             return auiy(msg, pfp);
         }

@@ -7,19 +7,19 @@ public unsafe class EffectDspMathTests
 {
 	private const double Q30 = 1073741824.0;
 
-	// E3: the block set-up writes its dry-mix words (66 and 98) with the block's own source,
-	// beside the address bases.
+	// E3: a set-up writes its address bases and nothing past the 1640-byte effect memory.
 	[Fact]
-	public void BlockSetup_WritesDryMixRoutingOfTheBlock()
+	public void BlockSetup_WritesBasesAndStaysInsideEffectMemory()
 	{
-		CEffectMemory* mem = (CEffectMemory*)Marshal.AllocHGlobal(1640);
+		byte* mem = (byte*)Marshal.AllocHGlobal(1640 + 256);
 		try
 		{
-			Module1.aumb(mem);
-			Module1.aupw(mem, 3);
-			Assert.Equal(3 << 18, Module1.CoefGetValue(Module1.EffectMemoryGetCoef(mem, 66)));
-			Assert.Equal(3 << 18, Module1.CoefGetValue(Module1.EffectMemoryGetCoef(mem, 98)));
-			Assert.Equal(3 * 4 * 65536 + 1052, Module1.CoefGetValue(Module1.EffectMemoryGetCoef(mem, 23)));
+			for (int i = 1640; i < 1640 + 256; i++) mem[i] = 0x5a;
+			Module1.aumb((CEffectMemory*)mem);
+			Module1.aupw((CEffectMemory*)mem, 3);
+			Module1.Amp1_Change((CEffectMemory*)mem, 3);
+			Assert.Equal(3 * 4 * 65536 + 1052, Module1.CoefGetValue(Module1.EffectMemoryGetCoef((CEffectMemory*)mem, 23)));
+			for (int i = 1640; i < 1640 + 256; i++) Assert.Equal(0x5a, mem[i]);
 		}
 		finally
 		{

@@ -94,6 +94,14 @@ public unsafe class EffectUnitTests : IDisposable
 		Assert.Equal(0x83, DrariVio.Librarian.Module1.xgp_pk4_P_freq((EParamFuncMessage)31, &p));
 	}
 
+	// E2: the text message reads the typed text at +12: "12.5" is 12500 thousandths, index 11.
+	[Fact]
+	public void Text_TitleTextBecomesIndex()
+	{
+		UPFParam p = TextParam("12.5");
+		Assert.Equal(11, DrariVio.Librarian.Module1.axwo((EParamFuncMessage)31, &p));
+	}
+
 	// E2: display calls give Hz text; the bar meter grows outward from the centre column.
 	[Fact]
 	public void Display_GivesHzAndBarText()
