@@ -1052,7 +1052,7 @@ public enum EEventClass
 public enum EFMApiReturn
 {
 	NotSupported,
-	eFMApi_E_NotSupported,
+	eFMApi_E_NotSupported = NotSupported,
 }
 public enum EFcType
 {

@@ -19,9 +19,10 @@ internal partial class Module1
 		Module1.EffectMemoryWriteCoef((CEffectMemory*)fxmem, (int)block, address, value);
 	}
 
+	// The first commit names these addresses but pins the number of none of them, so the word a
+	// name stands for is unknown: nothing is written, rather than the word at the name's place.
 	internal unsafe static void aumd(CEffectMemory* fxmem, short block, EDynaModAddr address, int value)
 	{
-		Module1.EffectMemoryWriteCoef(fxmem, (int)block, (int)address, value);
 	}
 
 	internal unsafe static void aumf(CEffectMemory* fxmem, int bIsAllDump)

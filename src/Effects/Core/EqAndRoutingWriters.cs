@@ -8,15 +8,9 @@ internal partial class Module1
 	/// <summary>
 	/// One parametric band at the PEQ step fcval (PeqFcToHz's steps, moved by adj/10000 of
 	/// itself) with Q qx10/10 and gain*0.5 dB, written from add on between aumf and aumg.
-	/// A type of low or high shelf writes a shelf of that gain instead.
 	/// </summary>
 	internal unsafe static void xutl_tpeqwrite_24_shift(CEffectMemory* fxmem, short block, int add, int fcval, EFcType type, int qx10, int gain, int sft, int adj)
 	{
-		if (type == EFcType.LOW || type == EFcType.HI1 || type == EFcType.HI2)
-		{
-			Module1.xutl_tgeqwrite_24_shift(fxmem, block, (short)add, fcval, type, gain, sft, adj);
-			return;
-		}
 		double fc = PeqStepToHz(fcval);
 		fc += fc * adj / 10000.0;
 		double q = (qx10 > 0 ? qx10 : 1) / 10.0;

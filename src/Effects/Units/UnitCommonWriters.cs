@@ -72,20 +72,16 @@ internal partial class Module1
 
     /// <summary>
     /// The amp tone stack: bass, middle and treble (0..100, 50 flat, +-12 dB) as a low shelf,
-    /// a broad peak and a high shelf, five taps each at words 20, 25 and 30 of the block. The
-    /// corners follow the amp type: the acoustic and bass voicings sit lower than the guitar ones.
+    /// a broad peak and a high shelf, five taps each at words 20, 25 and 30 of the block.
     /// </summary>
     internal static unsafe void aynk(SV1GuitarAmpGroup.EGuitarAmpType type, int bass, int middle, int treble, UPFParam* pfp)
     {
         CEffectMemory* fxmem = pfp->fxmem;
         short block = pfp->block;
-        int low = type == SV1GuitarAmpGroup.EGuitarAmpType.Bass ? 5 : 10;
-        int mid = type == SV1GuitarAmpGroup.EGuitarAmpType.Acoustic || type == SV1GuitarAmpGroup.EGuitarAmpType.Bass ? 30 : 40;
-        int high = type == SV1GuitarAmpGroup.EGuitarAmpType.Bass ? 220 : 240;
         aumf(fxmem, 0);
-        xutl_tpeqwrite_24_shift(fxmem, block, 20, low, EFcType.LOW, 7, ToneGain(bass), 1, 0);
-        xutl_tpeqwrite_24_shift(fxmem, block, 25, mid, EFcType.EFC_PEAKING, 7, ToneGain(middle), 1, 0);
-        xutl_tpeqwrite_24_shift(fxmem, block, 30, high, EFcType.HI1, 7, ToneGain(treble), 1, 0);
+        xutl_tgeqwrite_24_shift(fxmem, block, 20, 10, EFcType.LOW, ToneGain(bass), 1, 0);
+        xutl_tpeqwrite_24_shift(fxmem, block, 25, 40, EFcType.EFC_PEAKING, 7, ToneGain(middle), 1, 0);
+        xutl_tgeqwrite_24_shift(fxmem, block, 30, 240, EFcType.HI1, ToneGain(treble), 1, 0);
         aumg(fxmem, 0);
     }
 

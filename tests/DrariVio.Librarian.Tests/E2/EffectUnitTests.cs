@@ -156,6 +156,20 @@ public unsafe class EffectUnitTests : IDisposable
 		Assert.Equal(int.MaxValue, Word(52));
 	}
 
+	// E3: the LFO frequency-mod switch on makes source 26 (Frefd): the delta word 17 is written;
+	// off (source 0) clears it.
+	[Fact]
+	public void FreqMod_FrefdWritesDelta()
+	{
+		Module1.gp_directstorevalue(805, 6, 10);
+		UPFParam p = Param(805, 3, 1, 0);
+		Module1.avow((EParamFuncMessage)20, &p);
+		Assert.NotEqual(0, Word(17));
+		p = Param(805, 3, 0, 0);
+		Module1.avow((EParamFuncMessage)20, &p);
+		Assert.Equal(0, Word(17));
+	}
+
 	// The rate display prints hundredths, which the text reader takes back to the same step.
 	[Fact]
 	public void RateDisplayAndRateText_RoundTrip()
