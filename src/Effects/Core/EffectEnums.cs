@@ -3,6 +3,10 @@
 // shelving EQ a pre-EQ handler writes.
 public enum EDynaModAddr
 {
+	// Module1.48's avrp names these two words (iD_MB_WET = 19, iD_MB_WET_R = 20); no line gives
+	// the word of any other name, so the others only keep their names apart.
+	D_MB_WET = 19,
+	D_MB_WET_R = 20,
 	D_BS_LEV,
 	D_CHO_DECAY,
 	D_CH_BSOUT,
@@ -26,8 +30,6 @@ public enum EDynaModAddr
 	D_MB_OUT_L,
 	D_MB_OUT_R,
 	D_MB_REV_MIX,
-	D_MB_WET,
-	D_MB_WET_R,
 	D_MC_WET,
 	D_MC_WET_R,
 	D_MDL_OUT_INSERT,

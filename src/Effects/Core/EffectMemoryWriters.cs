@@ -19,10 +19,14 @@ internal partial class Module1
 		Module1.EffectMemoryWriteCoef((CEffectMemory*)fxmem, (int)block, address, value);
 	}
 
-	// The first commit names these addresses but pins the number of none of them, so the word a
-	// name stands for is unknown: nothing is written, rather than the word at the name's place.
+	// The first commit pins the word of D_MB_WET and D_MB_WET_R only; the word any other name
+	// stands for is unknown, so nothing is written for it, rather than the word at its place.
 	internal unsafe static void aumd(CEffectMemory* fxmem, short block, EDynaModAddr address, int value)
 	{
+		if (address == EDynaModAddr.D_MB_WET || address == EDynaModAddr.D_MB_WET_R)
+		{
+			Module1.EffectMemoryWriteCoef(fxmem, (int)block, (int)address, value);
+		}
 	}
 
 	internal unsafe static void aumf(CEffectMemory* fxmem, int bIsAllDump)

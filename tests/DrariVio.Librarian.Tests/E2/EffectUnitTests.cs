@@ -170,6 +170,18 @@ public unsafe class EffectUnitTests : IDisposable
 		Assert.Equal(0, Word(17));
 	}
 
+	// E3: the multiband wet level goes to the words the first commit pins (19, 20); parameter 1
+	// inverts the right one.
+	[Fact]
+	public void MultibandWet_WritesPinnedWords()
+	{
+		Module1.gp_directstorevalue(806, 1, 1);
+		UPFParam p = Param(806, 2, 50, 0);
+		Module1.avpt((EParamFuncMessage)20, &p);
+		Assert.Equal((int)(50 * 2147483647.0 / 100.0), Word(19));
+		Assert.Equal(-Word(19), Word(20));
+	}
+
 	// The rate display prints hundredths, which the text reader takes back to the same step.
 	[Fact]
 	public void RateDisplayAndRateText_RoundTrip()
