@@ -11,6 +11,7 @@ using System;
 internal partial class Module1
 {
 	private const uint RiffListId = 0x5453494C; // "LIST"
+	private const uint RiffFileId = 0x46464952; // "RIFF"
 
 	/// <summary>
 	/// The chunk body kept in memory: the block at +24 (the start position, here an address)
@@ -379,11 +380,12 @@ internal partial class Module1
 
 	/// <summary>
 	/// Bytes the list needs in a file: its 12-byte header plus every sub-chunk with its
-	/// 8-byte header, each padded to an even size.
+	/// 8-byte header, each padded to an even size. The 'RIFF' root is a list too.
 	/// </summary>
 	private static unsafe uint RiffRequiredSize(RIFF.Chunk* chunk)
 	{
-		if (*(uint*)((byte*)chunk + 4) != RiffListId)
+		uint id = *(uint*)((byte*)chunk + 4);
+		if (id != RiffListId && id != RiffFileId)
 		{
 			uint body = *(uint*)((byte*)chunk + 12);
 			if (body < *(uint*)((byte*)chunk + 8))

@@ -23,10 +23,13 @@ namespace RIFF
 	public enum stream_mode_t
 	{
 	}
+	// 0 seeks from the start (SetChunkPos's default branch), as fseek's 0 does in the first
+	// commit; cur and end follow fseek's 1 and 2.
 	public enum stream_whence_t
 	{
-		stream_whence_seek_cur,
-		stream_whence_seek_end,
-		stream_whence_seek_end_inverse,
+		stream_whence_seek_set = 0,
+		stream_whence_seek_cur = 1,
+		stream_whence_seek_end = 2,
+		stream_whence_seek_end_inverse = 3,
 	}
 }
