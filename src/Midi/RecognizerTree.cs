@@ -1,41 +1,70 @@
 using DrariVio.Omega.SysEx;
 
-// Recognizer tree walk. A tree node keeps its first child node at +8 (siblings chained at
-// +4), its first leaf at +12 (siblings chained at +4), the child index at +36 and its field
-// at +40; a leaf keeps its message at +8. The tree keeps the message being added at +12, the
-// current node at +16, the leaf reached at +20, and the last conflict at +24 (field) and
-// +28 (1 when it was at leaf level).
+// Recognizer tree walk. A tree node: +8 its parent (arxa, the chain arxk resets), +12 its child
+// node vector (begin, end, capacity; arym), +24 its leaf vector (aryt), +36 the child index
+// (-1 when reset), +40 its field (arwu). A leaf: +4 its message descriptor, +8 its node (arxw).
+// A message walks one field per level: a child node for every field but the last, a leaf for
+// the last. The tree (at +4 of the SysEx API) keeps its root at +4, the fields still to walk at
+// +8, the message at +12, the current node at +16, the leaf reached at +20, and the last miss
+// at +24 (field) and +28 (1 when it was at leaf level).
 internal partial class Module1
 {
 	/// <summary>
-	/// The child node of iNode whose field is pField, or 0.
+	/// True when message field pField fits tree field pNode: one kind (the table word) with the
+	/// same data, or a parameter field taking a fixed byte.
+	/// </summary>
+	private static unsafe bool FieldFits(byte* pNode, byte* pField)
+	{
+		if (pNode == null || pField == null)
+		{
+			return false;
+		}
+		if (IsParameterField(pNode) && *(int*)pField == FieldTable(typeof(CConstantField)))
+		{
+			return true;
+		}
+		if (*(int*)pNode != *(int*)pField)
+		{
+			return false;
+		}
+		if (*(int*)pNode == FieldTable(typeof(CLocalValueField)))
+		{
+			return *(int*)(pNode + 8) == *(int*)(pField + 8);
+		}
+		if (*(int*)pNode == FieldTable(typeof(CConstantField)))
+		{
+			return pNode[8] == pField[8];
+		}
+		return pNode[8] == pField[8] && pNode[9] == pField[9] && pNode[10] == pField[10];
+	}
+
+	/// <summary>
+	/// The child node of iNode whose field pField fits, or 0.
 	/// </summary>
 	internal static unsafe int arxe(int iNode, IFieldDescriptor* pField)
 	{
-		for (byte* child = *(byte**)((byte*)iNode + 8); child != null; child = *(byte**)(child + 4))
+		for (int* p = *(int**)((byte*)iNode + 12); p < *(int**)((byte*)iNode + 16); p++)
 		{
-			if (*(IFieldDescriptor**)(child + 40) == pField)
+			if (FieldFits(*(byte**)((byte*)*p + 40), (byte*)pField))
 			{
-				return (int)child;
+				return *p;
 			}
 		}
 		return 0;
 	}
 
 	/// <summary>
-	/// The leaf of iNode for message iMsg whose field is pField, or 0.
+	/// The leaf of iNode whose message ends with a field pField fits, or 0.
 	/// </summary>
 	internal static unsafe int arxf(int iNode, IFieldDescriptor* pField, int iMsg)
 	{
-		if (*(IFieldDescriptor**)((byte*)iNode + 40) != pField && *(int*)((byte*)iNode + 40) != 0)
+		for (int* p = *(int**)((byte*)iNode + 24); p < *(int**)((byte*)iNode + 28); p++)
 		{
-			return 0;
-		}
-		for (byte* leaf = *(byte**)((byte*)iNode + 12); leaf != null; leaf = *(byte**)(leaf + 4))
-		{
-			if (*(int*)(leaf + 8) == iMsg)
+			CMessageDescriptor* msg = *(CMessageDescriptor**)((byte*)*p + 4);
+			uint count = arwr(msg);
+			if (count != 0 && FieldFits(*(byte**)(*(byte**)((byte*)msg + 24) + (count - 1) * 4), (byte*)pField))
 			{
-				return (int)leaf;
+				return *p;
 			}
 		}
 		return 0;
@@ -59,14 +88,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Visits a node and then its child nodes depth first, with arxk resetting indexes first.
+	/// Visits a node and then its child nodes depth first, resetting their child indexes.
 	/// </summary>
 	internal static unsafe void arxg(CRecognizerTreeNode* self, CRecognizerTree.IVisitor* pTreeVisitor)
 	{
-		arxk(self);
-		for (byte* child = *(byte**)((byte*)self + 8); child != null; child = *(byte**)(child + 4))
+		*(int*)((byte*)self + 36) = -1;
+		for (int* p = *(int**)((byte*)self + 12); p < *(int**)((byte*)self + 16); p++)
 		{
-			arxg((CRecognizerTreeNode*)child, pTreeVisitor);
+			arxg((CRecognizerTreeNode*)*p, pTreeVisitor);
 		}
 	}
 
@@ -75,7 +104,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int aryd(CRecognizerTree* self, CMessageDescriptor* rMsg)
 	{
+		*(int*)((byte*)self + 8) = (int)arwr(rMsg);
 		*(int*)((byte*)self + 12) = (int)rMsg;
+		*(int*)((byte*)self + 16) = *(int*)((byte*)self + 4);
 		*(int*)((byte*)self + 20) = 0;
 		int* begin = *(int**)((byte*)rMsg + 24);
 		int* last = *(int**)((byte*)rMsg + 28);

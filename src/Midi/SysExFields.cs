@@ -2,18 +2,33 @@ using DrariVio.Omega.SysEx;
 using DrariVio.Omega.SysEx.PA_OLD;
 
 // SysEx message descriptors, field descriptors, event builders, the run-time class list and
-// the small string helpers the MIDI area calls. Field descriptor: +0 table, +4 offset in the
-// message, then the field's own data. Message descriptor: +0 name (std.cl), +24 the field
-// vector, +36 message size, +40 checksum kind.
+// the small string helpers the MIDI area calls. Field descriptor: +0 table (here the handle of
+// its type, FieldTable, which tells the kinds apart), +4 offset in the message, then the
+// field's own data: a constant's value or a parameter's ID (+9 size, +10 bit offset) at +8.
+// Message descriptor: +0 name (std.cl), +24 the field vector, +36 message size, +40 checksum
+// kind.
 internal partial class Module1
 {
 	internal static unsafe CRTClassList* g_poRTClassList;
 	internal static unsafe sbyte* jbz;
 	internal static unsafe IDeserializableTripletStrategy* jch;
 
+	/// <summary>
+	/// The table word of a field descriptor of the given type.
+	/// </summary>
+	internal static int FieldTable(System.Type kind)
+	{
+		return (int)kind.TypeHandle.Value;
+	}
+
+	private static unsafe bool IsParameterField(byte* field)
+	{
+		return *(int*)field == FieldTable(typeof(CParameterField));
+	}
+
 	internal static unsafe CConstantField* arif(CConstantField* self, byte Val)
 	{
-		*(int*)self = 0;
+		*(int*)self = FieldTable(typeof(CConstantField));
 		*(int*)((byte*)self + 4) = 0;
 		*((byte*)self + 8) = Val;
 		return self;
@@ -21,7 +36,7 @@ internal partial class Module1
 
 	internal static unsafe CLocalValueField* ariw(CLocalValueField* self, ELocalValues Loc)
 	{
-		*(int*)self = 0;
+		*(int*)self = FieldTable(typeof(CLocalValueField));
 		*(int*)((byte*)self + 4) = 0;
 		*(int*)((byte*)self + 8) = (int)Loc;
 		return self;
@@ -66,7 +81,8 @@ internal partial class Module1
 	/// Builds a message from the descriptor for the builder: the message bytes go to the
 	/// builder's stream (+24) field by field in order, and the result flag of the requested
 	/// kind (+29 byte, +31 long, +36 buffer) is set when the requested ID (+28) was among the
-	/// fields and the stream took every byte.
+	/// parameter fields and the stream took every byte. Fixed bytes keep their value; other
+	/// parameters are 0.
 	/// </summary>
 	internal static unsafe void arjh(CMessageDescriptor* rMsg, CMessageDescriptor.IVisitor* pVisitor)
 	{
@@ -79,8 +95,8 @@ internal partial class Module1
 		for (int* p = begin; p < last; p++)
 		{
 			byte* field = (byte*)*p;
-			byte value = field[8];
-			if ((sbyte)field[8] == *(sbyte*)(builder + 28))
+			byte value = IsParameterField(field) ? (byte)0 : field[8];
+			if (IsParameterField(field) && GetParameterId((CParameterField*)field) == *(sbyte*)(builder + 28))
 			{
 				found = true;
 				value = builder[30];
@@ -101,8 +117,8 @@ internal partial class Module1
 
 	/// <summary>
 	/// Starts a build into pEmptyEvent (kept at +8 of the builder): the builder's stream is
-	/// rewound and gets the message's bytes field by field, as arjh writes them; arnc then sets
-	/// the parameters one by one in that message.
+	/// rewound and gets the message's bytes field by field (parameters 0), as arjh writes them;
+	/// arnc then sets the parameters one by one in that message.
 	/// </summary>
 	internal static unsafe void arnb(int iBuilder, CEvent* pEmptyEvent)
 	{
@@ -117,15 +133,16 @@ internal partial class Module1
 		*(int*)((byte*)stream + 24) = *(int*)((byte*)stream + 20);
 		for (int* p = *(int**)(msg + 24); p < *(int**)(msg + 28); p++)
 		{
-			byte value = ((byte*)*p)[8];
+			byte value = IsParameterField((byte*)*p) ? (byte)0 : ((byte*)*p)[8];
 			ardo(stream, &value, 1u);
 		}
 	}
 
 	/// <summary>
-	/// Sets parameter ID to Val in the message arnb started: the byte at the field's offset
-	/// (+4) is replaced. False when no field of the message has that ID (or its byte was not
-	/// written), so the callers stop setting further parameters.
+	/// Sets parameter ID to Val in the message arnb started: the byte at the parameter field's
+	/// offset (+4) is replaced; fixed bytes are never selected. False when no parameter field of
+	/// the message has that ID (or its byte was not written), so the callers stop setting
+	/// further parameters.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool arnc(int iBuilder, sbyte ID, byte Val)
@@ -144,7 +161,7 @@ internal partial class Module1
 		{
 			byte* field = (byte*)*p;
 			byte* at = begin + *(uint*)(field + 4);
-			if ((sbyte)field[8] == ID && at < cursor)
+			if (IsParameterField(field) && GetParameterId((CParameterField*)field) == ID && at < cursor)
 			{
 				*at = Val;
 				found = true;

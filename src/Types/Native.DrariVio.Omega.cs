@@ -52,7 +52,7 @@ namespace DrariVio.Omega.SysEx
 	public partial struct CParameterField
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	[StructLayout(LayoutKind.Sequential, Size = 32)]
 	public partial struct CRecognizerTree
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 1)]
