@@ -1,13 +1,15 @@
 // Event helpers. A CEvent is 8 bytes: byte 0 code, byte 1 track or meta type, the upper half
 // of the first word the data length (bit 31 set: the data sits in a block whose address is at
 // +4; clear: up to four data bytes sit inline at +4). A linked event adds the next link at +8.
+// A data block has the 4-byte header of the event buffers pool (apxi/apxj) in front of it:
+// byte 0 the kind (2: a block of its own), byte 1 the reference count, bytes 2..3 the size.
 internal partial class Module1
 {
 	private const byte MetaEventCode = 9;
 
 	/// <summary>
 	/// Makes roEvent a meta event of type eType with iLength data bytes and returns where the
-	/// data goes: inline for up to four bytes, else a new block.
+	/// data goes: inline for up to four bytes, else a new block with one reference.
 	/// </summary>
 	internal static unsafe byte* appr(CEvent* roEvent, EMetaEventType eType, int iLength)
 	{
@@ -18,7 +20,11 @@ internal partial class Module1
 			*(int*)((byte*)roEvent + 4) = 0;
 			return (byte*)roEvent + 4;
 		}
-		byte* data = (byte*)@new((uint)iLength);
+		byte* block = (byte*)@new((uint)iLength + 4u);
+		block[0] = 2;
+		block[1] = 1;
+		*(ushort*)(block + 2) = (ushort)iLength;
+		byte* data = block + 4;
 		*(int*)roEvent = header | int.MinValue;
 		*(byte**)((byte*)roEvent + 4) = data;
 		return data;
@@ -42,28 +48,17 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Copies rkoSource into roEvent; data kept in a block gets a block of its own.
+	/// Copies rkoSource into roEvent: a data block is shared, one more reference to it.
 	/// </summary>
 	internal static unsafe void aqcz(CEvent* roEvent, CEvent* rkoSource)
 	{
-		*(int*)roEvent = *(int*)rkoSource;
-		if ((*(int*)rkoSource & int.MinValue) == 0)
-		{
-			*(int*)((byte*)roEvent + 4) = *(int*)((byte*)rkoSource + 4);
-			return;
-		}
-		int length = *(ushort*)((byte*)rkoSource + 2) & 0x7FFF;
-		byte* source = *(byte**)((byte*)rkoSource + 4);
-		byte* copy = (byte*)@new((uint)(length == 0 ? 1 : length));
-		for (int i = 0; i < length; i++)
-		{
-			copy[i] = source[i];
-		}
-		*(byte**)((byte*)roEvent + 4) = copy;
+		CEvent_Assign(roEvent, rkoSource);
 	}
 
 	/// <summary>
-	/// Frees a chain of linked events (next link at +8) with their data blocks.
+	/// Frees a chain of linked events (next link at +8); each data block loses a reference and
+	/// goes when none is left (apxi). appr makes only blocks of their own, which never reach the
+	/// pool's lists, so no pool is needed.
 	/// </summary>
 	internal static unsafe void apqa(CLinkedEvent* poEvents)
 	{
@@ -72,7 +67,7 @@ internal partial class Module1
 			CLinkedEvent* next = *(CLinkedEvent**)((byte*)poEvents + 8);
 			if ((*(int*)poEvents & int.MinValue) != 0)
 			{
-				delete(*(void**)((byte*)poEvents + 4));
+				apxi(null, *(void**)((byte*)poEvents + 4));
 			}
 			delete(poEvents);
 			poEvents = next;
