@@ -1,6 +1,7 @@
 // Memory streams (+16 growth step, +20 begin, +24 cursor, +28 end, +32 error bits, +36
 // status), the PropForm decoder (+20 delta, +24 current tick, +32 cursor, +36 data size, +44
-// data, +48 status byte) and the encoder base (+4 length, +8 current tick, +12 started,
+// data, +48 status byte), the SMF0 decoder (decoder base, then +32 chunk stream, +36 type,
+// +40/+44 track data begin and end, +48 cursor, +52 running status) and the encoder base (+4 length, +8 current tick, +12 started,
 // +16 quantize, +20/+24 quantize window, +28 last tick, +36 events lists).
 internal partial class Module1
 {
@@ -86,9 +87,174 @@ internal partial class Module1
 		return DecPropRewind((CDecProp*)self);
 	}
 
+	/// <summary>
+	/// Rewinds the SMF0 decoder to the first event of its track: tick 0, no running status, the
+	/// first delta read; returns that event's tick, or -1 for an empty track.
+	/// </summary>
 	internal static unsafe uint apqc(CDecSMF0* self)
 	{
-		return apqc((CDecBase*)self);
+		uint delta;
+		byte* cursor = Smf0ReadVlq(*(byte**)((byte*)self + 40), *(byte**)((byte*)self + 44), &delta);
+		*(byte**)((byte*)self + 48) = cursor;
+		*((byte*)self + 52) = 0;
+		*(int*)((byte*)self + 24) = 0;
+		*(int*)((byte*)self + 20) = cursor == null ? -1 : (int)delta;
+		return DecBaseGetNextTick((CDecBase*)self);
+	}
+
+	/// <summary>
+	/// Reads a variable-length quantity (at most four septets, the last without bit 7) at p;
+	/// null when it runs past end.
+	/// </summary>
+	private static unsafe byte* Smf0ReadVlq(byte* p, byte* end, uint* rdwValue)
+	{
+		uint value = 0;
+		for (int i = 0; i < 4 && p < end; i++)
+		{
+			byte b = *p++;
+			value = value << 7 | (uint)(b & 127);
+			if ((b & 128) == 0)
+			{
+				*rdwValue = value;
+				return p;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Reads one SMF event after its delta: the status (a data byte first means the running
+	/// status kept at rbyRunning; meta and sysex events clear it), a meta event's type, then the
+	/// data and its length (1 for program change and channel pressure, 2 for the other channel
+	/// messages, a variable length for FF, F0 and F7). Returns the next position, or null when
+	/// the event runs past end or has no status.
+	/// </summary>
+	private static unsafe byte* Smf0ReadEvent(byte* p, byte* end, byte* rbyRunning, byte* rbyStatus, byte* rbyType, byte** rpbyData, uint* rdwLength)
+	{
+		if (p >= end)
+		{
+			return null;
+		}
+		byte status = *p < 128 ? *rbyRunning : *p++;
+		*rbyRunning = status < 0xF0 ? status : (byte)0;
+		*rbyStatus = status;
+		uint length = (status & 0xE0) == 0xC0 ? 1u : 2u;
+		if (status == 0xFF && p < end)
+		{
+			*rbyType = *p++;
+		}
+		if (status < 128 || (status >= 0xF0 && status != 0xF0 && status != 0xF7 && status != 0xFF))
+		{
+			return null;
+		}
+		if (status >= 0xF0 && (p = Smf0ReadVlq(p, end, &length)) == null)
+		{
+			return null;
+		}
+		if (length > (uint)(end - p))
+		{
+			return null;
+		}
+		*rpbyData = p;
+		*rdwLength = length;
+		return p + length;
+	}
+
+	/// <summary>
+	/// The length of the note started by status and key, and its note-off velocity: the deltas
+	/// from p up to the first note-off (8n, or 9n with velocity 0) of that channel and key, or up
+	/// to the end of the track when none comes.
+	/// </summary>
+	private static unsafe uint Smf0NoteLength(byte* p, byte* end, byte status, byte key, byte* rbyVelOff)
+	{
+		byte running = status;
+		uint length = 0;
+		uint delta;
+		byte st, type;
+		byte* data;
+		uint n;
+		*rbyVelOff = 0;
+		while ((p = Smf0ReadVlq(p, end, &delta)) != null && (p = Smf0ReadEvent(p, end, &running, &st, &type, &data, &n)) != null)
+		{
+			length += delta;
+			if ((st & 0xEF) == (0x80 | (status & 15)) && data[0] == key && (st < 0x90 || data[1] == 0))
+			{
+				*rbyVelOff = data[1];
+				break;
+			}
+		}
+		return length;
+	}
+
+	/// <summary>
+	/// Takes the SMF0 events at the next tick into a new list at rpoEventList (events of 12
+	/// bytes, next link at +8, freed by apqa; empty when the tick holds only note-offs) and
+	/// returns the tick after them, or -1 when the track is done. Channel messages An..En become codes 2..6 (status / 16 - 8, as
+	/// in aqvj) with the channel as track (Event_Set); a note-on becomes one note of code 7 with
+	/// its length and note-off velocity (EventSetNote), so note-offs give no event of their own;
+	/// meta events keep type and data (appr). Sysex data has no event code and is passed over.
+	/// </summary>
+	internal static unsafe uint apqb(CDecSMF0* self, CLinkedEvent** rpoEventList)
+	{
+		*rpoEventList = null;
+		if (*(int*)((byte*)self + 20) == -1)
+		{
+			return uint.MaxValue;
+		}
+		*(int*)((byte*)self + 24) += *(int*)((byte*)self + 20);
+		CLinkedEvent** link = rpoEventList;
+		byte* p = *(byte**)((byte*)self + 48);
+		byte* end = *(byte**)((byte*)self + 44);
+		uint delta = 0;
+		do
+		{
+			byte status, type = 0;
+			byte* data;
+			uint length;
+			p = Smf0ReadEvent(p, end, (byte*)self + 52, &status, &type, &data, &length);
+			if (p == null)
+			{
+				break;
+			}
+			bool noteOff = (status & 0xF0) == 0x80 || ((status & 0xF0) == 0x90 && data[1] == 0);
+			if (noteOff || status == 0xF0 || status == 0xF7)
+			{
+				continue;
+			}
+			CEvent* ev = (CEvent*)@new(12u);
+			*(long*)ev = 0;
+			*(CLinkedEvent**)((byte*)ev + 8) = null;
+			byte channel = (byte)(status & 15);
+			if (status == 0xFF)
+			{
+				byte* dst = appr(ev, (EMetaEventType)type, (int)length);
+				for (uint i = 0; i < length; i++)
+				{
+					dst[i] = data[i];
+				}
+				apps(ev);
+			}
+			else if ((status & 0xF0) == 0x90)
+			{
+				byte velOff;
+				uint duration = Smf0NoteLength(p, end, status, data[0], &velOff);
+				EventSetNote(ev, channel, data[0], data[1], velOff, duration);
+			}
+			else if (length == 1)
+			{
+				Event_Set(ev, (byte)((status >> 4) - 8), channel, data[0]);
+			}
+			else
+			{
+				Event_Set(ev, (byte)((status >> 4) - 8), channel, data[0], data[1]);
+			}
+			*link = (CLinkedEvent*)ev;
+			link = (CLinkedEvent**)((byte*)ev + 8);
+		}
+		while ((p = Smf0ReadVlq(p, end, &delta)) != null && delta == 0);
+		*(byte**)((byte*)self + 48) = p;
+		*(int*)((byte*)self + 20) = p == null ? -1 : (int)delta;
+		return DecBaseGetNextTick((CDecBase*)self);
 	}
 
 	/// <summary>
@@ -285,7 +451,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Opens an SMF0 decoder on a chunk stream: the stream and type are kept.
+	/// Opens an SMF0 decoder on a chunk stream (a memory stream): the stream and type are kept
+	/// after the decoder base, at +32 and +36.
 	/// </summary>
 	internal static unsafe int argr(CDecSMF0* self, CIn* poChunkStream, CDecSMF0.EType eType)
 	{
@@ -293,14 +460,47 @@ internal partial class Module1
 		{
 			return 0;
 		}
-		*(CIn**)((byte*)self + 4) = poChunkStream;
-		*(int*)((byte*)self + 8) = (int)eType;
+		*(CIn**)((byte*)self + 32) = poChunkStream;
+		*(int*)((byte*)self + 36) = (int)eType;
 		return 1;
 	}
 
+	/// <summary>
+	/// Reads the file from the stream cursor: the header chunk ("MThd", big-endian length), then
+	/// the track chunk ("MTrk", big-endian length) whose data (+40 to +44) the decoder reads.
+	/// The stream cursor moves past the track and the decoder is rewound. 0 for another header
+	/// or a stream shorter than its chunks.
+	/// </summary>
 	internal static unsafe int argt(CDecSMF0* self)
 	{
-		return *(void**)((byte*)self + 4) != null ? 1 : 0;
+		CMStream* stream = *(CMStream**)((byte*)self + 32);
+		byte* p = *(byte**)((byte*)stream + 24);
+		byte* end = *(byte**)((byte*)stream + 28);
+		if (end - p < 14 || *(uint*)p != 0x6468544Du) // "MThd"
+		{
+			return 0;
+		}
+		uint length = dwfnToFromBigE(*(uint*)(p + 4));
+		if (length > (uint)(end - p) - 8u)
+		{
+			return 0;
+		}
+		p += 8 + length;
+		if (end - p < 8 || *(uint*)p != 0x6B72544Du) // "MTrk"
+		{
+			return 0;
+		}
+		length = dwfnToFromBigE(*(uint*)(p + 4));
+		p += 8;
+		if (length > (uint)(end - p))
+		{
+			return 0;
+		}
+		*(byte**)((byte*)self + 40) = p;
+		*(byte**)((byte*)self + 44) = p + length;
+		*(byte**)((byte*)stream + 24) = p + length;
+		apqc(self);
+		return 1;
 	}
 
 	/// <summary>

@@ -120,7 +120,6 @@ internal partial class Module1
         return new NotSupportedException(name + ": the style/event engine this calls into is not part of this code");
     }
 
-    internal static unsafe uint apqb(CDecSMF0* decoder, CLinkedEvent** rpoEventList) { throw StyleEngineMissing("apqb"); }
     internal static unsafe void aqhr(CNstFilterIfc* filter) { throw StyleEngineMissing("aqhr"); }
     /// <summary>The style's size with loops expanded or not (apsl adds its 55000 header).</summary>
     internal static unsafe uint aqgl(CNstStyle* style, int bExpandLoops) { return CNstStyle_GetSize(style, bExpandLoops); }
