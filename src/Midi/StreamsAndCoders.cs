@@ -1,7 +1,9 @@
 // Memory streams (+16 growth step, +20 begin, +24 cursor, +28 end, +32 error bits, +36
 // status), the PropForm decoder (+20 delta, +24 current tick, +32 cursor, +36 data size, +44
 // data, +48 status byte), the SMF0 decoder (decoder base, then +32 chunk stream, +36 type,
-// +40/+44 track data begin and end, +48 cursor, +52 running status) and the encoder base (+4 length, +8 current tick, +12 started,
+// +40/+44 track data begin and end, +48 cursor, +52 running status), the SMF encoder (encoder
+// base, then +48 output stream, +53 MThd header, +68 tick of the last event written) and the
+// encoder base (+4 length, +8 current tick, +12 started,
 // +16 quantize, +20/+24 quantize window, +28 last tick, +36 events lists).
 internal partial class Module1
 {
@@ -312,7 +314,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Encodes the events at tAbsTick: each accepted event adds its 8 bytes to the length.
+	/// Encodes the events at tAbsTick. An SMF encoder (output stream at +48) writes the note-offs
+	/// due by then and each accepted event as track bytes, their count added to the length at
+	/// +4; an encoder with no output there writes nothing.
 	/// </summary>
 	internal static unsafe int aqek(CEncoderBase* self, uint tAbsTick, CLinkedEvent* kroEvents)
 	{
@@ -321,14 +325,116 @@ internal partial class Module1
 			return 0;
 		}
 		CEncoderBase_OnTick(self, tAbsTick);
+		if (*(void**)((byte*)self + 48) == null)
+		{
+			return 1;
+		}
+		Smf0PutNoteOffs(self, tAbsTick);
 		for (CLinkedEvent* ev = kroEvents; ev != null; ev = *(CLinkedEvent**)((byte*)ev + 8))
 		{
 			if (CEncoderBase_AcceptEvent(self, ev) != 0)
 			{
-				*(int*)((byte*)self + 4) += 8;
+				Smf0PutEvent(self, tAbsTick, (CEvent*)ev);
 			}
 		}
 		return 1;
+	}
+
+	/// <summary>
+	/// Writes uCount track bytes to the SMF output (+48) at their place: after the 22 bytes of
+	/// the MThd and MTrk headers aqxf writes, and the +4 bytes written so far.
+	/// </summary>
+	private static unsafe void Smf0Put(CEncoderBase* self, byte* pbySource, uint uCount)
+	{
+		CMStream* output = *(CMStream**)((byte*)self + 48);
+		MStreamSeekFromBegin(output, 22 + *(int*)((byte*)self + 4));
+		*(int*)((byte*)self + 4) += (int)ardo(output, pbySource, uCount);
+	}
+
+	/// <summary>
+	/// Writes one event at tAbsTick: the delta from the last event written (tick at +68, 0
+	/// before the first), then for codes 0..6 the channel message 8n..En (code + 8, the track as
+	/// channel; one data byte for codes 4 and 5), for a note (code 7) a note-on whose note-off
+	/// is queued at its end tick, for a meta event (code 9) FF, type, length and data. Other
+	/// codes have no SMF form.
+	/// </summary>
+	private static unsafe void Smf0PutEvent(CEncoderBase* self, uint tAbsTick, CEvent* ev)
+	{
+		byte code = Event_GetCode(ev);
+		if (code > 9 || code == 8)
+		{
+			return;
+		}
+		byte* bytes = stackalloc byte[12];
+		uint last = *(int*)((byte*)self + 4) == 0 ? 0u : *(uint*)((byte*)self + 68);
+		int n = aqxp(tAbsTick - last, bytes);
+		*(uint*)((byte*)self + 68) = tAbsTick;
+		byte track = Event_GetTrack(ev);
+		if (code == 9)
+		{
+			bytes[n++] = 0xFF;
+			bytes[n++] = track;
+			n += aqxp((uint)Event_GetDataLength(ev), bytes + n);
+			Smf0Put(self, bytes, (uint)n);
+			Smf0Put(self, Event_GetData(ev), (uint)Event_GetDataLength(ev));
+			return;
+		}
+		bytes[n++] = (byte)((code == 7 ? 9 : code + 8) << 4 | (track & 15));
+		bytes[n++] = Event_GetData1(ev);
+		if (code != 4 && code != 5)
+		{
+			bytes[n++] = Event_GetData2(ev);
+		}
+		Smf0Put(self, bytes, (uint)n);
+		if (code == 7)
+		{
+			Smf0QueueNoteOff(self, tAbsTick + EventGetDuration(ev), ev);
+		}
+	}
+
+	/// <summary>
+	/// Queues the note-off (code 0) of a note in the events lists at +36, kept by tick (+16).
+	/// </summary>
+	private static unsafe void Smf0QueueNoteOff(CEncoderBase* self, uint tTick, CEvent* kroNote)
+	{
+		CLinkedEventsList* list = (CLinkedEventsList*)@new(32u);
+		CEvent* off = (CEvent*)@new(12u);
+		for (int i = 0; i < 32; i++)
+		{
+			((byte*)list)[i] = 0;
+		}
+		Event_Set(off, 0, Event_GetTrack(kroNote), Event_GetData1(kroNote), EventGetVelocityOff(kroNote));
+		*(int*)((byte*)off + 4) = 0;
+		*(CLinkedEvent**)((byte*)off + 8) = null;
+		*(CEvent**)((byte*)list + 8) = off;
+		*(uint*)((byte*)list + 16) = tTick;
+		CLinkedEventsList** link = (CLinkedEventsList**)((byte*)self + 36);
+		while (*link != null && *(uint*)((byte*)*link + 16) <= tTick)
+		{
+			link = (CLinkedEventsList**)((byte*)*link + 12);
+		}
+		*(CLinkedEventsList**)((byte*)list + 12) = *link;
+		*link = list;
+	}
+
+	/// <summary>
+	/// Writes the queued note-offs due at or before tTick and frees their lists.
+	/// </summary>
+	private static unsafe void Smf0PutNoteOffs(CEncoderBase* self, uint tTick)
+	{
+		CLinkedEventsList** link = (CLinkedEventsList**)((byte*)self + 36);
+		CLinkedEventsList* list;
+		while ((list = *link) != null && *(uint*)((byte*)list + 16) <= tTick)
+		{
+			CEvent* off = *(CEvent**)((byte*)list + 8);
+			if (off != null)
+			{
+				Smf0PutEvent(self, *(uint*)((byte*)list + 16), off);
+			}
+			*link = *(CLinkedEventsList**)((byte*)list + 12);
+			CLinkedEventsList_Clear(list);
+			delete(list);
+		}
 	}
 
 	/// <summary>
@@ -385,8 +491,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Writes the SMF header chunk kept from +53 (MThd, length 6, format, tracks at +63/+64 as
-	/// aqxq stores them, division) to the output stream at +48; 1 when all 14 bytes went out.
+	/// Writes the SMF headers at the start of the output stream at +48, the cursor left after
+	/// the track bytes: the MThd chunk kept from +53 ("MThd", length 6, format 0 for one track
+	/// and 1 for more, the tracks at +63/+64 as aqxq stores them, 384 ticks per quarter note as
+	/// TimeSign_GetBeatTicks counts them), then "MTrk" with the +4 bytes written; 1 when all
+	/// 22 bytes went out.
 	/// </summary>
 	internal static unsafe int aqxf(CEncoderSMFBase* self)
 	{
@@ -395,12 +504,37 @@ internal partial class Module1
 		{
 			return 0;
 		}
-		return ardo(output, (byte*)self + 53, 14u) == 14u ? 1 : 0;
+		byte* header = (byte*)self + 53;
+		int length = *(int*)((byte*)self + 4);
+		*(uint*)header = 0x6468544Du; // "MThd"
+		*(uint*)(header + 4) = dwfnToFromBigE(6u);
+		header[8] = 0;
+		header[9] = (byte)(header[10] != 0 || header[11] > 1 ? 1 : 0);
+		header[12] = 1;
+		header[13] = 0x80;
+		byte* track = stackalloc byte[8];
+		*(uint*)track = 0x6B72544Du; // "MTrk"
+		*(uint*)(track + 4) = dwfnToFromBigE((uint)length);
+		MStreamSeekFromBegin(output, 0);
+		int written = (int)ardo(output, header, 14u) + (int)ardo(output, track, 8u);
+		MStreamSeekFromBegin(output, 22 + length);
+		return written == 22 ? 1 : 0;
 	}
 
+	/// <summary>
+	/// Stops the SMF encoder: the note-offs still queued are written.
+	/// </summary>
 	internal static unsafe int aqxe(CEncoderSMFBase* self)
 	{
-		return CEncoderBase_Stop((CEncoderBase*)self);
+		if (CEncoderBase_Stop((CEncoderBase*)self) == 0)
+		{
+			return 0;
+		}
+		if (*(void**)((byte*)self + 48) != null)
+		{
+			Smf0PutNoteOffs((CEncoderBase*)self, uint.MaxValue);
+		}
+		return 1;
 	}
 
 	/// <summary>

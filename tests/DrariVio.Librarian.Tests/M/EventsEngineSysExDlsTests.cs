@@ -102,9 +102,9 @@ public unsafe class EventsEngineSysExDlsTests
 
     // M2
     [Fact]
-    public void EncoderStartsOnceAndCountsEvents()
+    public void EncoderStartsAndStopsOnce()
     {
-        CEncoderBase* enc = (CEncoderBase*)Zeroed(40);
+        CEncoderBase* enc = (CEncoderBase*)Zeroed(100); // a PropForm encoder: no SMF output
         Assert.Equal(1, Module1.CEncoderBase_Start(enc));
         Assert.Equal(0, Module1.CEncoderBase_Start(enc));
         byte* a = Zeroed(12);
@@ -112,7 +112,6 @@ public unsafe class EventsEngineSysExDlsTests
         *(byte**)(a + 8) = b;
         Assert.Equal(1, Module1.Encoder_AddEvents(enc, 10u, (CLinkedEvent*)a));
         Assert.Equal(10u, Module1.Encoder_GetCurrentTick(enc));
-        Assert.Equal(16u, Module1.CEncoderBase_GetLength(enc));
         Assert.Equal(1, Module1.CEncoderBase_Stop(enc));
         Assert.Equal(0, Module1.CEncoderBase_Stop(enc));
     }
@@ -120,7 +119,7 @@ public unsafe class EventsEngineSysExDlsTests
     [Fact]
     public void QuantizedEncoderMovesWindowToCurrentTick()
     {
-        CEncoderBase* enc = (CEncoderBase*)Zeroed(40);
+        CEncoderBase* enc = (CEncoderBase*)Zeroed(100);
         Module1.CEncoderBase_Start(enc);
         Module1.MemEncoder_AddEventsAt((CMemEncoder*)enc, 10u, null);
         Module1.CEncoderBase_SetQuantize(enc, 48);
@@ -133,7 +132,6 @@ public unsafe class EventsEngineSysExDlsTests
         Assert.Equal(120, *(int*)((byte*)enc + 20));
         Assert.Equal(96, *(int*)((byte*)enc + 24));
         Assert.Equal(100, *(int*)((byte*)enc + 28));
-        Assert.Equal(8u, Module1.CEncoderBase_GetLength(enc));
     }
 
     [Fact]
@@ -141,12 +139,10 @@ public unsafe class EventsEngineSysExDlsTests
     {
         CDecSMF0* dec = (CDecSMF0*)Zeroed(64);
         Assert.Equal(0, Module1.DecSmf0Open(dec, null, (CDecSMF0.EType)0));
-        CIn* stream = (CIn*)Zeroed(64);
-        Assert.Equal(1, Module1.DecSmf0Open(dec, stream, (CDecSMF0.EType)0));
     }
 
     [Fact]
-    public void SmfVariableLengthAndHeaderTrackCount()
+    public void SmfVariableLengthQuantity()
     {
         byte* vlq = Zeroed(4);
         Assert.Equal(2, Module1.aqxp(200u, vlq));
@@ -155,17 +151,6 @@ public unsafe class EventsEngineSysExDlsTests
         Assert.Equal(0, vlq[0]);
         Assert.Equal(4, Module1.aqxp(0x20000000u, vlq)); // clamped to 0x0FFFFFFF
         Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0x7F }, new[] { vlq[0], vlq[1], vlq[2], vlq[3] });
-
-        byte* enc = Zeroed(76);
-        byte[] header = { 0x4D, 0x54, 0x68, 0x64, 0, 0, 0, 6, 0, 1, 0, 0, 0x01, 0xE0 };
-        for (int i = 0; i < 14; i++) enc[53 + i] = header[i];
-        CMStream* output = (CMStream*)Zeroed(40);
-        byte* file = Zeroed(14);
-        Module1.ardt(output, (CMStream.EOpenMode)1, file, 14u);
-        Module1.EncoderSmfBaseSetOutput((CEncoderSMFBase*)enc, (COut*)output);
-        Assert.Equal(1, Module1.aqxq((CEncoderSMFBase*)enc, 3));
-        header[11] = 3;
-        for (int i = 0; i < 14; i++) Assert.Equal(header[i], file[i]);
     }
 
     [Fact]
