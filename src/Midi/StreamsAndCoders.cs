@@ -1,10 +1,10 @@
 // Memory streams (+16 growth step, +20 begin, +24 cursor, +28 end, +32 error bits, +36
 // status), the PropForm decoder (+20 delta, +24 current tick, +32 cursor, +36 data size, +44
 // data, +48 status byte), the SMF0 decoder (decoder base, then +32 chunk stream, +36 type,
-// +40/+44 track data begin and end, +48 cursor, +52 running status), the SMF encoder (encoder
-// base, then +48 output stream, +53 MThd header, +68 tick of the last event written) and the
-// encoder base (+4 length, +8 current tick, +12 started,
-// +16 quantize, +20/+24 quantize window, +28 last tick, +36 events lists).
+// +40/+44 track data begin and end, +48 cursor, +52 running status), the encoder base (+4
+// length, +8 current tick, +12 started, +16 quantize, +20/+24 quantize window, +28 last tick,
+// +36 events lists) and the SMF encoder (encoder base, then +48 output stream, +53 MThd
+// header, +68 tick of the last event written).
 internal partial class Module1
 {
 	/// <summary>
@@ -145,7 +145,7 @@ internal partial class Module1
 		{
 			*rbyType = *p++;
 		}
-		if (status < 128 || (status >= 0xF0 && status != 0xF0 && status != 0xF7 && status != 0xFF))
+		if (status < 128 || (status > 0xF0 && status != 0xF7 && status != 0xFF))
 		{
 			return null;
 		}
