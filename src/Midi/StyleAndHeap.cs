@@ -2,6 +2,7 @@
 // per chord variation, count at +145). Chord variation: 8 pattern slots of 20 bytes from +8,
 // its own data size at +168 and data at +172. Heap: +0 dimension, +4 count, +8 growth step,
 // +12 the 8-byte items (key word, info word). Photo: +4 tick, +8 next, +12 buffer, +16 cursor.
+// Style: elements from +72 (15).
 internal partial class Module1
 {
 	internal static unsafe CNstChordVar* aqfx(CNstStyleElem* self, byte byCvNr)
@@ -134,6 +135,141 @@ internal partial class Module1
 				((byte*)self)[106 + i] = ((byte*)roElem)[106 + i];
 			}
 		}
+	}
+
+	/// <summary>
+	/// Destroys a style: every style element it holds (apso runs it for a CNstPaIfc).
+	/// </summary>
+	internal static unsafe void aqgf(CNstStyle* style)
+	{
+		CNstStyleElem** elements = (CNstStyleElem**)((byte*)style + 72);
+		for (int i = 0; i < 15; i++)
+		{
+			if (elements[i] != null)
+			{
+				CNstStyleElem_DeletingDestructor(elements[i], 1u);
+				elements[i] = null;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Clears a style element: every chord variation it holds.
+	/// </summary>
+	internal static unsafe void aqgh(CNstStyle* style, byte bySeNr)
+	{
+		byte count = NstStyleElem_GetChordVarCount(NstStyle_GetStyleElem(style, bySeNr));
+		for (byte i = 0; i < count; i++)
+		{
+			aqgi(style, bySeNr, i);
+		}
+	}
+
+	/// <summary>
+	/// Clears a chord variation: its 8 patterns and its own data block.
+	/// </summary>
+	internal static unsafe void aqgi(CNstStyle* style, byte bySeNr, byte byCvNr)
+	{
+		CNstChordVar* chordVar = NstStyle_GetChordVar(style, bySeNr, byCvNr);
+		for (byte i = 0; i < 8; i++)
+		{
+			CNstPattern_Clear((CNstPattern*)((byte*)chordVar + 8 + i * 20));
+		}
+		void* data = *(void**)((byte*)chordVar + 172);
+		if (data != null)
+		{
+			delete(data);
+		}
+		*(void**)((byte*)chordVar + 172) = null;
+		*(int*)((byte*)chordVar + 168) = 0;
+	}
+
+	internal static unsafe void aqgj(CNstStyle* style, byte bySeNr, byte byCvNr, byte byPNr)
+	{
+		CNstPattern_Clear(NstStyle_GetPattern(style, bySeNr, byCvNr, byPNr));
+	}
+
+	// Edit interface (20 bytes): +0 the value aptj last returned, +4 the style, +8 its filter,
+	// +12..14 the section, chord variation and pattern aptf chose, +16 the buffer apsp reads
+	// into. Filter (20 bytes): +0 its edit interface, +12 the data it shows, +16 their size.
+
+	/// <summary>
+	/// Destroys an edit interface: its filter and its read buffer. The style is not its own.
+	/// </summary>
+	internal static unsafe void apse(CNstEditIfc* self)
+	{
+		CNstFilterIfc* filter = *(CNstFilterIfc**)((byte*)self + 8);
+		if (filter != null)
+		{
+			apsf(filter, 1u);
+			*(CNstFilterIfc**)((byte*)self + 8) = null;
+		}
+		apsq(self);
+	}
+
+	/// <summary>
+	/// Whether section bySeNr of the interface's style holds data; a style storage shows only
+	/// those (acmk).
+	/// </summary>
+	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+	internal static unsafe bool apsh(uint filter, byte elementIdx)
+	{
+		CNstStyle* style = *(CNstStyle**)((byte*)filter + 4);
+		return style != null && !aqfz(NstStyle_GetStyleElem(style, elementIdx));
+	}
+
+	/// <summary>
+	/// Copies a pattern's data into a new buffer (null when it has none) and returns its size.
+	/// The last argument, the value aptg recorded, is not read here.
+	/// </summary>
+	internal static unsafe uint aptd(CNstEditIfc* editIfc, byte** buffer, byte bySeNr, byte byCvNr, byte byPNr, int length)
+	{
+		CNstPattern* pattern = NstStyle_GetPattern(*(CNstStyle**)((byte*)editIfc + 4), bySeNr, byCvNr, byPNr);
+		uint size = NstPattern_GetDataSize(pattern);
+		*buffer = null;
+		if (size != 0)
+		{
+			*buffer = (byte*)ayuq(size);
+			memcpy(*buffer, NstPattern_GetData(pattern), size);
+		}
+		return size;
+	}
+
+	/// <summary>
+	/// Sets a pattern's data to a copy of dwLength bytes, keeping its length in ticks; no bytes
+	/// clear it. Returns the size now held.
+	/// </summary>
+	internal static unsafe int aptj(CNstEditIfc* editIfc, byte* pbyData, uint dwLength, byte bySeNr, byte byCvNr, byte byPNr)
+	{
+		CNstPattern* pattern = NstStyle_GetPattern(*(CNstStyle**)((byte*)editIfc + 4), bySeNr, byCvNr, byPNr);
+		aqff(pattern, (uint)pbyData, dwLength, NstPattern_GetLength(pattern));
+		return (int)NstPattern_GetDataSize(pattern);
+	}
+
+	/// <summary>
+	/// The filter shows data of the given size (apsp: a pattern read out).
+	/// </summary>
+	internal static unsafe CNstFilterIfc* aqhs(CNstFilterIfc* filter, byte* data, uint length)
+	{
+		*(byte**)((byte*)filter + 12) = data;
+		*(uint*)((byte*)filter + 16) = length;
+		return filter;
+	}
+
+	/// <summary>
+	/// The filter shows no data (aptf: a pattern about to be written).
+	/// </summary>
+	internal static unsafe CNstFilterIfc* aqhu(CNstFilterIfc* filter)
+	{
+		return aqhs(filter, null, 0u);
+	}
+
+	/// <summary>
+	/// Filter release: the data it shows belong to its edit interface.
+	/// </summary>
+	internal static unsafe void aqhr(CNstFilterIfc* filter)
+	{
+		aqhu(filter);
 	}
 
 	/// <summary>

@@ -215,8 +215,6 @@ internal partial class Module1
         }
         return (std.cx*)((byte*)names + 56);
     }
-    internal static unsafe void apse(CNstEditIfc* self) { throw EngineMissing("apse"); }
-    internal static unsafe bool apsh(uint filter, byte elementIdx) { throw EngineMissing("apsh"); }
     internal static unsafe void acnm(ChunkedFileReader* self) { throw EngineMissing("acnm"); }
     internal static unsafe void adzo(ChunkedFileReaderItem* self) { throw EngineMissing("adzo"); }
     internal static void aonj() { }

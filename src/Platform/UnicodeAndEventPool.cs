@@ -120,17 +120,8 @@ internal partial class Module1
         return new NotSupportedException(name + ": the style/event engine this calls into is not part of this code");
     }
 
-    internal static unsafe void aqhr(CNstFilterIfc* filter) { throw StyleEngineMissing("aqhr"); }
     /// <summary>The style's size with loops expanded or not (apsl adds its 55000 header).</summary>
     internal static unsafe uint aqgl(CNstStyle* style, int bExpandLoops) { return CNstStyle_GetSize(style, bExpandLoops); }
-    internal static unsafe void aqgf(CNstStyle* style) { throw StyleEngineMissing("aqgf"); }
-    internal static unsafe uint aptd(CNstEditIfc* editIfc, byte** buffer, byte bySeNr, byte byCvNr, byte byPNr, int length) { throw StyleEngineMissing("aptd"); }
-    internal static unsafe CNstFilterIfc* aqhs(CNstFilterIfc* filter, byte* data, uint length) { throw StyleEngineMissing("aqhs"); }
-    internal static unsafe CNstFilterIfc* aqhu(CNstFilterIfc* filter) { throw StyleEngineMissing("aqhu"); }
-    internal static unsafe int aptj(CNstEditIfc* editIfc, byte* pbyData, uint dwLength, byte bySeNr, byte byCvNr, byte byPNr) { throw StyleEngineMissing("aptj"); }
-    internal static unsafe void aqgh(CNstStyle* style, byte bySeNr) { throw StyleEngineMissing("aqgh"); }
-    internal static unsafe void aqgi(CNstStyle* style, byte bySeNr, byte byCvNr) { throw StyleEngineMissing("aqgi"); }
-    internal static unsafe void aqgj(CNstStyle* style, byte bySeNr, byte byCvNr, byte byPNr) { throw StyleEngineMissing("aqgj"); }
     internal static unsafe CNstPattern* aqfn(CNstChordVar* chordVar, byte byPNr) { return CNstChordVar_GetPattern(chordVar, byPNr); }
     /// <summary>
     /// CDecProp construction over a PropForm block (88 bytes: data at 44, its size at 36, see
