@@ -32,6 +32,9 @@ internal static partial class Module1
 		InitializeHxs(); InitializeHyb(); InitializeHxw();
 		aljt(); alju(); aljv();
 		DrariVio.Librarian.Module1.InitFty(); DrariVio.Librarian.Module1.InitFug(); DrariVio.Librarian.Module1.InitFub();
+		InitializeEqt(); InitializeErj(); InitializeEre();
+		afto(); DrariVio.Librarian.Module1.xbk(); DrariVio.Librarian.Module1.RegisterAtExit(); RegisterInstanceHolderCleanup();
+		RegisterInterfaceCleanup(); RegisterFxProcCleanup(); RegisterGrafSpaceCleanup(); RegisterDynaModCleanup();
 		RegisterExitHandler();
 		AppDomain.CurrentDomain.ProcessExit += (sender, e) => RunAtExitHandlers();
 	}
