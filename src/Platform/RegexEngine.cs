@@ -112,10 +112,11 @@ internal partial class Module1
             }
         }
 
-        int* count = (int*)@new(12u);
-        count[0] = (int)impl;
+        int* count = (int*)@new(16u);
+        count[0] = (int)(delegate*<void*, void>)&DisposeRegexImplementation;
         count[1] = 1;
         count[2] = 1;
+        count[3] = (int)impl;
         int oldCount = *(int*)((byte*)self + 4);
         *(int*)self = (int)impl;
         *(int*)((byte*)self + 4) = (int)count;
@@ -128,6 +129,18 @@ internal partial class Module1
             throw new ArgumentException("Invalid regular expression: " + Latin1(p1, p2));
         }
         return self;
+    }
+
+    /// <summary>The implementation's dispose (word 0 of its count block): named sub-expressions, text, compiled form.</summary>
+    private static unsafe void DisposeRegexImplementation(void* impl)
+    {
+        lock (compiledExpressions)
+        {
+            compiledExpressions.Remove((int)impl);
+        }
+        delete((void*)*(int*)impl);
+        delete((void*)*(int*)((byte*)impl + 28));
+        delete(impl);
     }
 
     private static unsafe void FillNamedSubexpressions(byte* impl, Regex compiled)
@@ -609,10 +622,11 @@ internal partial class Module1
             ayta();
         }
         InitCharTraits(impl, l);
-        int* count = (int*)@new(12u);
-        count[0] = (int)impl;
+        int* count = (int*)@new(16u);
+        count[0] = (int)(delegate*<void*, void>)&delete;
         count[1] = 1;
         count[2] = 1;
+        count[3] = (int)impl;
         *(int*)self = (int)impl;
         *(int*)((byte*)self + 4) = (int)count;
     }

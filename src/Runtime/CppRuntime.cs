@@ -50,15 +50,17 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// sp_counted_base::release: the block holds the use count at offset 4 and the weak count at
-    /// offset 8. When the last use goes the weak count drops too, and when that reaches zero the
-    /// block itself is freed.
+    /// sp_counted_base::release. The count block is sp_counted_impl_p's (16 bytes): at 0 the dispose
+    /// its vtable holds (the routine that destroys the owned object; get_deleter gives none), the
+    /// use count at 4, the weak count at 8 and the owned object at 12. When the last use goes the
+    /// object is disposed and the weak count drops; when that reaches zero the block is freed.
     /// </summary>
     internal static unsafe void vbt(uint countedBase)
     {
         int* block = (int*)countedBase;
         if (System.Threading.Interlocked.Decrement(ref block[1]) == 0)
         {
+            ((delegate*<void*, void>)block[0])((void*)block[3]);
             if (System.Threading.Interlocked.Decrement(ref block[2]) == 0)
             {
                 delete(block);
