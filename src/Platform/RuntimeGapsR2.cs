@@ -220,7 +220,6 @@ internal partial class Module1
     internal static unsafe void acnm(ChunkedFileReader* self) { throw EngineMissing("acnm"); }
     internal static unsafe void adzo(ChunkedFileReaderItem* self) { throw EngineMissing("adzo"); }
     internal static void aonj() { }
-    internal static unsafe void aopo(CPCMOsc.CTrigger* trigger) { throw EngineMissing("aopo"); }
 }
 
 namespace DrariVio.Librarian
@@ -228,9 +227,6 @@ namespace DrariVio.Librarian
     internal partial class Module1
     {
         internal static void xbl() { }
-        internal static unsafe int wbb(CChunkRootBase* self) { throw new NotSupportedException("wbb: chunk root engine not part of this code"); }
-        internal static unsafe int waz(CChunkRootBase* self) { throw new NotSupportedException("waz: chunk root engine not part of this code"); }
-        internal static unsafe void wte(CMemory* self, CStream.EAccessMode eMode, CWithRef* poCaller) { throw new NotSupportedException("wte: stream engine not part of this code"); }
 
     }
 }

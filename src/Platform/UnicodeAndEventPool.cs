@@ -153,11 +153,4 @@ internal partial class Module1
     {
         return aqqx(prop, null, 0u, owns);
     }
-    internal static unsafe bool apxp(CRMIndex* rmIndex, uint usedLength, STriplet* rktElem, uint* ruiOffset, uint* ruiPos, CResInfo* roElem) { throw StyleEngineMissing("apxp"); }
-    internal static unsafe void wdw(CResInfo* info, byte version, byte release) { throw StyleEngineMissing("wdw"); }
-    internal static unsafe uint wdl(CResInfo* info, byte* data) { throw StyleEngineMissing("wdl"); }
-    internal static unsafe bool TGDecompSwapped(sbyte* pscIn, short* psOut, uint uLength, short* psCoef, float fGain) { throw StyleEngineMissing("TGDecompSwapped"); }
-    internal static unsafe bool TGDecompLinear(sbyte* pscIn, short* psOut, uint uLength, short* psCoef, float fGain) { throw StyleEngineMissing("TGDecompLinear"); }
-    internal static unsafe int apzs(SIdVRF tIVRF) { throw StyleEngineMissing("apzs"); }
-    internal static unsafe void aqaq(CSynStdio* stdio) { throw StyleEngineMissing("aqaq"); }
 }

@@ -1,7 +1,7 @@
 // Support for chunked files: the dynamic bit array range set/clear (woe, wof), the in/out access
-// mode (xez), chunk info item deletion (vzw) and hand-over (wuh), the file synchronizer
-// constructor (xdw), chunk root init (wau, wav), the CRC check (xcv) and the compressed-data skip
-// (xdo).
+// mode (xez), the memory stream's open (wte), chunk info item deletion (vzw) and hand-over (wuh),
+// the file synchronizer constructor (xdw), chunk root init and state (wau, wav, waz, wbb), the CRC
+// check (xcv) and the compressed-data skip (xdo).
 internal partial class Module1
 {
     // The bit array keeps its bits in 32-bit words at the pointer at offset 0; bit i is bit
@@ -28,6 +28,14 @@ internal partial class Module1
     internal static unsafe void xez(CInOut* a, CStream.EAccessMode eMode)
     {
         *(CStream.EAccessMode*)a = eMode;
+    }
+
+    /// <summary>Open of the memory stream (and of the image stream, xfm): the memory stream is a
+    /// final stream (its data at 28 follows the in/out part at 20), so its open is the final
+    /// stream's, wsz, which sets the access mode.</summary>
+    internal static unsafe void wte(CMemory* a, CStream.EAccessMode eMode, CWithRef* poCaller)
+    {
+        wsz((CFinal*)a, eMode, poCaller);
     }
 
     /// <summary>Deleting destructor: frees the item's buffers, and the item itself when bit 0 is set.</summary>
@@ -79,6 +87,18 @@ internal partial class Module1
         *(int*)((byte*)a + 12) = 0;
         *(uint*)((byte*)a + 36) = 0u;
         *(uint*)((byte*)a + 40) = 0u;
+    }
+
+    /// <summary>The chunk root's state (xbv, xbr hand on to these): 1 while the root has recorded
+    /// no error in the word at 12, 0 once it has (see README).</summary>
+    internal static unsafe int waz(CChunkRootBase* a)
+    {
+        return *(int*)((byte*)a + 12) == 0 ? 1 : 0;
+    }
+
+    internal static unsafe int wbb(CChunkRootBase* a)
+    {
+        return waz(a);
     }
 
     /// <summary>The CRC32 (polynomial 0x04C11DB7, start 0xFFFFFFFF, through CCrc32) of count
