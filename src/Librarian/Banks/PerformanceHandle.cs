@@ -10,10 +10,13 @@ using DrariVio.Librarian;
 // The packed arrangement starts with the style bank and position (255 each when unset, see afda).
 // An STS (SPRealTData) starts with its general info: the name is the zero-ended text at 4, 33
 // bytes with the terminator (bytes 4..36, see atya/asny), and its four tracks start at 556.
+// The SET name and flag are those of the real-time record after the four STS (index 4).
 internal partial class Module1
 {
     private const int knSTSNameOffset = 4;
     private const int knSTSNameBytes = 33;
+    private const int knSETRecordIndex = 4;
+    private const int knSETFlagOffset = 40;
 
     /// <summary>
     /// The data of the newest loaded layout and the offsets of its fields; false for a storage that
@@ -140,7 +143,20 @@ internal partial class Module1
 
     internal static unsafe bool afhc(uint handle, int STS, std.cx* rOut)
     {
-        sbyte* name = GetSTSName(handle, STS);
+        return ReadRecordName(GetSTSName(handle, STS), rOut);
+    }
+
+    /// <summary>
+    /// Stores NewName in code page 1252, cut to 32 characters; the storage is marked changed only
+    /// when the stored text differs.
+    /// </summary>
+    internal static unsafe bool afhd(uint handle, int STS, std.cx* NewName)
+    {
+        return WriteRecordName(handle, GetSTSName(handle, STS), NewName);
+    }
+
+    private static unsafe bool ReadRecordName(sbyte* name, std.cx* rOut)
+    {
         if (name == null)
         {
             return false;
@@ -154,13 +170,8 @@ internal partial class Module1
         return true;
     }
 
-    /// <summary>
-    /// Stores NewName in code page 1252, cut to 32 characters; the storage is marked changed only
-    /// when the stored text differs.
-    /// </summary>
-    internal static unsafe bool afhd(uint handle, int STS, std.cx* NewName)
+    private static unsafe bool WriteRecordName(uint handle, sbyte* name, std.cx* NewName)
     {
-        sbyte* name = GetSTSName(handle, STS);
         if (name == null)
         {
             return false;
@@ -183,6 +194,45 @@ internal partial class Module1
             acai((SingleResourceStorage*)handle);
         }
         return true;
+    }
+
+    /// <summary>
+    /// The SET is the performance's own real-time record, the one after STS 0..3 that the record
+    /// transfers (atmu, asml) carry with the style; null when no layout is loaded.
+    /// </summary>
+    private static unsafe byte* GetSETRecord(uint handle)
+    {
+        if (!GetPerfLayout(handle, out byte* data, out _, out _, out int stsStart, out int stsStride))
+        {
+            return null;
+        }
+        return data + stsStart + knSETRecordIndex * stsStride;
+    }
+
+    internal static unsafe bool afen(uint handle)
+    {
+        return GetSETRecord(handle) != null;
+    }
+
+    internal static unsafe bool affu(int handle, std.cx* rOut)
+    {
+        byte* record = GetSETRecord((uint)handle);
+        return ReadRecordName(record == null ? null : (sbyte*)(record + knSTSNameOffset), rOut);
+    }
+
+    internal static unsafe void affw(int handle, std.cx* SET)
+    {
+        byte* record = GetSETRecord((uint)handle);
+        WriteRecordName((uint)handle, record == null ? null : (sbyte*)(record + knSTSNameOffset), SET);
+    }
+
+    /// <summary>
+    /// The SET flag: the int at 40 of the record's general info, copied with the name (asnz, atyb).
+    /// </summary>
+    internal static unsafe bool afep(uint handle)
+    {
+        byte* record = GetSETRecord(handle);
+        return record != null && *(int*)(record + knSETFlagOffset) != 0;
     }
 
     /// <summary>

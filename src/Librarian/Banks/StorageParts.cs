@@ -66,13 +66,8 @@ internal partial class Module1
         return true;
     }
 
-    // Bank, position, master transpose, STS names and program-change remap are in
-    // PerformanceHandle.cs. Where the SET name and the afep flag live in the performance layouts
-    // is not known here: these report "not available" and refuse the change.
-    internal static unsafe bool afen(uint handle) { return false; }
-    internal static unsafe bool affu(int handle, std.cx* rOut) { return false; }
-    internal static unsafe void affw(int handle, std.cx* SET) { }
-    internal static unsafe bool afep(uint handle) { return false; }
+    // Bank, position, master transpose, STS and SET names and program-change remap are in
+    // PerformanceHandle.cs.
 
     // ---- song book entry ----
 
