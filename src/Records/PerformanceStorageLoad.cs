@@ -105,8 +105,8 @@ namespace DrariVio.Librarian
             return storage;
         }
 
-        // Product version 3 keeps the newest layout, 2 the middle one and 1 the oldest one; the
-        // chunk version (1 or 0) does not change the record read.
+        // Product version 3 keeps the newest layout, 2 the middle one and 1 the oldest one. How a
+        // version-0 record differs is not shown (README), so it is read as version 1.
         internal static unsafe SingleStylePerfStorage* afes(ChunkedFileReaderItem* pSource, CProductVersion* pLoadContext) { return LoadPerfLayout(pSource, pLoadContext, 68, knNewestPerformanceSize); }
         internal static unsafe SingleStylePerfStorage* afet(ChunkedFileReaderItem* pSource, CProductVersion* pLoadContext) { return LoadPerfLayout(pSource, pLoadContext, 64, knMiddlePerformanceSize); }
         internal static unsafe SingleStylePerfStorage* afeu(ChunkedFileReaderItem* pSource, CProductVersion* pLoadContext) { return LoadPerfLayout(pSource, pLoadContext, 60, knOldestPerformanceSize); }
