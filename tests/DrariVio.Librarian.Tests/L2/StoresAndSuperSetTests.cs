@@ -23,7 +23,7 @@ public unsafe class L2StoresAndSuperSetTests
 
 	static byte* Sample(long uid)
 	{
-		byte* s = Alloc(16);
+		byte* s = Alloc(168);
 		*(long*)s = uid;
 		return s;
 	}
