@@ -75,8 +75,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Multisample number a reference falls back to, in bank 0, when it cannot be synced. Bank 0
-	/// numbers its multisamples from 0 in every map.
+	/// Multisample number a reference falls back to, in bank 0, when it cannot be synced: 0, the
+	/// number aoqa and aljh reset to, for every map (README: what the code does not show).
 	/// </summary>
 	internal static ushort aliq(EMSMap eSourceMSMap)
 	{
