@@ -4,7 +4,7 @@ using DrariVio.Librarian;
 // The sample database a SuperSET keeps at +12 (passed on as an int): four lists (begin, end,
 // capacity end) of element pointers:
 //   +0 extended samples, +12 relative samples, +24 extended multisamples, +36 drum samples.
-// An extended multisample or drum sample keeps its 64-bit UID at +0.
+// An extended multisample is a multisample (UpdateExtMultiSample) with its 64-bit UID at +160 (aigg).
 // A multisample's relative samples (its count at +156, see UpdateMultiSampleCount) follow those of
 // the multisamples before it in the relative list. A sample is named by bank and number: a relative
 // by its bank (+2) and number (+0), a drum sample by its bank (+32, low 7 bits) and its four
@@ -146,7 +146,7 @@ internal partial class Module1
 		{
 			return false;
 		}
-		*(long*)rUID = *(long*)item;
+		*(long*)rUID = *(long*)(item + 160);
 		return true;
 	}
 

@@ -24,7 +24,7 @@ public unsafe class L2StoresAndSuperSetTests
 	static byte* Sample(long uid)
 	{
 		byte* s = Alloc(168);
-		*(long*)s = uid;
+		*(long*)(s + 160) = uid;
 		return s;
 	}
 
