@@ -23,8 +23,8 @@ public unsafe class L2StoresAndSuperSetTests
 
 	static byte* Sample(long uid)
 	{
-		byte* s = Alloc(16);
-		*(long*)s = uid;
+		byte* s = Alloc(168);
+		*(long*)(s + 160) = uid;
 		return s;
 	}
 
