@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Builds the library and its tests, then runs the tests under 32-bit Mono (scripts/mono32.sh).
+# Builds the library and its tests, then runs the tests under 32-bit Mono (scripts/mono32.sh),
+# one at a time: the module keeps its state in statics, as the native module did.
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 cd "$root"
@@ -7,7 +8,7 @@ bash scripts/mono32.sh
 dotnet build tests/DrariVio.Librarian.Tests -c Release -nologo -v q
 out="$root/tests/DrariVio.Librarian.Tests/bin/Release/net48"
 set +e
-bash scripts/mono32.sh "$out/xunit.console.exe" "$out/DrariVio.Librarian.Tests.dll" -noshadow "$@" | tee /tmp/xunit-$$.log
+bash scripts/mono32.sh "$out/xunit.console.exe" "$out/DrariVio.Librarian.Tests.dll" -noshadow -parallel none "$@" | tee /tmp/xunit-$$.log
 rc=${PIPESTATUS[0]}
 set -e
 sum=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" /tmp/xunit-$$.log | tail -1)

@@ -23,7 +23,7 @@ internal partial class Module1
         }
         lock (crtBlockSizes)
         {
-            crtBlockSizes[(long)p] = size;
+            crtBlockSizes[(long)(void*)p] = size;
         }
         return (void*)p;
     }
@@ -79,7 +79,7 @@ internal partial class Module1
         lock (crtBlockSizes)
         {
             crtBlockSizes.Remove((long)memblock);
-            crtBlockSizes[(long)p] = size;
+            crtBlockSizes[(long)(void*)p] = size;
         }
         return (void*)p;
     }
