@@ -670,6 +670,52 @@ internal partial class Module1
 		return orphan;
 	}
 
+	/// <summary>
+	/// Brings the current chunk (offset 44) up to date: while the reader holds none (none read yet,
+	/// or acnk took it), the next chunk is read from the open file at offset 0. The file keeps a
+	/// chunk as the 8 bytes a CChunkBase holds at 16 (id, version, release, flags, used size),
+	/// then its data. The file offset of that header goes to 48 and the count of chunks read at 28
+	/// grows; at the end of the file byte 52 is set and nothing more is read.
+	/// </summary>
+	internal unsafe static void acnm(ChunkedFileReader* self)
+	{
+		if (*(int*)((long)self + 44L) != 0 || *(byte*)((long)self + 52L) != 0)
+		{
+			return;
+		}
+		_iobuf* file = (_iobuf*)(*(int*)self);
+		byte* header = stackalloc byte[8];
+		int position = (file != null) ? Module1.ftell(file) : -1;
+		uint size = 0u;
+		byte* data = null;
+		bool complete = file != null && Module1.fread(header, 1u, 8u, file) == 8u;
+		if (complete)
+		{
+			size = *(uint*)(header + 4);
+			if (size != 0u)
+			{
+				data = (byte*)Module1.@new(size);
+				complete = Module1.fread(data, 1u, size, file) == size;
+			}
+		}
+		if (!complete)
+		{
+			Module1.delete(data);
+			*(sbyte*)((long)self + 52L) = 1;
+			return;
+		}
+		byte* chunk = (byte*)Module1.@new(24u);
+		for (int i = 0; i < 16; i++)
+		{
+			chunk[i] = 0;
+		}
+		*(int*)(chunk + 4) = (int)data;
+		*(long*)(chunk + 16) = *(long*)header;
+		*(int*)((long)self + 44L) = (int)chunk;
+		*(int*)((long)self + 48L) = position;
+		*(int*)((long)self + 28L) = *(int*)((long)self + 28L) + 1;
+	}
+
 	internal unsafe static void acno(ChunkedFileReader* self)
 	{
 		// Returns the reader to its initial state: the string buffer is emptied, counters are
@@ -733,6 +779,21 @@ internal partial class Module1
 		{
 			Module1.adzo(x);
 			Module1.delete((void*)x);
+		}
+	}
+
+	/// <summary>
+	/// The item owns the chunk it was given (at 84, taken from the reader by acnk): the chunk's
+	/// data (at 4) and the chunk are freed.
+	/// </summary>
+	internal unsafe static void adzo(ChunkedFileReaderItem* self)
+	{
+		CChunk* chunk = Module1.adzw(self);
+		if (chunk != null)
+		{
+			Module1.delete((void*)(*(int*)((long)chunk + 4L)));
+			Module1.delete((void*)chunk);
+			*(int*)((long)self + 84L) = 0;
 		}
 	}
 

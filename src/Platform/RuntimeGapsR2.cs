@@ -217,8 +217,6 @@ internal partial class Module1
     }
     internal static unsafe void apse(CNstEditIfc* self) { throw EngineMissing("apse"); }
     internal static unsafe bool apsh(uint filter, byte elementIdx) { throw EngineMissing("apsh"); }
-    internal static unsafe void acnm(ChunkedFileReader* self) { throw EngineMissing("acnm"); }
-    internal static unsafe void adzo(ChunkedFileReaderItem* self) { throw EngineMissing("adzo"); }
     internal static void aonj() { }
     internal static unsafe void aopo(CPCMOsc.CTrigger* trigger) { throw EngineMissing("aopo"); }
 }

@@ -260,34 +260,55 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A variations map item (family 7, bank 127) is applied to every variations map of the
+    /// A variations map item (family 7, bank 127) is loaded into every variations map of the
     /// importer; true when at least one map took it.
     /// </summary>
     internal static unsafe bool yum(ResourceFileImporter* importer, ChunkedFileReaderItem* pSource)
     {
-        return ApplyToMaps((int*)((byte*)importer + 172), pSource);
+        return ApplyToMaps((int*)((byte*)importer + 172), pSource, false);
     }
 
     internal static unsafe bool yun(ResourceFileImporter* importer, ChunkedFileReaderItem* pSource)
     {
-        return ApplyToMaps((int*)((byte*)importer + 184), pSource);
+        return ApplyToMaps((int*)((byte*)importer + 184), pSource, true);
     }
 
-    private static unsafe bool ApplyToMaps(int* vector, ChunkedFileReaderItem* pSource)
+    /// <summary>
+    /// Each map reads the chunk from its start. A variations map takes its table as it lays it
+    /// out from 69: the map type, the 128 start slots (70) and the 128 length bytes (326). A drum
+    /// kits map takes the program change (protocol, MSB, LSB, number) of each of its 128 entries,
+    /// the second word of the 8-byte entry at 216 (adxi); the kit word stays.
+    /// </summary>
+    private static unsafe bool ApplyToMaps(int* vector, ChunkedFileReaderItem* pSource, bool drumKits)
     {
         CChunk* chunk = adzw(pSource);
-        if (chunk == null)
+        if (chunk == null || vxm((CChunkBase*)chunk) < (drumKits ? 512u : 385u))
         {
             return false;
         }
         bool applied = false;
         for (int item = vector[0]; item != 0 && item < vector[1]; item += 8)
         {
-            if (*(int*)item != 0)
+            byte* map = *(byte**)item;
+            if (map == null)
             {
-                applied = true;
+                continue;
             }
+            apyp((uint)chunk);
+            if (drumKits)
+            {
+                for (int i = 0; i < 128; i++)
+                {
+                    ChunkReadBytes(chunk, map + 216 + i * 8 + 4, 4u);
+                }
+            }
+            else
+            {
+                ChunkReadBytes(chunk, map + 69, 385u);
+            }
+            applied = true;
         }
+        apyp((uint)chunk);
         return applied;
     }
 
