@@ -146,13 +146,20 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A remap tables resource is taken by the importer's remap tables only when it has a chunk.
+    /// A remap tables resource is taken by the importer's remap tables only when it has a chunk:
+    /// the bit vector at 52 (one bit per table of the remapper) is reset to the remapper's size,
+    /// then its 32-bit words (bit i is bit i &amp; 31 of word i >> 5) are read from the chunk.
     /// </summary>
     internal static unsafe void aeqn(uint remapTables, ChunkedFileReaderItem* pSource)
     {
-        if (adzw(pSource) != null)
+        CChunk* chunk = adzw(pSource);
+        if (chunk != null)
         {
             ResetRemapTables((MSRemapTables*)remapTables);
+            int* words = (int*)((byte*)remapTables + 52);
+            apyp((uint)chunk);
+            vyx((CChunkBase*)chunk, (void*)words[0], (uint)(words[1] - words[0]));
+            apyp((uint)chunk);
         }
     }
 
