@@ -164,10 +164,23 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A sounds browser resource replaces the browser's tree.
+    /// A sounds browser resource replaces the browser's tree: the tree is emptied and the chunk's
+    /// text (zero-ended here) goes to the browser's content reader aehq.
     /// </summary>
     internal static unsafe void aegn(uint browser, ChunkedFileReaderItem* pSource)
     {
         aegm((SoundsBrowser*)browser);
+        CChunk* chunk = adzw(pSource);
+        if (chunk == null)
+        {
+            return;
+        }
+        uint size = vxm((CChunkBase*)chunk);
+        sbyte* content = (sbyte*)@new(size + 1u);
+        apyp((uint)chunk);
+        content[vyx((CChunkBase*)chunk, content, size)] = 0;
+        apyp((uint)chunk);
+        aehq((SoundsBrowser*)browser, content);
+        delete(content);
     }
 }
