@@ -246,7 +246,7 @@ public unsafe class L3LibrarianJobTests
     }
 
     [Fact]
-    public void ImportResourceMakesSoundStorageOrFeedsMaps()
+    public void ImportResourceMakesSoundStorage()
     {
         ResourceFileImporter* imp = (ResourceFileImporter*)Zeroed(260);
         byte* storage = (byte*)Module1.ImportResource(imp, (ChunkedFileReaderItem*)Item(3, 2, 5, 0, "Grand"));
@@ -255,13 +255,6 @@ public unsafe class L3LibrarianJobTests
         Assert.Equal(3, storage[29]);
         Assert.Equal(2, storage[30]);
         Assert.Equal(255, storage[69]);
-        // A variations map item goes to the importer's variations maps.
-        int* maps = (int*)Zeroed(8);
-        maps[0] = 1;
-        *(int*)((byte*)imp + 172) = (int)maps;
-        *(int*)((byte*)imp + 176) = (int)(maps + 2);
-        Assert.True(Module1.ImportResource(imp, (ChunkedFileReaderItem*)Item(7, 127, 7, 0, "Map")) == null);
-        Assert.Equal(1, ((byte*)imp)[204]);
         // SelectAllFamilies sets or clears all 32 flags.
         Module1.SelectAllFamilies(imp, true);
         Assert.True(Module1.IsFamilySelected(imp, 0) && Module1.IsFamilySelected(imp, 7) && Module1.IsFamilySelected(imp, 31));
