@@ -1,6 +1,5 @@
 // Remaining gaps of R2's files: the shared_ptr/element vectors of Module1.11/12/21, string
-// compare (wgu), the category pointers, the regex match_results teardown, and the calls into
-// engines that are not part of this code (they throw NotSupportedException).
+// compare (wgu), the category pointers and the regex match_results teardown.
 using System;
 using std;
 using boost;
@@ -14,11 +13,6 @@ internal partial class Module1
     internal static unsafe CPCMSampleMan* ixf;
     internal static unsafe sbyte* ecm;
     internal static unsafe sbyte* ecl;
-
-    private static Exception EngineMissing(string name)
-    {
-        return new NotSupportedException(name + ": the code this calls into is not part of this project");
-    }
 
     private static unsafe int CompareBytes(sbyte* left, uint leftSize, sbyte* right, uint rightSize)
     {
@@ -215,8 +209,6 @@ internal partial class Module1
         }
         return (std.cx*)((byte*)names + 56);
     }
-    internal static unsafe void acnm(ChunkedFileReader* self) { throw EngineMissing("acnm"); }
-    internal static unsafe void adzo(ChunkedFileReaderItem* self) { throw EngineMissing("adzo"); }
     internal static void aonj() { }
 }
 

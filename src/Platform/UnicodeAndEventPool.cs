@@ -1,7 +1,6 @@
 // Module1.c.cs gaps: the UTF-16 to UTF-8 converter beside its siblings, the event buffer pool
 // allocation that apxi/apxj free and copy, the style size and pattern lookups (forwarded to the
-// CNstStyle/CNstChordVar members of Module1.28), and the style-engine calls whose engine is not
-// part of this code (they throw NotSupportedException so no caller gets a made-up answer).
+// CNstStyle/CNstChordVar members of Module1.28).
 using System;
 
 internal partial class Module1
@@ -113,11 +112,6 @@ internal partial class Module1
         }
         *(block + 1) = 1;
         return block + 4;
-    }
-
-    private static Exception StyleEngineMissing(string name)
-    {
-        return new NotSupportedException(name + ": the style/event engine this calls into is not part of this code");
     }
 
     /// <summary>The style's size with loops expanded or not (apsl adds its 55000 header).</summary>
