@@ -105,12 +105,31 @@ namespace DrariVio.Librarian
             return storage;
         }
 
-        // Product version 3 keeps the newest layout, 2 the middle one and 1 the oldest one. How a
-        // version-0 record differs is not shown (README), so it is read as version 1.
+        // Product version 3 keeps the newest layout, 2 the middle one and 1 the oldest one. A
+        // version-0 chunk has the bytes of version 1; in the newest layout its style data (at 180)
+        // and its five real-time records (1664 bytes apart from 3072) are then brought up to date
+        // as StyleDataReadChunk and athb bring up a version-0 record (README).
         internal static unsafe SingleStylePerfStorage* afes(ChunkedFileReaderItem* pSource, CProductVersion* pLoadContext) { return LoadPerfLayout(pSource, pLoadContext, 68, knNewestPerformanceSize); }
         internal static unsafe SingleStylePerfStorage* afet(ChunkedFileReaderItem* pSource, CProductVersion* pLoadContext) { return LoadPerfLayout(pSource, pLoadContext, 64, knMiddlePerformanceSize); }
         internal static unsafe SingleStylePerfStorage* afeu(ChunkedFileReaderItem* pSource, CProductVersion* pLoadContext) { return LoadPerfLayout(pSource, pLoadContext, 60, knOldestPerformanceSize); }
-        internal static unsafe SingleStylePerfStorage* afev(ChunkedFileReaderItem* pSource, CProductVersion* pLoadContext) { return LoadPerfLayout(pSource, pLoadContext, 68, knNewestPerformanceSize); }
+        internal static unsafe SingleStylePerfStorage* afev(ChunkedFileReaderItem* pSource, CProductVersion* pLoadContext)
+        {
+            SingleStylePerfStorage* storage = afes(pSource, pLoadContext);
+            if (storage != null)
+            {
+                byte* data = (byte*)*(int*)((byte*)storage + 68);
+                atuc((Z110Fo.STrackParams*)(data + 180 + 608), 4u, 8u);
+                atud((Z110Fo.STrackParams*)(data + 180 + 608), 4u, 8u);
+                data[180 + 2876] = kpf;
+                for (byte* realTime = data + 3072; realTime < data + 3072 + 5 * 1664; realTime += 1664)
+                {
+                    atuc((Z110Fo.STrackParams*)(realTime + 556), 0u, 4u);
+                    atud((Z110Fo.STrackParams*)(realTime + 556), 0u, 4u);
+                    realTime[1656] = kqb;
+                }
+            }
+            return storage;
+        }
         internal static unsafe SingleStylePerfStorage* afey(ChunkedFileReaderItem* pSource, CProductVersion* pLoadContext) { return LoadPerfLayout(pSource, pLoadContext, 64, knMiddlePerformanceSize); }
         internal static unsafe SingleStylePerfStorage* afez(ChunkedFileReaderItem* pSource, CProductVersion* pLoadContext) { return LoadPerfLayout(pSource, pLoadContext, 60, knOldestPerformanceSize); }
 
