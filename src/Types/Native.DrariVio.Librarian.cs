@@ -64,7 +64,7 @@ namespace DrariVio.Librarian
 	public partial struct DrumKitsMap
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 176)]
+	[StructLayout(LayoutKind.Sequential, Size = 180)]
 	public partial struct DrumKitsStore
 	{
 	}
@@ -89,7 +89,7 @@ namespace DrariVio.Librarian
 	public partial struct MSRemapTables
 	{
 	}
-	[StructLayout(LayoutKind.Sequential, Size = 176)]
+	[StructLayout(LayoutKind.Sequential, Size = 180)]
 	public partial struct ProgramsStore
 	{
 	}

@@ -65,7 +65,7 @@ public unsafe class L3ChunkedImportTests
     public void MapItemsAreLoadedIntoTheImportersMaps()
     {
         ResourceFileImporter* imp = (ResourceFileImporter*)Zeroed(260);
-        byte* programs = Zeroed(176), kits = Zeroed(176);
+        byte* programs = Zeroed(180), kits = Zeroed(180);
         Module1.ResetMap((ProgramsStore*)programs);
         Module1.ResetMap((DrumKitsStore*)kits);
         Module1.AddVariationsMap(imp, (boost.jl*)(programs + 172));
