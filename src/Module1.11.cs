@@ -705,10 +705,7 @@ internal partial class Module1
 			return;
 		}
 		byte* chunk = (byte*)Module1.@new(24u);
-		for (int i = 0; i < 16; i++)
-		{
-			chunk[i] = 0;
-		}
+		Module1.memset(chunk, 0, 16u);
 		*(int*)(chunk + 4) = (int)data;
 		*(long*)(chunk + 16) = *(long*)header;
 		*(int*)((long)self + 44L) = (int)chunk;

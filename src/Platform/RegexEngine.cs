@@ -112,14 +112,9 @@ internal partial class Module1
             }
         }
 
-        int* count = (int*)@new(16u);
-        count[0] = (int)(delegate*<void*, void>)&DisposeRegexImplementation;
-        count[1] = 1;
-        count[2] = 1;
-        count[3] = (int)impl;
         int oldCount = *(int*)((byte*)self + 4);
         *(int*)self = (int)impl;
-        *(int*)((byte*)self + 4) = (int)count;
+        *(int*)((byte*)self + 4) = NewCountBlock(&DisposeRegexImplementation, impl);
         if (oldCount != 0)
         {
             vbt((uint)oldCount);
@@ -622,13 +617,8 @@ internal partial class Module1
             ayta();
         }
         InitCharTraits(impl, l);
-        int* count = (int*)@new(16u);
-        count[0] = (int)(delegate*<void*, void>)&delete;
-        count[1] = 1;
-        count[2] = 1;
-        count[3] = (int)impl;
         *(int*)self = (int)impl;
-        *(int*)((byte*)self + 4) = (int)count;
+        *(int*)((byte*)self + 4) = NewCountBlock(&delete, impl);
     }
 
     /// <summary>

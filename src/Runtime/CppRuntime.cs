@@ -68,6 +68,17 @@ internal partial class Module1
         }
     }
 
+    /// <summary>A count block of that layout for obj: one use, one weak reference.</summary>
+    internal static unsafe int NewCountBlock(delegate*<void*, void> dispose, void* obj)
+    {
+        int* count = (int*)@new(16u);
+        count[0] = (int)dispose;
+        count[1] = 1;
+        count[2] = 1;
+        count[3] = (int)obj;
+        return (int)count;
+    }
+
     /// <summary>
     /// exception_ptr copy: the pointer is two words (object, count block); the count block's use
     /// count at offset 4 is raised for the new holder and dropped for the one it replaces.
