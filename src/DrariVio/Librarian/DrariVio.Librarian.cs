@@ -276,8 +276,8 @@ namespace DrariVio.Librarian
         {
             if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
             {
-                // Reversed endpoints make this control write full scale at 0 and zero at 100.
-                int level = aymz(pfp->param, 0, 100, 0x7fffffff, 0);
+                // This control writes zero at 0 and full scale at 100.
+                int level = aymz(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x35, level);
             }
             return auiy(msg, pfp);
