@@ -177,7 +177,11 @@ namespace DrariVio.Librarian {
             void* ptr = self;
             // Constructing the iterator reads the first token at once, so an empty range yields an
             // iterator already equal to end.
-            ReadNextToken((boost.aqe*)ptr);
+            if (*(int*)((nint)ptr + 60) != *(int*)((nint)ptr + 64)) {
+                ReadNextToken((boost.aqe*)ptr);
+            } else {
+                *(bool*)((nint)ptr + 68) = false;
+            }
             return (boost.aqe*)ptr;
         }
 
