@@ -97,7 +97,7 @@ namespace DrariVio.Librarian
             }
             else
             {
-                dataEqual = (0 == memcmp(data, *(byte **)((byte *)kroOther + 8), *(uint *)((byte *)self + 4)));
+                dataEqual = (*(uint *)((byte *)self + 4) == *(uint *)((byte *)kroOther + 4) && null != *(byte **)((byte *)kroOther + 8) && 0 == memcmp(data, *(byte **)((byte *)kroOther + 8), *(uint *)((byte *)self + 4)));
             }
             if (*(uint *)((byte *)self + 4) == *(uint *)((byte *)kroOther + 4) && dataEqual)
             {

@@ -66,4 +66,21 @@ public unsafe class R2PlatformLayerTests
         Assert.Equal((int)api, scope[0]);
         Assert.Equal((int)name, scope[1]);
     }
+
+    // Device parameter blocks are equal with the same size and bytes; a block without data or
+    // of another size differs and is not read.
+    [Fact]
+    public void DeviceParamsCompareSizeAndData()
+    {
+        int* a = stackalloc int[3], b = stackalloc int[3];
+        byte* data = stackalloc byte[4] { 1, 2, 3, 4 };
+        a[0] = b[0] = b[2] = 0;
+        a[1] = 4; a[2] = (int)data;
+        b[1] = 4;
+        Assert.Equal(0, DrariVio.Librarian.Module1.wyk((CDeviceParams*)a, (CDeviceParams*)b));
+        DrariVio.Librarian.Module1.wyj((CDeviceParams*)b, (CDeviceParams*)a);
+        Assert.Equal(1, DrariVio.Librarian.Module1.wyk((CDeviceParams*)a, (CDeviceParams*)b));
+        b[1] = 2;
+        Assert.Equal(0, DrariVio.Librarian.Module1.wyk((CDeviceParams*)a, (CDeviceParams*)b));
+    }
 }
