@@ -34,7 +34,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint GetSize(le* self)
 	{
-		return (uint)((*(int*)((IntPtr)self + 8) - *(int*)((IntPtr)self + 4) >> 5));
+		return (uint)((*(int*)((IntPtr)self + 4) - *(int*)self >> 5));
 	}
 
 	/// <summary>
@@ -997,9 +997,9 @@ internal partial class Module1
 				case 4:
 				{
 					int partSize;
-					// The byte at offset 1 of this object picks the larger part size, which is
-					// always 8 bytes bigger. ConstructChunkIO does not set this byte.
-					if ((int)(*(byte*)((IntPtr)self + 1)) == 0)
+					// The byte at offset 0 of this object picks the larger part size, which is
+					// always 8 bytes bigger. ConstructChunkIO sets this byte.
+					if ((int)(*(byte*)self) == 0)
 					{
 						partSize = 12;
 					}
@@ -1015,7 +1015,7 @@ internal partial class Module1
 				case 7:
 				{
 					int partSize;
-					if ((int)(*(byte*)((IntPtr)self + 1)) == 0)
+					if ((int)(*(byte*)self) == 0)
 					{
 						partSize = 22;
 					}
@@ -1029,7 +1029,7 @@ internal partial class Module1
 				case 8:
 				{
 					int partSize;
-					if ((int)(*(byte*)((IntPtr)self + 1)) == 0)
+					if ((int)(*(byte*)self) == 0)
 					{
 						partSize = 24;
 					}
@@ -1037,7 +1037,7 @@ internal partial class Module1
 					{
 						partSize = 32;
 					}
-					// For example, format 9 with the byte at offset 1 clear and 10 parts adds 24 *
+					// For example, format 9 with the byte at offset 0 clear and 10 parts adds 24 *
 					// 10 + 2563 = 2803 bytes.
 					result = (uint)partSize * partCount + result + 2563U;
 					break;

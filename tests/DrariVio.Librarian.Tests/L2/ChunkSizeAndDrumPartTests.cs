@@ -29,6 +29,9 @@ public unsafe class L2ChunkSizeAndDrumPartTests
 		Assert.Equal(2u * 198u + 313u + 10u * 24u + 2563u, Module1.GetChunkSize((CPCMProgramChunkIO*)io, data, 16, 5, 0));
 		Assert.Equal(2u * 191u + 325u + 10u * 22u + 2306u, Module1.GetChunkSize((CPCMProgramChunkIO*)io, data, 16, 2, 0));
 		Assert.Equal(2u * 177u + 183u + 10u * 12u + 2306u, Module1.GetChunkSize((CPCMProgramChunkIO*)io, data, 16, 0, 0));
+		// Drum kits made extended on loading take parts 8 bytes bigger.
+		Module1.ConstructChunkIO((CPCMProgramChunkIO*)io, true);
+		Assert.Equal(2u * 198u + 313u + 10u * 32u + 2563u, Module1.GetChunkSize((CPCMProgramChunkIO*)io, data, 16, 5, 0));
 	}
 
 	[Fact]
