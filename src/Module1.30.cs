@@ -353,7 +353,7 @@ internal partial class Module1
 
   /// <summary>
   /// Serialized size is the payload length plus an 8-byte header of two big-endian words. Types 3
-  /// to 5 add 2 more bytes, for a total of 10. Other types add nothing, so aqve must write the same
+  /// to 5 add 2 more bytes, for a total of 10. Other types add only the header, so aqve must write the same
   /// layout.
   /// </summary>
   internal static unsafe uint aqvd(CPatternData* self)
@@ -367,6 +367,10 @@ internal partial class Module1
       if ((uint)(byType - 3) <= 2u)
       {
         uLength += 10u;
+      }
+      else
+      {
+        uLength += 8u;
       }
     }
     else
