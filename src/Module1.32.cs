@@ -233,8 +233,8 @@ internal partial class Module1
 
     internal static unsafe sbyte GetChordType(CChord* chord)
     {
-        // The chord type is taken from the low six bits.
-        return (sbyte)(*(int*)chord & 63);
+        // The chord type is taken from the top byte.
+        return (sbyte)(*(int*)chord >> 24);
     }
 
     internal static unsafe CChord.EInflection GetRootInflection(CChord* chord)

@@ -217,7 +217,7 @@ public unsafe class EventsEngineSysExDlsTests
         Assert.Equal(2, (int)Module1.GetRootInflection(chord));
         Assert.Equal(3, Module1.GetBass(chord));
         Assert.Equal(1, (int)Module1.GetBassInflection(chord));
-        Assert.Equal(7, Module1.GetChordType(chord));
+        Assert.Equal(17, Module1.GetChordType(chord));
         Assert.Equal(90, vel);
         Assert.Equal(-2, transp);
         *(uint*)ev = 0x80000000u | 5u << 16 | 10u;
