@@ -138,8 +138,7 @@ internal partial class Module1
 
         DrariVio.Z104A.V1_00.XFoMan.CPRealT.SPRealTData* pFxDescriptor2 = (DrariVio.Z104A.V1_00.XFoMan.CPRealT.SPRealTData*)((nint)pThis + 96);
         // Each effect descriptor is checked in order until one fails or all four pass. A failure
-        // here is not returned at once: result stays false, so the pad, switch and track loops
-        // below never run and the method ends up returning false.
+        // here is returned as false once the loop ends.
         while (result == expected)
         {
             result = asqm((DrariVio.Z104A.V1_00.XFoMan.SFxDescriptor*)pFxDescriptor2, roDMStream);
@@ -148,6 +147,9 @@ internal partial class Module1
             if (num >= 4)
                 break;
         }
+
+        if (!result)
+            return false;
 
         result = asre((DrariVio.Z104A.V1_00.XFoMan.SArrgParams*)((nint)pThis + 448), roDMStream);
         if (!result)
@@ -187,6 +189,9 @@ internal partial class Module1
             if (num >= 4)
                 break;
         }
+
+        if (!result)
+            return false;
 
         // The user database block at 1516 is checked only when ashn reports true for this record.
         // Otherwise result keeps the value from the track loop and is returned as is.
