@@ -64,7 +64,7 @@ internal partial class Module1
         while (trackCount > 0u);
         // The user data block takes part in equality without any version check, unlike the write
         // path.
-        return headerEqual && arrEqual && padsEqual && switchesEqual && tracksEqual && Module1.atti((XFoMan.SUserDB*)((byte*)pThis + 1596), (XFoMan.SUserDB*)((byte*)rktPRealTData + 1596));
+        return headerEqual && fxEqual && arrEqual && padsEqual && switchesEqual && tracksEqual && Module1.atti((XFoMan.SUserDB*)((byte*)pThis + 1596), (XFoMan.SUserDB*)((byte*)rktPRealTData + 1596));
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool atgz(XFoMan.CPRealT.SPRealTData* pThis, CDMStream* roDMStream)
@@ -106,6 +106,10 @@ internal partial class Module1
             {
                 break;
             }
+        }
+        if (!flag2)
+        {
+            return false;
         }
         flag2 = Module1.auas((XFoMan.SArrgParams*)((byte*)pThis + 448), roDMStream);
         if (!flag2)
@@ -152,6 +156,10 @@ internal partial class Module1
         }
         // The user data block is written only when atgn reports true. Otherwise the result of the
         // track writes is returned unchanged.
+        if (!flag2)
+        {
+            return false;
+        }
         if (Module1.atgn(pThis) == flag)
         {
             flag2 = Module1.attj((XFoMan.SUserDB*)((byte*)pThis + 1596), roDMStream);
