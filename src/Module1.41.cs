@@ -252,7 +252,7 @@ internal partial class Module1
 
 					// For slot 0 only, the type at offset 4 of the first record is checked against
 					// the same ranges as atvf (154..170 or 185..188), and the target is forced to
-					// slot 2. The target index is not checked against uNumOfIFXs.
+					// slot 2. A target index at or past uNumOfIFXs is not written.
 					if (iIndex == 0u)
 					{
 						uint iFxType = (uint)*(int*)((byte*)poIFXData + 4);
@@ -263,11 +263,14 @@ internal partial class Module1
 						}
 					}
 
-					global::CIFXData* poIFXData5 = (global::CIFXData*)((byte*)poIFXData + sbType * 80);
+					if ((uint)sbType < uNumOfIFXs)
+					{
+						global::CIFXData* poIFXData5 = (global::CIFXData*)((byte*)poIFXData + sbType * 80);
 
-					*((byte*)poIFXData5 + 72) = byFxType;
+						*((byte*)poIFXData5 + 72) = byFxType;
 
-					*((byte*)poIFXData5 + 73) = (byte)(*((byte*)poIFXData4 + 73) + 1);
+						*((byte*)poIFXData5 + 73) = (byte)(*((byte*)poIFXData4 + 73) + 1);
+					}
 
 					*((sbyte*)poIFXData4 + 74) = -1;
 				}

@@ -215,4 +215,21 @@ public unsafe class DRecordJobTests
         *(int*)(b + 64) = (int)src;
         Assert.False(Lib.CopySTS((DrariVio.Librarian.SingleStylePerfStorage*)a, 2, (DrariVio.Librarian.SingleStylePerfStorage*)b, 4));
     }
+
+    // D3: an insert effect forwards its type to the slot its byte 74 names; a slot past the
+    // given ones is not written.
+    [Fact]
+    public void InsertEffectForwardStaysInsideTheSlots()
+    {
+        byte* ifx = Alloc(3 * 80);
+        ifx[72] = 3; ifx[74] = 1;
+        Module1.atvh(2u, (CIFXData*)ifx);
+        Assert.Equal(3, ifx[80 + 72]);
+        Assert.Equal(1, ifx[80 + 73]);
+        Assert.Equal(0xFF, ifx[74]);
+        ifx[74] = 2;
+        Module1.atvh(2u, (CIFXData*)ifx);
+        Assert.Equal(0, ifx[160 + 72]);
+        Assert.Equal(0, ifx[160 + 73]);
+    }
 }
