@@ -414,7 +414,7 @@ partial class Module1
 	{
 		if (_on != 0) {
 			xutl_dmod_out_ln(fxmem, block, pid, modsrc, val, 13, 14, 15, 1, 128, 0, 0);
-			xutl_dmod_out(fxmem, block, pid, modsrc, val, 10, 19, 20, 25, 27, 1);
+			xutl_dmod_out(fxmem, block, pid, modsrc, val, 10, 16, 17, 25, 27, 1);
 		}
 	}
 	internal static unsafe void awwc(CEffectMemory* fxmem, short block, short pid, int _on)
