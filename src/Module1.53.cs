@@ -339,7 +339,7 @@ internal unsafe partial class Module1
 
     internal static int xgp_custompf_1216(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ReverbCommon_PreLEQ_Gain((EParamFuncMessage)msg, pfp, 15, 42);
+        return ReverbCommon_PreLEQ_Fc((EParamFuncMessage)msg, pfp, 15, 42);
     }
 
     internal static int xgp_custompf_1217(EParamFuncMessage msg, UPFParam* pfp)
