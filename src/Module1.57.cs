@@ -1024,10 +1024,9 @@ internal partial class Module1
         }
         else
         {
-            // Above 100 the coarse value steps by 10 base units and the fine offset is added to
-            // the offset before it is multiplied by 48, and it is also added again after, so fine
-            // counts twice in this range.
-            nOFS = (nDLY - 90) * 10 + nFINE * 48 / 10;
+            // Above 100 the coarse value steps by 10 base units; the fine offset is added once,
+            // after the coarse offset is multiplied by 48.
+            nOFS = (nDLY - 90) * 10;
         }
         nFINEOFS = nFINE * 48 / 10;
         xutl_val2dly_l = nFINEOFS + nOFS * 48;
