@@ -767,8 +767,8 @@ internal partial class Module1
             case EParamFuncMessage.epfmValue2String:
                 {
                     // The phase in degrees is scaled so that 180 maps to -83886070; the
-                    // multiplication is done in int before the division by 180.
-                    xutl_writefxmem(*(int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), add_CLFOPHS, (*(int*)((byte*)pfp + 8) * -83886070) / 180);
+                    // multiplication is done in long before the division by 180.
+                    xutl_writefxmem(*(int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), add_CLFOPHS, (int)(((long)*(int*)((byte*)pfp + 8) * -83886070L) / 180L));
                     break;
                 }
 
