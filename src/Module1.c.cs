@@ -842,7 +842,11 @@ internal static unsafe ConversionResult ConvertUTF32toUTF16(uint** sourceStart, 
     else if ( ch > 0x10FFFF )
     {
       if ( flags == ConversionFlags.strictConversion )
+      {
+        --source;
         result = ConversionResult.sourceIllegal;
+        break;
+      }
       else
         *target++ = 0xFFFD;
     }
@@ -1105,9 +1109,10 @@ internal static unsafe ConversionResult ConvertUTF16toUCS2(ushort** sourceStart,
       {
         result = ConversionResult.conversionLossy;
         *target++ = 65533;
-        // One replacement stands for two source units, so the unit after either surrogate half is
-        // consumed too.
-        ++source;
+        // One replacement stands for a whole surrogate pair, so the low half following a high
+        // surrogate is consumed too.
+        if ( ch <= 0xDBFFu && source < sourceEnd && (ushort)(*source + 9216) <= 0x3FFu )
+          ++source;
       }
       else
       {

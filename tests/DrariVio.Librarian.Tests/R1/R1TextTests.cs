@@ -128,6 +128,31 @@ public unsafe class R1TextTests
             Assert.Equal(ConversionResult.targetExhausted, Module1.ConvertUTF32toUTF16(&sp, s + 4, &dp, d + 2, ConversionFlags.strictConversion));
             Assert.Equal(1, (int)(sp - s));
             Assert.Equal(1, (int)(dp - d));
+
+            // A value past U+10FFFF stops a strict conversion at it, as a surrogate does.
+            src[1] = 0x110000;
+            sp = s;
+            dp = d;
+            Assert.Equal(ConversionResult.sourceIllegal, Module1.ConvertUTF32toUTF16(&sp, s + 4, &dp, d + 8, ConversionFlags.strictConversion));
+            Assert.Equal(1, (int)(sp - s));
+            Assert.Equal(1, (int)(dp - d));
+        }
+    }
+
+    [Fact]
+    public void Utf16ToUcs2ReplacesEachSurrogatePairOrLoneHalfOnce()
+    {
+        ushort[] src = { 0x41, 0xD83D, 0xDE00, 0xDC00, 0x42, 0xD800 };
+        ushort[] dst = new ushort[8];
+        fixed (ushort* s = src)
+        fixed (ushort* d = dst)
+        {
+            ushort* sp = s;
+            ushort* dp = d;
+            Assert.Equal(ConversionResult.conversionLossy, Module1.ConvertUTF16toUCS2(&sp, s + 6, &dp, d + 8, ConversionFlags.strictConversion));
+            Assert.Equal(new ushort[] { 0x41, 0xFFFD, 0xFFFD, 0x42, 0xFFFD }, new[] { d[0], d[1], d[2], d[3], d[4] });
+            Assert.Equal(5, (int)(dp - d));
+            Assert.Equal(6, (int)(sp - s));
         }
     }
 
