@@ -934,7 +934,7 @@ internal partial class Module1
 	/// <summary>
 	/// byDelay values 97, 98 and 99 are codes, not delays. 97 and 98 give type 1 with bit 0 of byte
 	/// 40 clear or set, and 99 gives type 2. Each of these zeroes offset 32. Any other byDelay
-	/// leaves offset 32 as it was.
+	/// is stored at offset 32.
 	/// </summary>
 	internal static unsafe void SetTrigger(CPCMOsc.CTrigger* trigger, byte byMode, byte byDelay, byte bySCException)
 	{
@@ -958,6 +958,9 @@ internal partial class Module1
 			*((byte*)trigger + 39L) = 2;
 			*((byte*)trigger + 40L) = 0;
 			*((byte*)trigger + 32L) = 0;
+			break;
+		default:
+			*((byte*)trigger + 32L) = byDelay;
 			break;
 		}
 		// This switch runs after the delay switch, so modes 10..12 overwrite any type set by a

@@ -107,6 +107,21 @@ public unsafe class L2PCMProgramTests
 	}
 
 	[Fact]
+	public void TriggerKeepsItsDelayAndReadsCodesBack()
+	{
+		byte* trigger = Alloc(48);
+		byte mode, delay;
+		Module1.SetTrigger((CPCMOsc.CTrigger*)trigger, 2, 98, 0);
+		Module1.GetTrigger((CPCMOsc.CTrigger*)trigger, &mode, &delay);
+		Assert.Equal(2, mode);
+		Assert.Equal(98, delay);
+		Module1.SetTrigger((CPCMOsc.CTrigger*)trigger, 3, 10, 0);
+		Module1.GetTrigger((CPCMOsc.CTrigger*)trigger, &mode, &delay);
+		Assert.Equal(3, mode);
+		Assert.Equal(10, delay);
+	}
+
+	[Fact]
 	public void ChunkFormatAndSetChunk()
 	{
 		Assert.Equal(0, Module1.GetChunkFormat(7, 0, 0));
