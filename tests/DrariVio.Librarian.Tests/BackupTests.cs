@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using Xunit;
 
 // Dates and backup chunks.
-public unsafe class R1BackupTests
+public unsafe class BackupTests
 {
     [Fact]
     public void DateTimeReadsSevenBytesAndOrdersByDateThenTime()
@@ -104,7 +104,7 @@ public unsafe class R1BackupTests
     [Fact]
     public void CompressedChunkDecompressesOnReadAndSkipAndBadDataIsReported()
     {
-        byte[] good = R1CodecTests.Compressed20;
+        byte[] good = CodecTests.Compressed20;
         byte* data = (byte*)Marshal.AllocHGlobal(good.Length + 1);
         Marshal.Copy(good, 0, (IntPtr)data, good.Length);
         byte* work = (byte*)Marshal.AllocHGlobal(64);

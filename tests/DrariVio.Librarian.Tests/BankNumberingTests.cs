@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using Xunit;
 
-public unsafe class L2BankNumberingTests
+public unsafe class BankNumberingTests
 {
 	// A group with its super group at +12: banks 4..9 accepted, 16 positions, banks 4, 6, 9 in use.
 	static byte* Group()

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using DrariVio.Librarian;
 using Xunit;
 
-public unsafe class L1BanksAndImportTests
+public unsafe class BanksAndImportTests
 {
     [Fact]
     public void TripletKeyOrdersFamilyBankPosition()
@@ -155,7 +155,7 @@ public unsafe class L1BanksAndImportTests
     }
 }
 
-public unsafe class L1SongEntryTests
+public unsafe class SongEntryTests
 {
     [Fact]
     public void MasterTransposeRangeAndHandleRules()

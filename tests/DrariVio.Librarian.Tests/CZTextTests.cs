@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Xunit;
 
-public unsafe class R1CZTextTests
+public unsafe class CZTextTests
 {
     // A CZ built by its own text constructor (wrc) over an ASCII string held in native memory.
     private static CZ* NewCZ(string text)
@@ -71,7 +71,7 @@ public unsafe class R1CZTextTests
     }
 }
 
-public unsafe class R1CrcTableTests
+public unsafe class CrcTableTests
 {
     [Fact]
     public void Crc32TableIsMsbFirstDivisionByPolynomial()

@@ -2,7 +2,7 @@ using System.IO;
 using Xunit;
 using L = DrariVio.Librarian.Module1;
 
-public unsafe class R2ChunkRootAndResourceIndexTests
+public unsafe class ChunkRootAndResourceIndexTests
 {
     private sealed class NoTell : MemoryStream
     {

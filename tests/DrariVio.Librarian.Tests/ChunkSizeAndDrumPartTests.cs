@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using Xunit;
 
-public unsafe class L2ChunkSizeAndDrumPartTests
+public unsafe class ChunkSizeAndDrumPartTests
 {
 	static byte* Alloc(int size)
 	{

@@ -5,7 +5,7 @@ using Xunit;
 
 // The chunked file reader (acnj, acnk, acnm), its items (acom, adzo) and the import of map and
 // remap tables items into their targets.
-public unsafe class L3ChunkedImportTests
+public unsafe class ChunkedImportTests
 {
     static byte* Zeroed(int size)
     {

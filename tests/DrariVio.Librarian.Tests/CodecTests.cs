@@ -4,7 +4,7 @@ using Xunit;
 
 // Codecs and checksums: CRC32 through its table, the XOR checksum, OCDecompress and the endian
 // readers and writers.
-public unsafe class R1CodecTests
+public unsafe class CodecTests
 {
     // The LZO1X stream of 20 literal bytes "ABCDEFGHIJKLMNOPQRST" followed by the end marker.
     internal static readonly byte[] Compressed20 = MakeLiteralStream("ABCDEFGHIJKLMNOPQRST");

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Xunit;
 
-public unsafe class R2ContainerTests
+public unsafe class ContainerTests
 {
     [Fact]
     public void PointerVectorPushBackGrowsAndKeepsOrder()
@@ -45,7 +45,7 @@ public unsafe class R2ContainerTests
     }
 }
 
-public unsafe class R2MoreContainerTests
+public unsafe class MoreContainerTests
 {
     [Fact]
     public void BitVectorResizeFillsNewBitsAndKeepsOldOnes()

@@ -2,12 +2,12 @@ using System;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// E3 set-up routing and E4 coefficient maths of the effect units.
+// Set-up routing and coefficient maths of the effect units.
 public unsafe class EffectDspMathTests
 {
 	private const double Q30 = 1073741824.0;
 
-	// E3: a set-up writes its address bases and nothing past the 1640-byte effect memory.
+	// A set-up writes its address bases and nothing past the 1640-byte effect memory.
 	[Fact]
 	public void BlockSetup_WritesBasesAndStaysInsideEffectMemory()
 	{
@@ -36,7 +36,7 @@ public unsafe class EffectDspMathTests
 		return num / den;
 	}
 
-	// E4: the Butterworth builders return the section count and write fixed-point sections that
+	// The Butterworth builders return the section count and write fixed-point sections that
 	// pass their band at unity and block the other end.
 	[Fact]
 	public void Butterworth_ReturnsSectionsAndUnityPassband()
@@ -72,7 +72,7 @@ public unsafe class EffectDspMathTests
 		return (c[0] + (double)c[1]) / (8388607.0 - c[2]);
 	}
 
-	// E4: the bass shelf lifts or cuts DC by the gain (0.5 dB steps) times the damping factor,
+	// The bass shelf lifts or cuts DC by the gain (0.5 dB steps) times the damping factor,
 	// and a boost is held so the product stays at 0.99.
 	[Fact]
 	public void BassEq_ShelfGainTimesDampingAndCappedBoost()
@@ -87,7 +87,7 @@ public unsafe class EffectDspMathTests
 		Assert.InRange(BassDc(50, 24, 10), 0.99 * 0.999, 0.99 * 1.001);
 	}
 
-	// E4: a tempo-locked rate gives the rate word of the same frequency as xutl_frq2coe
+	// A tempo-locked rate gives the rate word of the same frequency as xutl_frq2coe
 	// (120 bpm, one cycle per quarter note is 2.00 Hz), without its offset of one step.
 	[Fact]
 	public void TempoToCoef_MatchesFrequencyCoefOfTheNoteRate()

@@ -51,7 +51,7 @@ public unsafe class EffectUnitTests : IDisposable
 		return Marshal.PtrToStringAnsi(text);
 	}
 
-	// E1: the write message turns the level into the word at (block, 0x11) on the square curve.
+	// The write message turns the level into the word at (block, 0x11) on the square curve.
 	[Fact]
 	public void Write_LevelBecomesCurvedWordAtAddress17_AndIsStored()
 	{
@@ -65,7 +65,7 @@ public unsafe class EffectUnitTests : IDisposable
 		Assert.Equal(0xccccccc, Word(0x11));
 	}
 
-	// E1: the bass knob recomputes the tone stack from all three controls; full bass lifts the
+	// The bass knob recomputes the tone stack from all three controls; full bass lifts the
 	// low band by 12 dB at DC while the stored middle and treble stay flat.
 	[Fact]
 	public void Write_BassRecomputesToneStackWithStoredMiddleAndTreble()
@@ -82,7 +82,7 @@ public unsafe class EffectUnitTests : IDisposable
 		Assert.Equal(100, Module1.gp_getparamvalue(802, 2, 0, 0));
 	}
 
-	// E2: the typed text becomes the step value, on both sides of the 10 kHz break.
+	// The typed text becomes the step value, on both sides of the 10 kHz break.
 	[Fact]
 	public void Text_FrequencyTextBecomesStep()
 	{
@@ -94,7 +94,7 @@ public unsafe class EffectUnitTests : IDisposable
 		Assert.Equal(0x83, DrariVio.Librarian.Module1.xgp_pk4_P_freq((EParamFuncMessage)31, &p));
 	}
 
-	// E2: the text message reads the typed text at +12: "12.5" is 12500 thousandths, index 11.
+	// The text message reads the typed text at +12: "12.5" is 12500 thousandths, index 11.
 	[Fact]
 	public void Text_TitleTextBecomesIndex()
 	{
@@ -102,7 +102,7 @@ public unsafe class EffectUnitTests : IDisposable
 		Assert.Equal(11, DrariVio.Librarian.Module1.axwo((EParamFuncMessage)31, &p));
 	}
 
-	// E2: display calls give Hz text; the bar meter grows outward from the centre column.
+	// Display calls give Hz text; the bar meter grows outward from the centre column.
 	[Fact]
 	public void Display_GivesHzAndBarText()
 	{
@@ -125,7 +125,7 @@ public unsafe class EffectUnitTests : IDisposable
 		Assert.Equal(".||||.", Shown().Substring(35, 6));
 	}
 
-	// E3: switching off silences the wet word; switching on restores the stored wet level.
+	// Switching off silences the wet word; switching on restores the stored wet level.
 	[Fact]
 	public void OnOff_WritesStoredWetLevelOrZero()
 	{
@@ -136,7 +136,7 @@ public unsafe class EffectUnitTests : IDisposable
 		Assert.Equal((int)(50 * 2147483647L / 100L), Word(0x23));
 	}
 
-	// E3: a modulation of the chosen source writes base + depth*val/127 (clamped) to word 52;
+	// A modulation of the chosen source writes base + depth*val/127 (clamped) to word 52;
 	// another source leaves it.
 	[Fact]
 	public void Modulation_WritesModulatedLevelForChosenSourceOnly()
@@ -156,7 +156,7 @@ public unsafe class EffectUnitTests : IDisposable
 		Assert.Equal(int.MaxValue, Word(52));
 	}
 
-	// E3: the LFO frequency-mod switch on makes source 26 (Frefd): the delta word 17 is written;
+	// The LFO frequency-mod switch on makes source 26 (Frefd): the delta word 17 is written;
 	// off (source 0) clears it.
 	[Fact]
 	public void FreqMod_FrefdWritesDelta()
@@ -170,7 +170,7 @@ public unsafe class EffectUnitTests : IDisposable
 		Assert.Equal(0, Word(17));
 	}
 
-	// E3: the multiband wet level goes to the words the first commit pins (19, 20); parameter 1
+	// The multiband wet level goes to the words the first commit pins (19, 20); parameter 1
 	// inverts the right one.
 	[Fact]
 	public void MultibandWet_WritesPinnedWords()

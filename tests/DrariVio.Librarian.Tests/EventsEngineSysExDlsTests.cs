@@ -20,7 +20,6 @@ public unsafe class EventsEngineSysExDlsTests
         return p;
     }
 
-    // M1
     [Fact]
     public void NoteAndControlEventsReadBack()
     {
@@ -100,7 +99,6 @@ public unsafe class EventsEngineSysExDlsTests
         Assert.True(Module1.LinkedEvent_GetNext((CLinkedEvent*)a) == null);
     }
 
-    // M2
     [Fact]
     public void EncoderStartsAndStopsOnce()
     {
@@ -175,7 +173,6 @@ public unsafe class EventsEngineSysExDlsTests
         for (int i = 0; i < 8; i++) Assert.Equal(pat[i], back[i]);
     }
 
-    // M3
     [Fact]
     public void EditorBridgeDecodesTheRequestedPattern()
     {
@@ -226,7 +223,6 @@ public unsafe class EventsEngineSysExDlsTests
         Assert.Equal(0, transp);
     }
 
-    // M4
     [Fact]
     public void FieldDumperPadsToEightBits()
     {
@@ -240,7 +236,6 @@ public unsafe class EventsEngineSysExDlsTests
         Assert.Equal("00000kkk xxxxxxxx ", Marshal.PtrToStringAnsi((IntPtr)chars, 18));
     }
 
-    // M5
     [Fact]
     public void DlsUnitConversions()
     {

@@ -4,7 +4,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Xunit;
 
-public unsafe class R2FilesAndWildcardTests
+public unsafe class FilesAndWildcardTests
 {
     private static std.cx* Wide(string text)
     {

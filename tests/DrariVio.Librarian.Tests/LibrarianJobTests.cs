@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using DrariVio.Librarian;
 using Xunit;
 
-public unsafe class L3LibrarianJobTests
+public unsafe class LibrarianJobTests
 {
     static byte* Zeroed(int size)
     {

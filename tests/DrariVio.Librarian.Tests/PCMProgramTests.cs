@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Xunit;
 
-public unsafe class L2PCMProgramTests
+public unsafe class PCMProgramTests
 {
 	static byte* Alloc(int size)
 	{

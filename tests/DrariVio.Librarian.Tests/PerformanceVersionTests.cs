@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 using DrariVio.Librarian;
 using Xunit;
 
-public unsafe class L2PerformanceVersionTests
+public unsafe class PerformanceVersionTests
 {
 	// A kind 7 item whose chunk (data at 4, version at 17, size at 20) carries a newest-layout
 	// record with every byte 9.

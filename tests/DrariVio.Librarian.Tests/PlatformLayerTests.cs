@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Xunit;
 
-public unsafe class R2PlatformLayerTests
+public unsafe class PlatformLayerTests
 {
     private static string Drive(string path)
     {

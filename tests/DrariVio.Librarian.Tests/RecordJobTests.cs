@@ -5,7 +5,7 @@ using Z110 = DrariVio.Z110A.V1_00;
 using Z110Fo = DrariVio.Z110A.V1_00.XFoMan;
 using Z104Fo = DrariVio.Z104A.V1_00.XFoMan;
 
-public unsafe class DRecordJobTests
+public unsafe class RecordJobTests
 {
     private static byte* Alloc(int size)
     {
@@ -41,7 +41,7 @@ public unsafe class DRecordJobTests
         return style;
     }
 
-    // D1: an Xp style starts with its track and pad defaults.
+    // An Xp style starts with its track and pad defaults.
     [Fact]
     public void XpStyleConstructSetsTrackAndPadDefaults()
     {
@@ -53,7 +53,7 @@ public unsafe class DRecordJobTests
         Assert.Equal(255, xp[160 + 2]);
     }
 
-    // D1: track compare skips bytes 50..51 and family byte 1; pad compare covers bytes 0..13.
+    // Track compare skips bytes 50..51 and family byte 1; pad compare covers bytes 0..13.
     [Fact]
     public void TrackAndPadCompareCoverOnlyTheirFields()
     {
@@ -69,7 +69,7 @@ public unsafe class DRecordJobTests
         Assert.False(Module1.PadEquals((Z110Fo.SPad*)p, (Z110Fo.SPad*)q));
     }
 
-    // D2: an Xp style written to a stream reads back equal from a chunk of the written bytes.
+    // An Xp style written to a stream reads back equal from a chunk of the written bytes.
     [Fact]
     public void XpStyleWrittenToStreamReadsBackEqual()
     {
@@ -90,7 +90,7 @@ public unsafe class DRecordJobTests
         for (int i = 0; i < 40; i++) Assert.Equal(xp[160 + i], back[160 + i]);
     }
 
-    // D2: a chunk of revision 0 carries no pads; the pads keep their values.
+    // A chunk of revision 0 carries no pads; the pads keep their values.
     [Fact]
     public void XpStyleChunkWithoutPadsLeavesPads()
     {
@@ -102,7 +102,7 @@ public unsafe class DRecordJobTests
         Assert.Equal(0, back[160]);
     }
 
-    // D2: an old style chunk is read and upgraded: sends folded into the families, master list
+    // An old style chunk is read and upgraded: sends folded into the families, master list
     // built from the descriptors, version raised.
     [Fact]
     public void StyleChunkOfOldVersionIsReadAndUpgraded()
@@ -132,7 +132,7 @@ public unsafe class DRecordJobTests
         }
     }
 
-    // D2: the user database is read from a chunk whose header matches.
+    // The user database is read from a chunk whose header matches.
     [Fact]
     public void UserDbLoadsFromMatchingChunk()
     {
@@ -145,7 +145,7 @@ public unsafe class DRecordJobTests
         Assert.Equal(24, db[40]);
     }
 
-    // D2: the style stream reads the user database only when a track carries the marker, so a
+    // The style stream reads the user database only when a track carries the marker, so a
     // stream one database short fails only then.
     [Fact]
     public void StyleStreamReadsUserDbOnlyForMarkedTrack()
@@ -172,7 +172,7 @@ public unsafe class DRecordJobTests
         return info;
     }
 
-    // D2: an old one-chunk performance has the sends of its free parts saved and centred.
+    // An old one-chunk performance has the sends of its free parts saved and centred.
     [Fact]
     public void OldPerformanceConversionCentresFreeParts()
     {
@@ -186,7 +186,7 @@ public unsafe class DRecordJobTests
         Assert.Equal(5, perf[248 + 16]);
     }
 
-    // D2: the class of an old performance follows its chunk ids; only classes 1 and 2 convert.
+    // The class of an old performance follows its chunk ids; only classes 1 and 2 convert.
     [Fact]
     public void OldPerformanceClassFollowsChunkIds()
     {
@@ -198,7 +198,7 @@ public unsafe class DRecordJobTests
         Assert.Equal(9, perf[208 + 16]);
     }
 
-    // D3: a single-touch setting is copied between newest-layout storages and marks the target.
+    // A single-touch setting is copied between newest-layout storages and marks the target.
     [Fact]
     public void CopySTSCopiesNewestLayoutSetting()
     {
@@ -216,7 +216,7 @@ public unsafe class DRecordJobTests
         Assert.False(Lib.CopySTS((DrariVio.Librarian.SingleStylePerfStorage*)a, 2, (DrariVio.Librarian.SingleStylePerfStorage*)b, 4));
     }
 
-    // D3: an insert effect forwards its type to the slot its byte 74 names; a slot past the
+    // An insert effect forwards its type to the slot its byte 74 names; a slot past the
     // given ones is not written.
     [Fact]
     public void InsertEffectForwardStaysInsideTheSlots()

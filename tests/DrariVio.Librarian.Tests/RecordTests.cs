@@ -5,7 +5,7 @@ using Z104Fo = DrariVio.Z104A.V1_00.XFoMan;
 using Z104Link = DrariVio.Z104A.V1_00.COutLinkArrCmdRT;
 using Z110Fo = DrariVio.Z110A.V1_00.XFoMan;
 
-public unsafe class DRecordTests
+public unsafe class RecordTests
 {
     private static byte* Alloc(int size)
     {
@@ -14,7 +14,7 @@ public unsafe class DRecordTests
         return p;
     }
 
-    // D1: song copy moves scale, effects, tracks and user databases but not bytes 0..11.
+    // Song copy moves scale, effects, tracks and user databases but not bytes 0..11.
     [Fact]
     public void SongCopyCopiesDataButNotGeneralParams()
     {
@@ -30,7 +30,7 @@ public unsafe class DRecordTests
         Assert.NotEqual(9, a[0]);
     }
 
-    // D1: the packed arrangement compare stops at byte 72 and the arrangement info compare
+    // The packed arrangement compare stops at byte 72 and the arrangement info compare
     // ignores its header.
     [Fact]
     public void PackedArrangementEqualityCoversBytes0To72Only()
@@ -46,7 +46,7 @@ public unsafe class DRecordTests
         Assert.True(Module1.aswv((Z104Fo.TXFoArrInfo*)x, (Z104Fo.TXFoArrInfo*)y));
     }
 
-    // D1: master transpose defaults and a copy that keeps the header bytes.
+    // Master transpose defaults and a copy that keeps the header bytes.
     [Fact]
     public void MasterTransposeCopyKeepsHeader()
     {
@@ -69,7 +69,7 @@ public unsafe class DRecordTests
         return s;
     }
 
-    // D2: a style written as the stream layout is read back by CPStyle_Transfer into the record.
+    // A style written as the stream layout is read back by CPStyle_Transfer into the record.
     [Fact]
     public void StyleTransferReadsStreamIntoRecord()
     {
@@ -88,7 +88,7 @@ public unsafe class DRecordTests
         Assert.Equal((int)(buf + size), *(int*)(s + 24));
     }
 
-    // D2: a short stream fails and skips everything after the failed part.
+    // A short stream fails and skips everything after the failed part.
     [Fact]
     public void StyleTransferFailsOnShortStream()
     {
@@ -100,7 +100,7 @@ public unsafe class DRecordTests
         Assert.Equal(8, style[4 + 536 + 14]);
     }
 
-    // D2: common parameters read the vocal preset, then the split setting.
+    // Common parameters read the vocal preset, then the split setting.
     [Fact]
     public void PerfCommonParamsTransferReadsPresetThenSplit()
     {
@@ -115,7 +115,7 @@ public unsafe class DRecordTests
         Assert.Equal(5, p[10]);
     }
 
-    // D2: the write side of the Z104A performance is not supported.
+    // The write side of the Z104A performance is not supported.
     [Fact]
     public void PerformanceWriteIsUnsupported()
     {
@@ -124,7 +124,7 @@ public unsafe class DRecordTests
         Assert.False(Module1.asmm((Z104Fo.CPerformanceData*)perf, (CDMStream*)OpenReadStream(buf, 16)));
     }
 
-    // D2: a user database chunk whose header does not match is not read.
+    // A user database chunk whose header does not match is not read.
     [Fact]
     public void UserDbChunkHeaderMismatchReadsNothing()
     {
@@ -136,7 +136,7 @@ public unsafe class DRecordTests
         Assert.Equal(8, db[0]);
     }
 
-    // D2: a style chunk of another type reports false; the version is stored first.
+    // A style chunk of another type reports false; the version is stored first.
     [Fact]
     public void StyleChunkOfOtherTypeIsRejected()
     {
@@ -147,7 +147,7 @@ public unsafe class DRecordTests
         Assert.Equal(200, style[2876]);
     }
 
-    // D3: drum family sends are level * depth >> 6, only when byte 28 is zero.
+    // Drum family sends are level * depth >> 6, only when byte 28 is zero.
     [Fact]
     public void DrumFamilySendsScaleByDepth()
     {
@@ -161,7 +161,7 @@ public unsafe class DRecordTests
         Assert.Equal(50, track[44 + 85]);
     }
 
-    // D3: folding clears the amounts; family 1 keeps its second send.
+    // Folding clears the amounts; family 1 keeps its second send.
     [Fact]
     public void ScaleDrumFamilySendsFoldsAndClears()
     {
@@ -176,7 +176,7 @@ public unsafe class DRecordTests
         Assert.Equal(0, track[47]);
     }
 
-    // D3: program change per layout, tempo range and clamp by layout.
+    // Program change per layout, tempo range and clamp by layout.
     [Fact]
     public void StorageTrackProgramChangeAndTempo()
     {
@@ -199,7 +199,7 @@ public unsafe class DRecordTests
         Assert.Equal(30, tempo);
     }
 
-    // D3: single-touch copy checks both kinds and index ranges before copying.
+    // Single-touch copy checks both kinds and index ranges before copying.
     [Fact]
     public void CopySTSRejectsIndexOutsideKindRange()
     {

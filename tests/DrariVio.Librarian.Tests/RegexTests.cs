@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Xunit;
 
-public unsafe class R2RegexTests
+public unsafe class RegexTests
 {
     private static sbyte* Text(string s)
     {

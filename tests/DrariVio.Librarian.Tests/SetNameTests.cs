@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 using DrariVio.Librarian;
 using Xunit;
 
-public unsafe class L2SetNameTests
+public unsafe class SetNameTests
 {
 	static byte* Zeroed(int size)
 	{

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using DrariVio.Librarian;
 using Xunit;
 
-public unsafe class L1SongHandleTests
+public unsafe class SongHandleTests
 {
     private static byte* Zeroed(int size)
     {
@@ -129,7 +129,7 @@ public unsafe class L1SongHandleTests
     }
 }
 
-public unsafe class L1PerformanceLoadTests
+public unsafe class PerformanceLoadTests
 {
     private static byte* Zeroed(int size)
     {

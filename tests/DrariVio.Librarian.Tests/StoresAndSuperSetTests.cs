@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using DrariVio.Librarian;
 using Xunit;
 
-public unsafe class L2StoresAndSuperSetTests
+public unsafe class StoresAndSuperSetTests
 {
 	static byte* Alloc(int size)
 	{

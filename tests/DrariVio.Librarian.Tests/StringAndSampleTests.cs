@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Xunit;
 
-public unsafe class R2StringAndSampleTests
+public unsafe class StringAndSampleTests
 {
     [Fact]
     public void Utf16ToUtf32JoinsSurrogatesAndStopsOnLoneHighHalf()

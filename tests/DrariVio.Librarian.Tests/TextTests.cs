@@ -4,7 +4,7 @@ using Xunit;
 
 // Strings and text: std::string/wstring construct and find, the CZ text, kstring append, the
 // UTF-32/UTF-16/UCS-2/UTF-8 converters and code page 1252.
-public unsafe class R1TextTests
+public unsafe class TextTests
 {
     private static string Narrow(std.cl* s)
     {

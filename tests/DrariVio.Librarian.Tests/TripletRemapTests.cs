@@ -3,7 +3,7 @@ using DrariVio.Librarian;
 using DrariVio.Stash;
 using Xunit;
 
-public unsafe class L4TripletRemapTests
+public unsafe class TripletRemapTests
 {
     private static byte* Zeroed(int size)
     {
