@@ -38,7 +38,7 @@ internal static class Program
         p.block = 1;
         p.fxmem = mem;
         Console.WriteLine("auqh: value 18 to block 1");
-        Module1.auqh((EParamFuncMessage)20, &p);
+        Module1.auqh(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
 
         for (int off = 0; off < size; off += 4)
         {

@@ -57,7 +57,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp1_Store51Pf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = ayna(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 51, val);
@@ -67,7 +67,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp1_Store52Pf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = ayna(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 52, val);
@@ -77,7 +77,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp1_BassPf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Tone is recomputed from all three controls, so the other two are read from stored
 			// parameters and the edited one comes from pfp.
@@ -90,7 +90,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp1_MiddlePf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int bass_int = gp_getparamvalue(*(short*)pfp, 2, 0, 0);
 			int treble_int = gp_getparamvalue(*(short*)pfp, 4, 0, 0);
@@ -101,7 +101,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp1_TreblePf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int bass_int = gp_getparamvalue(*(short*)pfp, 2, 0, 0);
 			int middle_int = gp_getparamvalue(*(short*)pfp, 3, 0, 0);
@@ -112,7 +112,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp1_Store53Pf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Store 53 uses aymz where 51 and 52 use ayna. Amp1 passes the last two arguments in
 			// the opposite order to Amp2 and Amp3.
@@ -194,7 +194,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp2_Store51Pf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = ayna(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 51, val);
@@ -204,7 +204,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp2_Store52Pf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = ayna(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 52, val);
@@ -214,7 +214,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp2_BassPf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int middle_int = gp_getparamvalue(*(short*)pfp, 3, 0, 0);
 			int treble_int = gp_getparamvalue(*(short*)pfp, 4, 0, 0);
@@ -225,7 +225,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp2_MiddlePf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int bass_int = gp_getparamvalue(*(short*)pfp, 2, 0, 0);
 			int treble_int = gp_getparamvalue(*(short*)pfp, 4, 0, 0);
@@ -236,7 +236,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp2_TreblePf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int bass_int = gp_getparamvalue(*(short*)pfp, 2, 0, 0);
 			int middle_int = gp_getparamvalue(*(short*)pfp, 3, 0, 0);
@@ -247,7 +247,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp2_Store53Pf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = aymz(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 53, val);
@@ -325,7 +325,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp3_Store51Pf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = ayna(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 51, val);
@@ -335,7 +335,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp3_Store52Pf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = ayna(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 52, val);
@@ -345,7 +345,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp3_BassPf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int middle_int = gp_getparamvalue(*(short*)pfp, 3, 0, 0);
 			int treble_int = gp_getparamvalue(*(short*)pfp, 4, 0, 0);
@@ -356,7 +356,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp3_MiddlePf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int bass_int = gp_getparamvalue(*(short*)pfp, 2, 0, 0);
 			int treble_int = gp_getparamvalue(*(short*)pfp, 4, 0, 0);
@@ -367,7 +367,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp3_TreblePf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int bass_int = gp_getparamvalue(*(short*)pfp, 2, 0, 0);
 			int middle_int = gp_getparamvalue(*(short*)pfp, 3, 0, 0);
@@ -378,7 +378,7 @@ internal partial class Module1
 
 	internal static unsafe int Amp3_Store53Pf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = aymz(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 53, val);
@@ -561,7 +561,7 @@ internal partial class Module1
 
 	internal static unsafe int xutl_store(EParamFuncMessage msg, UPFParam* pfp, short @add)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Maps 0..100 linearly onto 0..int.MaxValue in long arithmetic. Example: 50 gives
 			// 1073741823.
@@ -572,7 +572,7 @@ internal partial class Module1
 
 	internal static unsafe int xutl_store_24(EParamFuncMessage msg, UPFParam* pfp, short @add)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Maps 0..100 onto 0..8388607, the 24-bit full scale. Example: 100 gives 8388607.
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), @add, *(int*)((nint)pfp + 8) * 8388607 / 100);
@@ -582,7 +582,7 @@ internal partial class Module1
 
 	internal static unsafe int xutl_store2(EParamFuncMessage msg, UPFParam* pfp, short @add)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Inverted mapping: 0 stores int.MaxValue and 100 stores 0.
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), @add, (int)(2147483647L - *(int*)((nint)pfp + 8) * 2147483647L / 100L));
@@ -592,7 +592,7 @@ internal partial class Module1
 
 	internal static unsafe int xutl_store2_24(EParamFuncMessage msg, UPFParam* pfp, short @add)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Inverted 24-bit mapping: 0 stores 8388607 and 100 stores 0.
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), @add, 8388607 - *(int*)((nint)pfp + 8) * 8388607 / 100);
@@ -605,14 +605,14 @@ internal partial class Module1
 		int result = 0;
 		switch (msg)
 		{
-		case (EParamFuncMessage)20:
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 		{
 			// Scales degrees times step so that 180 maps to int.MaxValue. Example: 90 with step 1
 			// gives 1073741823. Values above 180 overflow when cast back to int.
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), @add, (int)((long)(*(int*)((nint)pfp + 8)) * (long)step * 2147483647L / 180L));
 			break;
 		}
-		case (EParamFuncMessage)31:
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 			// Message 31 turns the stored value back into display units, dividing by step*1000. A
 			// step of zero would divide by zero.
 			result = zu_fsto1000i(*(int*)((nint)pfp + 12)) / (step * 1000);
@@ -630,7 +630,7 @@ internal partial class Module1
 		int result = 0;
 		switch (msg)
 		{
-		case (EParamFuncMessage)20:
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 		{
 			long pha;
 			long st = step;
@@ -651,7 +651,7 @@ internal partial class Module1
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), @add, (int)pha);
 			break;
 		}
-		case (EParamFuncMessage)31:
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 			result = zu_fsto1000i(*(int*)((nint)pfp + 12)) / (step * 1000);
 			break;
 		default:
@@ -663,7 +663,7 @@ internal partial class Module1
 
 	internal static unsafe int xutl_wavepf(EParamFuncMessage msg, UPFParam* pfp, short add_TRI, short add_SIN)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val2;
 			int val;
@@ -691,7 +691,7 @@ internal partial class Module1
 
 	internal static unsafe int xutl_wavepf_od2(EParamFuncMessage msg, UPFParam* pfp, short add_TRI, short add_SIN)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val2;
 			int val;
@@ -718,7 +718,7 @@ internal partial class Module1
 		int result;
 		switch (msg)
 		{
-		case (EParamFuncMessage)20:
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 		{
 			// Converts to the frequency word: (f*32768/9375 + 1) * 65536, clamped to int.MaxValue
 			// before the cast. A cast of a larger double would not saturate.
@@ -728,10 +728,10 @@ internal partial class Module1
 				val = 2147483647.0;
 			}
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), add_FREQ, (int)val);
-			result = auiy((EParamFuncMessage)20, pfp);
+			result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 			break;
 		}
-		case (EParamFuncMessage)31:
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 			result = xutl_frq2val(zu_fsto1000i(*(int*)((nint)pfp + 12)));
 			break;
 		default:
@@ -744,7 +744,7 @@ internal partial class Module1
 	internal static unsafe int xutl_frqamtpf(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int result;
-		if (msg == (EParamFuncMessage)31)
+		if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 		{
 			// Frequency amount displays at half the range of the frequency value.
 			result = xutl_frq2val(zu_fsto1000i(*(int*)((nint)pfp + 12))) / 2;
@@ -759,7 +759,7 @@ internal partial class Module1
 	internal static unsafe int xutl_stpamtpf(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int result;
-		if (msg == (EParamFuncMessage)31)
+		if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 		{
 			result = xutl_stp2val(zu_fsto1000i(*(int*)((nint)pfp + 12))) / 2;
 		}
@@ -794,7 +794,7 @@ internal partial class Module1
 		int result = 0;
 		switch (msg)
 		{
-		case (EParamFuncMessage)20:
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 			// The frequency is only written while BPM sync is off. Otherwise the sync handler owns
 			// add_FREQ, and writing here would overwrite it.
 			if (gp_getparamvalue(*(short*)pfp, sid_bpmmidi, 0, 0) == 0)
@@ -802,7 +802,7 @@ internal partial class Module1
 				StoreFrequency(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), *(int*)((nint)pfp + 8), add_FREQ);
 			}
 			break;
-		case (EParamFuncMessage)31:
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 			result = xutl_frq2val(zu_fsto1000i(*(int*)((nint)pfp + 12)));
 			break;
 		default:
@@ -817,7 +817,7 @@ internal partial class Module1
 		int result = 0;
 		switch (msg)
 		{
-		case (EParamFuncMessage)20:
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 			if (gp_getparamvalue(*(short*)pfp, sid_bpmmidi, 0, 0) == 0)
 			{
 				int val = xutl_val2frq(*(int*)((nint)pfp + 8));
@@ -826,7 +826,7 @@ internal partial class Module1
 				aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), add_FREQ, (val * 32768 / 9375) + 1 << 8);
 			}
 			break;
-		case (EParamFuncMessage)31:
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 			result = xutl_frq2val(zu_fsto1000i(*(int*)((nint)pfp + 12)));
 			break;
 		default:
@@ -840,7 +840,7 @@ internal partial class Module1
 	{
 		int val;
 		int result = 0;
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Zero selects free-running frequency from sid_freq. Non-zero selects BPM sync through
 			// ayfe with the base and times parameters.
@@ -877,7 +877,7 @@ internal partial class Module1
 	{
 		int val;
 		int result = 0;
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			if (*(int*)((nint)pfp + 8) == 0)
 			{
@@ -914,7 +914,7 @@ internal partial class Module1
 	{
 		int val;
 		int result = 0;
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			if (gp_getparamvalue(*(short*)pfp, sid_bpmmidi, 0, 0) != 0)
 			{
@@ -938,7 +938,7 @@ internal partial class Module1
 				gp_directstorevalue(*(short*)pfp, sid_tempo, 0);
 			}
 		}
-		else if (msg == (EParamFuncMessage)31)
+		else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 		{
 			val = zu_fsto100000i(*(int*)((nint)pfp + 12));
 			int val4;

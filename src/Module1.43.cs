@@ -1248,9 +1248,9 @@ internal partial class Module1
 
 	internal unsafe static int LowEqUpdateParamFunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		// On Update, passes a flag that is set when the value at offset 8 is zero. After that the
+		// On PARAMFUNC_DATAWRITE, passes a flag that is set when the value at offset 8 is zero. After that the
 		// default handling still runs.
-		if (msg == EParamFuncMessage.Update)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int isOff = (*(int*)((byte*)pfp + 8u) == 0) ? 1 : 0;
 			xutl_calcandwriteleq_byFc_shift(pfp, 1, 4, isOff, 1, 0);

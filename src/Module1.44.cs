@@ -4,7 +4,7 @@ internal partial class Module1
 {
     internal unsafe static int aupt(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.MSG_VALCHG)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The stored value is inverted before writing: 0 becomes 1, and any non-zero value
             // becomes 0.
@@ -25,13 +25,13 @@ internal partial class Module1
 
     internal unsafe static int auqb(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.MSG_VALCHG)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The envelope source at param 16 and the threshold at param 17 are read fresh, so one
             // call always uses the current set. auqq and auqr do the same.
             var param2 = gp_getparamvalue(pfp->pid, 16, 0, 0);
             var param3 = gp_getparamvalue(pfp->pid, 17, 0, 0);
-            auqa(EParamFuncMessage.MSG_VALCHG, pfp, (eEnvSrc)param2, (eInputMode)(pfp->value), param3);
+            auqa(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, (eEnvSrc)param2, (eInputMode)(pfp->value), param3);
         }
 
         return auiy(msg, pfp);
@@ -49,7 +49,7 @@ internal partial class Module1
     {
         // The knob is centred at 24 and the sign is flipped for the gain lookup. For example, a
         // knob at 30 sends -6, and a knob at 24 sends 0.
-        if (msg == EParamFuncMessage.MSG_VALCHG) { var val = pfp->value - 24; aumd(pfp->fxmem, pfp->block, 9, xutl_val2gain(-val)); }
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) { var val = pfp->value - 24; aumd(pfp->fxmem, pfp->block, 9, xutl_val2gain(-val)); }
         return auiy(msg, pfp);
     }
     internal unsafe static int auqi(EParamFuncMessage msg, UPFParam* pfp) { return xutl_wavepf(msg, pfp, 15, 14); }
@@ -74,7 +74,7 @@ internal partial class Module1
         int result = 0;
         switch (msg)
         {
-            case EParamFuncMessage.MSG_VALCHG:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     var value = pfp->value;
                     var param2 = gp_getparamvalue(pfp->pid, 11, 0, 0);
@@ -85,7 +85,7 @@ internal partial class Module1
                     xutl_tpeqwrite_24_shift(pfp->fxmem, (short)pfp->block, 18, value - 1, (EFcType)8, param2 + 5, param3, 3, 1);
                     break;
                 }
-            case EParamFuncMessage.MSG_CV2UDISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     var hZ = zu_fsto1000i(pfp->paramvalue);
                     // Inverts the knob-to-Hz curve drawn by auqk, back into a knob position. The
@@ -112,7 +112,7 @@ internal partial class Module1
         int result = 0;
         switch (msg)
         {
-            case EParamFuncMessage.MSG_VALCHG:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // Writes only while the flag is 0. In every case the value is still passed on
                     // or stored, so the processor is updated later when the band is written by
@@ -126,7 +126,7 @@ internal partial class Module1
                     }
                     break;
                 }
-            case EParamFuncMessage.MSG_CV2UDISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 // Display conversion: (v-500)/100 on the ×1000-scaled value. For example, 1500
                 // gives 10, which matches the +5 Q offset used when writing.
                 result = unchecked((zu_fsto1000i(pfp->paramvalue) - 500) / 100);
@@ -144,7 +144,7 @@ internal partial class Module1
         int result = 0;
         switch (msg)
         {
-            case EParamFuncMessage.MSG_VALCHG:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->enable == 0)
                     {
@@ -154,7 +154,7 @@ internal partial class Module1
                     }
                     break;
                 }
-            case EParamFuncMessage.MSG_CV2UDISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 // Display conversion: the ×1000-scaled value divided by 500. For example, 6000
                 // gives 12.
                 result = unchecked(zu_fsto1000i(pfp->paramvalue) / 500);
@@ -172,7 +172,7 @@ internal partial class Module1
     internal unsafe static int auqq(EParamFuncMessage msg, UPFParam* pfp)
     {
         int result = 0;
-        if (msg != EParamFuncMessage.MSG_VALCHG)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             result = auiy(msg, pfp);
         }
@@ -180,7 +180,7 @@ internal partial class Module1
         {
             var param2 = gp_getparamvalue(pfp->pid, 0, 0, 0);
             var param3 = gp_getparamvalue(pfp->pid, 17, 0, 0);
-            auqa(EParamFuncMessage.MSG_VALCHG, pfp, (eEnvSrc)(pfp->value), (eInputMode)param2, param3);
+            auqa(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, (eEnvSrc)(pfp->value), (eInputMode)param2, param3);
         }
 
         return result;
@@ -189,7 +189,7 @@ internal partial class Module1
     internal unsafe static int auqr(EParamFuncMessage msg, UPFParam* pfp)
     {
         int result = 0;
-        if (msg != EParamFuncMessage.MSG_VALCHG)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             result = auiy(msg, pfp);
         }
@@ -197,7 +197,7 @@ internal partial class Module1
         {
             var param2 = gp_getparamvalue(pfp->pid, 0, 0, 0);
             var param3 = gp_getparamvalue(pfp->pid, 16, 0, 0);
-            auqa(EParamFuncMessage.MSG_VALCHG, pfp, (eEnvSrc)param3, (eInputMode)param2, pfp->value);
+            auqa(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, (eEnvSrc)param3, (eInputMode)param2, pfp->value);
         }
 
         return result;
@@ -235,11 +235,11 @@ internal partial class Module1
 
     internal unsafe static int aurn(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.MSG_VALCHG)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var param2 = gp_getparamvalue(pfp->pid, 10, 0, 0);
             var param3 = gp_getparamvalue(pfp->pid, 11, 0, 0);
-            aurl(EParamFuncMessage.MSG_VALCHG, pfp, param2, pfp->value, param3);
+            aurl(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, param2, pfp->value, param3);
         }
 
         return auiy(msg, pfp);
@@ -259,7 +259,7 @@ internal partial class Module1
         // The value is written as int.MaxValue minus value×21037570, so 0 writes full scale and
         // larger values write less. The product passes int.MaxValue once the value exceeds 102,
         // and the default unchecked context then wraps it.
-        if (msg == EParamFuncMessage.MSG_VALCHG) { aumd(pfp->fxmem, pfp->block, 1, int.MaxValue - pfp->value * 21037570); }
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) { aumd(pfp->fxmem, pfp->block, 1, int.MaxValue - pfp->value * 21037570); }
         return auiy(msg, pfp);
     }
 
@@ -272,7 +272,7 @@ internal partial class Module1
         int result = 0;
         switch (msg)
         {
-            case EParamFuncMessage.MSG_VALCHG:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // Both addresses 22 and 24 get the same value×48. The aumf/aumg pair brackets
                     // the two writes, so both are issued together as one group.
@@ -285,7 +285,7 @@ internal partial class Module1
                     aumg(fxmem, 0);
                     break;
                 }
-            case EParamFuncMessage.MSG_CV2UDISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 // Display conversion: the ×1000-scaled value divided by 1000.
                 result = unchecked(zu_fsto1000i(pfp->paramvalue) / 1000);
                 break;
@@ -302,7 +302,7 @@ internal partial class Module1
     internal unsafe static int aurv(EParamFuncMessage msg, UPFParam* pfp)
     {
         int result = 0;
-        if (msg != EParamFuncMessage.MSG_VALCHG)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             result = auiy(msg, pfp);
         }
@@ -310,7 +310,7 @@ internal partial class Module1
         {
             var param2 = gp_getparamvalue(pfp->pid, 0, 0, 0);
             var param3 = gp_getparamvalue(pfp->pid, 11, 0, 0);
-            aurl(EParamFuncMessage.MSG_VALCHG, pfp, pfp->value, param2, param3);
+            aurl(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, pfp->value, param2, param3);
         }
 
         return result;
@@ -319,7 +319,7 @@ internal partial class Module1
     internal unsafe static int aurw(EParamFuncMessage msg, UPFParam* pfp)
     {
         int result = 0;
-        if (msg != EParamFuncMessage.MSG_VALCHG)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             result = auiy(msg, pfp);
         }
@@ -327,7 +327,7 @@ internal partial class Module1
         {
             var param2 = gp_getparamvalue(pfp->pid, 10, 0, 0);
             var param3 = gp_getparamvalue(pfp->pid, 0, 0, 0);
-            aurl(EParamFuncMessage.MSG_VALCHG, pfp, param2, param3, pfp->value);
+            aurl(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, param2, param3, pfp->value);
         }
 
         return result;
@@ -344,7 +344,7 @@ internal partial class Module1
         int result;
         switch (msg)
         {
-            case EParamFuncMessage.MSG_VALCHG:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     var value = pfp->value;
                     var param2 = gp_getparamvalue(pfp->pid, 15, 0, 0);
@@ -353,7 +353,7 @@ internal partial class Module1
                     result = 0;
                     break;
                 }
-            case EParamFuncMessage.MSG_CV2UDISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     var num = zu_fsto1000i(pfp->paramvalue);
                     // The unsigned cast makes any negative input fall through to the later
@@ -377,7 +377,7 @@ internal partial class Module1
         int result = 0;
         switch (msg)
         {
-            case EParamFuncMessage.MSG_VALCHG:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->enable == 0)
                     {
@@ -388,7 +388,7 @@ internal partial class Module1
                     }
                     break;
                 }
-            case EParamFuncMessage.MSG_CV2UDISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = unchecked((zu_fsto1000i(pfp->paramvalue) - 500) / 100);
                 break;
             default:
@@ -404,7 +404,7 @@ internal partial class Module1
         int result = 0;
         switch (msg)
         {
-            case EParamFuncMessage.MSG_VALCHG:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->enable == 0)
                     {
@@ -414,7 +414,7 @@ internal partial class Module1
                     }
                     break;
                 }
-            case EParamFuncMessage.MSG_CV2UDISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = unchecked(zu_fsto1000i(pfp->paramvalue) / 500);
                 break;
             default:
@@ -512,7 +512,7 @@ internal partial class Module1
 
     internal unsafe static int ausp(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.MSG_VALCHG)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var value = pfp->value;
             var param2 = gp_getparamvalue(pfp->pid, 5, 0, 0);
@@ -530,7 +530,7 @@ internal partial class Module1
 
     internal unsafe static int ausr(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.MSG_VALCHG) { ausm(pfp->fxmem, pfp->block, gp_getparamvalue(pfp->pid, 16, 0, 0), gp_getparamvalue(pfp->pid, 15, 0, 0), 
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) { ausm(pfp->fxmem, pfp->block, gp_getparamvalue(pfp->pid, 16, 0, 0), gp_getparamvalue(pfp->pid, 15, 0, 0), 
             gp_getparamvalue(pfp->pid, 14, 0, 0), pfp->value); }
         return auiy(msg, pfp);
     }
@@ -540,7 +540,7 @@ internal partial class Module1
         int result;
         switch (msg)
         {
-            case EParamFuncMessage.MSG_VALCHG:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->enable == 0)
                     {
@@ -555,10 +555,10 @@ internal partial class Module1
                         num = ((num >= -36) ? ((num <= 36) ? num : 36) : -36);
                         xutl_tdpeqwrite_24_shift(fxmem, block, 12, 22, param, (EFcType)1, param2, param3, num, 3, 1);
                     }
-                    result = auiy(EParamFuncMessage.MSG_VALCHG, pfp);
+                    result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                     break;
                 }
-            case EParamFuncMessage.MSG_CV2UDISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = unchecked(zu_fsto1000i(pfp->paramvalue) / 500);
                 break;
             default:
@@ -574,7 +574,7 @@ internal partial class Module1
         int result;
         switch (msg)
         {
-            case EParamFuncMessage.MSG_VALCHG:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->enable == 0)
                     {
@@ -593,10 +593,10 @@ internal partial class Module1
                             xutl_leqwrite_24_shift(fxmem, block, 2, value, param4, 1);
                         }
                     }
-                    result = auiy(EParamFuncMessage.MSG_VALCHG, pfp);
+                    result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                     break;
                 }
-            case EParamFuncMessage.MSG_CV2UDISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 // Display conversion for this frequency uses its own mapping table rather than the
                 // plain division.
                 result = xgp_mpeq_f1tkstovalue(pfp->paramvalue);
@@ -614,7 +614,7 @@ internal partial class Module1
         int result;
         switch (msg)
         {
-            case EParamFuncMessage.MSG_VALCHG:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->enable == 0)
                     {
@@ -633,10 +633,10 @@ internal partial class Module1
                             xutl_leqwrite_24_shift(fxmem, block, 2, param2, param3, 1);
                         }
                     }
-                    result = auiy(EParamFuncMessage.MSG_VALCHG, pfp);
+                    result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                     break;
                 }
-            case EParamFuncMessage.MSG_CV2UDISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = unchecked((zu_fsto1000i(pfp->paramvalue) - 500) / 100);
                 break;
             default:
@@ -652,7 +652,7 @@ internal partial class Module1
         int result;
         switch (msg)
         {
-            case EParamFuncMessage.MSG_VALCHG:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->enable == 0)
                     {
@@ -671,10 +671,10 @@ internal partial class Module1
                             xutl_leqwrite_24_shift(fxmem, block, 2, param2, value, 1);
                         }
                     }
-                    result = auiy(EParamFuncMessage.MSG_VALCHG, pfp);
+                    result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                     break;
                 }
-            case EParamFuncMessage.MSG_CV2UDISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = unchecked(zu_fsto1000i(pfp->paramvalue) / 500);
                 break;
             default:

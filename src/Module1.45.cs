@@ -5,7 +5,7 @@ internal partial class Module1 {
 	//-- Perform LFO parameter function
 	internal static unsafe int auwu(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult = 0; // default result value
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			eFxLFOType eLfoType = (eFxLFOType)(*(int*)((byte*)pfp + 8)); // LFO type
 			xutl_cmnlfopatch_SHIFT2(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), eLfoType, 13);
 			xutl_cmnlfopatch_SPEEDPHASE(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), eLfoType, 9, 16, 27);
@@ -34,7 +34,7 @@ internal partial class Module1 {
 	internal static unsafe int auwy(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult = xutl_bpmmidipf_24(msg, pfp, 16, 14, 18, 19, 20, 27, lsl);
 		// When parameter 7 is not 2, parameter 27 is overwritten with 0 after the BPM read.
-		if ((msg == EParamFuncMessage.EPF_READ) && (gp_getparamvalue(*(short*)pfp, 7, 0, 0) != 2))
+		if ((msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) && (gp_getparamvalue(*(short*)pfp, 7, 0, 0) != 2))
 			gp_directstorevalue(*(short*)pfp, 27, 0); // force to 0
 		return iResult;
 	}
@@ -42,7 +42,7 @@ internal partial class Module1 {
 	//-- Perform LFO BPM parameter function
 	internal static unsafe int auwz(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult = xutl_bpmpf_24(msg, pfp, 16, 17, 19, 20, 27, lsl);
-		if ((msg == EParamFuncMessage.EPF_READ) && (gp_getparamvalue(*(short*)pfp, 7, 0, 0) != 2))
+		if ((msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) && (gp_getparamvalue(*(short*)pfp, 7, 0, 0) != 2))
 			gp_directstorevalue(*(short*)pfp, 27, 0); // force to 0
 		return iResult;
 	}
@@ -162,7 +162,7 @@ internal partial class Module1 {
 	//-- Perform LFO parameter function
 	internal static unsafe int auxz(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult = 0; // default result value
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			eFxLFOType eLfoType = (eFxLFOType)(*(int*)((byte*)pfp + 8)); // LFO type
 			xutl_cmnlfopatch_SHIFT2(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), eLfoType, 27);
 			xutl_cmnlfopatch_SPEEDPHASE(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), eLfoType, 24, 2, 24);
@@ -214,7 +214,7 @@ internal partial class Module1 {
 
 	//-- Perform Filter Type parameter function
 	internal static unsafe int auyh(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			auyg((CEffectMemory*)(*(int*)((byte*)pfp + 16)), *(short*)((byte*)pfp + 12), (eFilterType)(*(int*)((byte*)pfp + 8))); // filter type
 		}
 		return auiy(msg, pfp);
@@ -228,7 +228,7 @@ internal partial class Module1 {
 
 	//-- Perform Filter Cutoff parameter function
 	internal static unsafe int auyj(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			aumd(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 2, (int)(*(int*)((byte*)pfp + 8) * 0x7fffffffL / 100)); // cutoff frequency
 		}
 		return auiy(msg, pfp);
@@ -241,7 +241,7 @@ internal partial class Module1 {
 
 	//-- Perform Resonance parameter function
 	internal static unsafe int auyl(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			aumd(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 3, (int)(*(int*)((byte*)pfp + 8) * 0x7fffffffL / 100)); // resonance
 		}
 		return auiy(msg, pfp);
@@ -250,7 +250,7 @@ internal partial class Module1 {
 	//-- Perform LFO parameter function
 	internal static unsafe int auym(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult = 0; // default result value
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			eFxLFOType eLfoType = (eFxLFOType)(*(int*)((byte*)pfp + 8)); // LFO type
 			xutl_cmnlfopatch_SHIFT2(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), eLfoType, 4);
 			xutl_cmnlfopatch_SPEEDPHASE(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), eLfoType, 0, 9, 31);
@@ -279,7 +279,7 @@ internal partial class Module1 {
 
 	//-- Perform LFO Wave Form parameter function
 	internal static unsafe int auyp(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			auyo((CEffectMemory*)(*(int*)((byte*)pfp + 16)), *(short*)((byte*)pfp + 12), (eLFOWaveform)(*(int*)((byte*)pfp + 8))); // wave form
 		}
 		return auiy(msg, pfp);
@@ -294,7 +294,7 @@ internal partial class Module1 {
 	internal static unsafe int auyr(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult; // return value
 		switch (msg) {
-			case EParamFuncMessage.EPF_READ:
+			case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 				// The sync rate coefficient is written only while parameter 18 is 0; otherwise the
 				// coefficient at 9 is left as it was.
 				if (gp_getparamvalue(*(short*)pfp, 18, 0, 0) == 0) {
@@ -302,9 +302,9 @@ internal partial class Module1 {
 					int val = xutl_frq2coe_24(xutl_val2frq(*(int*)((byte*)pfp + 8)));
 					aumd(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 9, val);
 				}
-				iResult = auiy(EParamFuncMessage.EPF_READ, pfp);
+				iResult = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 				break;
-			case EParamFuncMessage.EPF_FIX:
+			case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 				// Converts the display value back to the parameter value through the frequency
 				// mapping.
 				iResult = xutl_frq2val(zu_fsto1000i(* (int*)((byte*)pfp + 12)));
@@ -343,7 +343,7 @@ internal partial class Module1 {
 
 	//-- Convert cutoff frequency value
 	internal static unsafe int auyx(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			// The int multiply stays in range only for small values: 100 * 0x007fffff fits, but
 			// values above 256 overflow.
 			aumd(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 8, *(int*)((byte*)pfp + 8) * 0x007fffff / 100); // cutoff frequency
@@ -353,7 +353,7 @@ internal partial class Module1 {
 
 	//-- Convert Resonance value
 	internal static unsafe int auyy(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			int val = *(int*)((byte*)pfp + 8);
 			// Compute resonance coefficient
 			int coeff = val * 0x007fffff / 100;
@@ -369,7 +369,7 @@ internal partial class Module1 {
 
 	//-- Perform EQ Gain parameter function
 	internal static unsafe int auyz(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			// 100 gives 8304720; the int product overflows for values above about 258.
 			aumd(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 16, *(int*)((byte*)pfp + 8) * 8304720 / 100); // EQ gain
 		}
@@ -378,7 +378,7 @@ internal partial class Module1 {
 
 	//-- Perform AFADER parameter function
 	internal static unsafe int auzb(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			// AFADER is full scale only when the value is 0; any nonzero value stores 0.
 			int val = (*(int*)((byte*)pfp + 8) == 0) ? 0x7fffffff : 0; // AFADER on
 			aumd(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 17, val); // AFADER on
@@ -410,7 +410,7 @@ internal partial class Module1 {
 
 	//-- Convert cutoff frequency value
 	internal static unsafe int auzi(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			if (*(int*)((byte*)pfp + 8) == 1) {
 				int frq = xutl_frq2coe(gp_getparamvalue(*(short*)pfp, 4, 0, 0) * 50);
 				// Runs only when this parameter is 1; the cutoff is then taken from parameter 4
@@ -425,7 +425,7 @@ internal partial class Module1 {
 	internal static unsafe int auzj(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult; // return value
 		switch (msg) {
-			case EParamFuncMessage.EPF_FIX:
+			case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 				// Values are returned as non-positive: a positive quotient is negated, so 5000
 				// gives -5.
 				iResult = zu_fsto1000i(* (int*)((byte*)pfp + 12)) / 1000;
@@ -440,14 +440,14 @@ internal partial class Module1 {
 	internal static unsafe int auzl(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult; // return value
 		switch (msg) {
-			case EParamFuncMessage.EPF_READ:
+			case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 				// The stored value times 50 is turned into a coefficient and divided by 256 before
 				// storing; auzi applies the same scale to parameter 4.
 				int frq = xutl_frq2coe(*(int*)((byte*)pfp + 8) * 50);
 				aumd(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 2, frq / 256); // cutoff frequency
-				iResult = auiy(EParamFuncMessage.EPF_READ, pfp);
+				iResult = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 				break;
-			case EParamFuncMessage.EPF_FIX:
+			case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 				// Display value 1000 gives 2, matching the 50 multiplier applied on read.
 				iResult = zu_fsto1000i(* (int*)((byte*)pfp + 12)) / 500;
 				break;
@@ -460,7 +460,7 @@ internal partial class Module1 {
 
 	//-- Perform Tune parameter function
 	internal static unsafe int auzm(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			uint data = (uint) * (int*)((byte*)pfp + 8);
 			aumd(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 1,
 				(int)((long)((1000000 - data * data * data) * 0x7ff0UL) / 1000000)*65536); // phase
@@ -497,7 +497,7 @@ internal partial class Module1 {
 
 	//-- Perform VPD ON/OFF
 	internal static unsafe int auzw(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			int pr1, pr2; // parameters
 			int vpd = *(int*)((byte*)pfp + 8);
 			int val;
@@ -525,7 +525,7 @@ internal partial class Module1 {
 
 	//-- Perform VPD Depth parameter function
 	internal static unsafe int auzy(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			// Half scale: 100 gives 0x40000000.
 			aumd(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 28, (int)(*(int*)((byte*)pfp + 8) * 0x40000000L / 100)); // VPD depth
 		}
@@ -546,7 +546,7 @@ internal partial class Module1 {
 	internal static unsafe int avab(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult = xutl_bpmmidipf(msg, pfp, 36, 3, 7, 8, 9, 10, may);
 		// When parameter 0 is not 1, parameter 10 is overwritten with 0 after the BPM read.
-		if ((msg == EParamFuncMessage.EPF_READ) && (gp_getparamvalue(*(short*)pfp, 0, 0, 0) != 1))
+		if ((msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) && (gp_getparamvalue(*(short*)pfp, 0, 0, 0) != 1))
 			gp_directstorevalue(*(short*)pfp, 10, 0); // force to 0
 		return iResult;
 	}
@@ -554,7 +554,7 @@ internal partial class Module1 {
 	//-- Perform LFO BPM parameter function
 	internal static unsafe int avac(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult = xutl_bpmpf(msg, pfp, 36, 6, 8, 9, 10, may);
-		if ((msg == EParamFuncMessage.EPF_READ) && (gp_getparamvalue(*(short*)pfp, 0, 0, 0) != 1))
+		if ((msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) && (gp_getparamvalue(*(short*)pfp, 0, 0, 0) != 1))
 			gp_directstorevalue(*(short*)pfp, 10, 0); // force to 0
 		return iResult;
 	}
@@ -571,7 +571,7 @@ internal partial class Module1 {
 
 	//-- Convert LFO Ammount values
 	internal static unsafe int avaf(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			int pr1, pr2; // parameters
 			int val = *(int*)((byte*)pfp + 8);
 			pr1 = gp_getparamvalue(*(short*)pfp, 14, 0, 0);
@@ -583,7 +583,7 @@ internal partial class Module1 {
 
 	//-- Convert LFO Ammount values
 	internal static unsafe int avag(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			int pr1, pr2; // parameters
 			int val = *(int*)((byte*)pfp + 8);
 			pr1 = gp_getparamvalue(*(short*)pfp, 14, 0, 0);
@@ -595,7 +595,7 @@ internal partial class Module1 {
 
 	//-- Convert LFO Ammount values
 	internal static unsafe int avah(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			int pr1, pr2; // parameters
 			int val = *(int*)((byte*)pfp + 8);
 			pr1 = gp_getparamvalue(*(short*)pfp, 14, 0, 0);
@@ -607,7 +607,7 @@ internal partial class Module1 {
 
 	//-- Convert LFO Ammount values
 	internal static unsafe int avai(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			int pr1, pr2; // parameters
 			int pr3, pr4;
 			int val = *(int*)((byte*)pfp + 8);
@@ -630,7 +630,7 @@ internal partial class Module1 {
 
 	//-- Convert LFO Ammount values
 	internal static unsafe int avaj(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			int pr1, pr2; // parameters
 			int pr3, pr4;
 			int val = *(int*)((byte*)pfp + 8);
@@ -657,7 +657,7 @@ internal partial class Module1 {
 	//-- Perform LFO parameter function
 	internal static unsafe int aval(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult = 0; // default result value
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			eFxLFOType eLfoType = (eFxLFOType)(*(int*)((byte*)pfp + 8)); // LFO type
 			xutl_cmnlfopatch_SHIFT(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), eLfoType, 0);
 			xutl_cmnlfopatch_SPEEDPHASE(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), eLfoType, 1, 36, 49);
@@ -699,7 +699,7 @@ internal partial class Module1 {
 		int iResult = 0; // return value
 		uint val;
 		switch (msg) {
-			case EParamFuncMessage.EPF_READ:
+			case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 				// Calculate L,R level
 				ulong temp = (ulong)(*(int*)((byte*)pfp + 8));
 				// Right level is the value of parameter 0 times (480 - pan) scaled to 0x7fffffff
@@ -709,7 +709,7 @@ internal partial class Module1 {
 				aumd(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 0, (int)((temp * 0x40000000) / 480)); // pan(L)
 				aumd(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 4, (int)(rl)); // pan(R)
 				break;
-			case EParamFuncMessage.EPF_FIX:
+			case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 				// Convert display value
 				val = (uint) zu_fsto1000i(* (int*)((byte*)pfp + 12));
 				// Display values up to 99000 are divided by 100 (99000 gives 990); larger values
@@ -728,7 +728,7 @@ internal partial class Module1 {
 	//-- Perform High/Low Gain parameter function
 	internal static unsafe int avau(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult; // return value
-		if (msg == EParamFuncMessage.EPF_FIX) {
+		if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
 			int val = zu_fsto1000i(* (int*)((byte*)pfp + 12));
 			// The unsigned cast folds the range check into one compare: it passes only for val
 			// from -98999 to 98999, which is divided by 200; anything outside is divided by
@@ -779,7 +779,7 @@ internal partial class Module1 {
 	//-- Perform LFO parameter function
 	internal static unsafe int avbc(EParamFuncMessage msg, UPFParam* pfp) {
 		int iResult = 0; // default result value
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			eFxLFOType eLfoType = (eFxLFOType)(*(int*)((byte*)pfp + 8)); // LFO type
 			xutl_cmnlfopatch_SHIFT(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), eLfoType, 0);
 			xutl_cmnlfopatch_SPEEDPHASE(* (int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), eLfoType, 1, 14, 21);
@@ -828,7 +828,7 @@ internal partial class Module1 {
 
 	//-- Convert vibrato depth values
 	internal static unsafe int avbn(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.EPF_READ) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			CEffectMemory* fxmem = (CEffectMemory*)(*(int*)((byte*)pfp + 16));
 			short block = *(short*)((byte*)pfp + 12);
 			double val = *(int*)((byte*)pfp + 8);

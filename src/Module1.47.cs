@@ -162,10 +162,10 @@ internal partial class Module1
 	internal unsafe static int avme(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int num = 0;
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// The LFO type comes from the new value. The SHIFT, SPEEDPHASE and SOURCE patches are
-			// all recomputed for it, and SetValue returns 0.
+			// all recomputed for it, and PARAMFUNC_DATAWRITE returns 0.
 			eFxLFOType eFxLFOType = (eFxLFOType)(*(int*)((byte*)(void*)pfp + 8));
 			xutl_cmnlfopatch_SHIFT((CEffectMemory*)(*(int*)((byte*)(void*)pfp + 16)), *(short*)((byte*)(void*)pfp + 12), eFxLFOType, 0);
 			xutl_cmnlfopatch_SPEEDPHASE((CEffectMemory*)(*(int*)((byte*)(void*)pfp + 16)), *(short*)((byte*)(void*)pfp + 12), eFxLFOType, 1, 5, 20);
@@ -278,7 +278,7 @@ internal partial class Module1
 	internal unsafe static int avnc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int num = 0;
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eFxLFOType eFxLFOType = (eFxLFOType)(*(int*)((byte*)(void*)pfp + 8));
 			xutl_cmnlfopatch_SHIFT2((CEffectMemory*)(*(int*)((byte*)(void*)pfp + 16)), *(short*)((byte*)(void*)pfp + 12), eFxLFOType, 15);
@@ -341,7 +341,7 @@ internal partial class Module1
 
 	internal unsafe static int avni(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int num = *(int*)((byte*)(void*)pfp + 8);
 			// The other edge and the mode are read from stored parameters so that avnh always
@@ -355,7 +355,7 @@ internal partial class Module1
 
 	internal unsafe static int avnj(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int num = *(int*)((byte*)(void*)pfp + 8);
 			int orMake = gp_getparamvalue(*(short*)pfp, 0, 0, 0);
@@ -367,7 +367,7 @@ internal partial class Module1
 
 	internal unsafe static int avnk(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int num = *(int*)((byte*)(void*)pfp + 8);
 			int orMake = gp_getparamvalue(*(short*)pfp, 3, 0, 0);
@@ -379,7 +379,7 @@ internal partial class Module1
 
 	internal unsafe static int avnl(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int num = *(int*)((byte*)(void*)pfp + 8);
 			int orMake = gp_getparamvalue(*(short*)pfp, 2, 0, 0);
@@ -391,7 +391,7 @@ internal partial class Module1
 
 	internal unsafe static int avnn(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int num = *(int*)((byte*)(void*)pfp + 8);
 			int orMake = gp_getparamvalue(*(short*)pfp, 0, 0, 0);
@@ -409,16 +409,16 @@ internal partial class Module1
 	internal unsafe static int avnp(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int num;
-		if (msg != EParamFuncMessage.SetValue)
+		if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
-			if (msg != EParamFuncMessage.FsToValue)
+			if (msg != EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 			{
 				num = auiy(msg, pfp);
 			}
 			else
 			{
 				// Converts the processor value back to a display value by undoing the +1 offset
-				// used by SetValue.
+				// used by PARAMFUNC_DATAWRITE.
 				num = zu_fsto1000i(*(int*)((byte*)(void*)pfp + 12)) / 1000 - 1;
 			}
 		}
@@ -430,7 +430,7 @@ internal partial class Module1
 			uint num2 = (uint)(*(int*)((byte*)(void*)pfp + 8) + 1);
 			uint num3 = num2 * num2 * num2 / 10000U;
 			aumd((CEffectMemory*)(*(int*)((byte*)(void*)pfp + 16)), *(short*)((byte*)(void*)pfp + 12), 22, (int)(num3 * num3 + num2) * 65536);
-			num = auiy(EParamFuncMessage.SetValue, pfp);
+			num = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 		}
 		return num;
 	}
@@ -438,9 +438,9 @@ internal partial class Module1
 	internal unsafe static int avnq(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int num;
-		if (msg != EParamFuncMessage.SetValue)
+		if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
-			if (msg != EParamFuncMessage.FsToValue)
+			if (msg != EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 			{
 				num = auiy(msg, pfp);
 			}
@@ -455,7 +455,7 @@ internal partial class Module1
 			// Counts down from int.MaxValue by (n^2 + 10000) * n. For example, display 9 gives n =
 			// 10, and int.MaxValue - 10100 * 10 = 2147382647.
 			aumd((CEffectMemory*)(*(int*)((byte*)(void*)pfp + 16)), *(short*)((byte*)(void*)pfp + 12), 2, int.MaxValue - ((int)(num2 * num2) + 10000) * (int)num2);
-			num = auiy(EParamFuncMessage.SetValue, pfp);
+			num = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 		}
 		return num;
 	}
@@ -599,7 +599,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int avob(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eVibLFOFreqMod eVibLFOFreqMod = (eVibLFOFreqMod)(*(int*)((byte*)(void*)pfp + 8));
 			eFxLFOType eFxLFOType = (eFxLFOType)gp_getparamvalue(*(short*)pfp, 20, 0, 0);
@@ -613,7 +613,7 @@ internal partial class Module1
 
 	internal unsafe static int avoc(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eVibLFOFreqMod eVibLFOFreqMod = (eVibLFOFreqMod)gp_getparamvalue(*(short*)pfp, 2, 0, 0);
 			eFxLFOType eFxLFOType = (eFxLFOType)gp_getparamvalue(*(short*)pfp, 20, 0, 0);
@@ -627,7 +627,7 @@ internal partial class Module1
 
 	internal unsafe static int avod(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eVibLFOFreqMod eVibLFOFreqMod = (eVibLFOFreqMod)gp_getparamvalue(*(short*)pfp, 2, 0, 0);
 			eFxLFOType eFxLFOType = (eFxLFOType)gp_getparamvalue(*(short*)pfp, 20, 0, 0);
@@ -641,7 +641,7 @@ internal partial class Module1
 
 	internal unsafe static int avoe(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eVibLFOFreqMod eVibLFOFreqMod = (eVibLFOFreqMod)gp_getparamvalue(*(short*)pfp, 2, 0, 0);
 			eFxLFOType eFxLFOType = (eFxLFOType)gp_getparamvalue(*(short*)pfp, 20, 0, 0);
@@ -670,7 +670,7 @@ internal partial class Module1
 
 	internal unsafe static int avoi(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// The depth is halved before it is written to address 10.
 			uint depth = (uint)(xutl_val2dpth1(*(int*)((byte*)(void*)pfp + 8)) / 2);
@@ -686,7 +686,7 @@ internal partial class Module1
 
 	internal unsafe static int avok(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int num = *(int*)((byte*)(void*)pfp + 8);
 			// A quadratic curve with a floor of 12. For example, 0 gives 12 * 65536 and 100 gives
@@ -699,9 +699,9 @@ internal partial class Module1
 	internal unsafe static int avol(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int num = 0;
-		if (msg != EParamFuncMessage.SetValue)
+		if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
-			if (msg != EParamFuncMessage.FsToValue)
+			if (msg != EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 			{
 				num = auiy(msg, pfp);
 			}
@@ -724,7 +724,7 @@ internal partial class Module1
 	internal unsafe static int avom(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int num = 0;
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eFxLFOType eFxLFOType = (eFxLFOType)(*(int*)((byte*)(void*)pfp + 8));
 			xutl_cmnlfopatch_SHIFT2((CEffectMemory*)(*(int*)((byte*)(void*)pfp + 16)), *(short*)((byte*)(void*)pfp + 12), eFxLFOType, 9);
@@ -785,7 +785,7 @@ internal partial class Module1
 
 	internal unsafe static int avow(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int freq;
 			// When parameter 20 is not 0, the frequency-mod source is forced to 0. The stored
@@ -808,7 +808,7 @@ internal partial class Module1
 	internal unsafe static int avox(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int num = 0;
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eLFOFreqMod eLFOFreqMod;
 			if (gp_getparamvalue(*(short*)pfp, 20, 0, 0) == 0)
@@ -823,7 +823,7 @@ internal partial class Module1
 			int orMake = gp_getparamvalue(*(short*)pfp, 6, 0, 0);
 			xutl_frq_fd((CEffectMemory*)(*(int*)((byte*)(void*)pfp + 16)), *(short*)((byte*)(void*)pfp + 12), num2, (EDynaModSrc)((int)eLFOFreqMod * 26), orMake << 1, 6, 17);
 		}
-		else if (msg == EParamFuncMessage.FsToValue)
+		else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 		{
 			num = xutl_frq2val(zu_fsto1000i(*(int*)((byte*)(void*)pfp + 12)));
 		}
@@ -837,7 +837,7 @@ internal partial class Module1
 	internal unsafe static int avoy(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int num = 0;
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eLFOFreqMod eLFOFreqMod;
 			if (gp_getparamvalue(*(short*)pfp, 20, 0, 0) == 0)
@@ -851,11 +851,11 @@ internal partial class Module1
 			int orMake = gp_getparamvalue(*(short*)pfp, 4, 0, 0);
 			xutl_frq_fd((CEffectMemory*)(*(int*)((byte*)(void*)pfp + 16)), *(short*)((byte*)(void*)pfp + 12), orMake, (EDynaModSrc)((int)eLFOFreqMod * 26), *(int*)((byte*)(void*)pfp + 8) << 1, 6, 17);
 		}
-		else if (msg == EParamFuncMessage.FsToValue)
+		else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 		{
 			int num2 = zu_fsto1000i(*(int*)((byte*)(void*)pfp + 12));
 			// The sign is handled on both sides, so a negative frequency maps back to a negative
-			// display value. This mirrors the doubling done in SetValue.
+			// display value. This mirrors the doubling done in PARAMFUNC_DATAWRITE.
 			if (num2 >= 0)
 			{
 				num = xutl_frq2val(num2) / 2;
@@ -901,7 +901,7 @@ internal partial class Module1
 	{
 		// The output is written only when the flag at offset 24 is non-zero. When the flag is
 		// zero, avpg still writes, but with all values zeroed.
-		if (msg == EParamFuncMessage.SetValue && *(int*)((byte*)(void*)pfp + 24) != 0)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE && *(int*)((byte*)(void*)pfp + 24) != 0)
 		{
 			int fv = *(int*)((byte*)(void*)pfp + 8);
 			int orMake = gp_getparamvalue(*(short*)pfp, 13, 0, 0);
@@ -913,7 +913,7 @@ internal partial class Module1
 
 	internal unsafe static int avpg(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int orMake;
 			int fv;
@@ -937,7 +937,7 @@ internal partial class Module1
 
 	internal unsafe static int avph(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue && *(int*)((byte*)(void*)pfp + 24) != 0)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE && *(int*)((byte*)(void*)pfp + 24) != 0)
 		{
 			int orMake = gp_getparamvalue(*(short*)pfp, 12, 0, 0);
 			int orMake2 = gp_getparamvalue(*(short*)pfp, 13, 0, 0);

@@ -10,7 +10,7 @@ internal partial class Module1
 	internal unsafe static int
 	avpi(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int v = pfp->val;
 			// The sum is multiplied by 65536 to move it into the upper 16 bits of the 32-bit word.
@@ -25,9 +25,9 @@ internal partial class Module1
 	{
 		int
 			result;
-		if (msg != EParamFuncMessage.EPF_EXECUTE)
+		if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
-			if (msg != EParamFuncMessage.EPF_DISP)
+			if (msg != EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 			{
 				result = auiy(msg, pfp);
 			}
@@ -59,7 +59,7 @@ internal partial class Module1
 	{
 		int
 			result;
-		if (msg != EParamFuncMessage.EPF_EXECUTE)
+		if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			result = xutl_cmnlfo_typepf(msg, pfp);
 		}
@@ -174,7 +174,7 @@ internal partial class Module1
 	internal unsafe static int
 	avpq(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// The value is reinterpreted as unsigned. A negative value therefore takes the "other"
 			// branch along with 2 and above.
@@ -210,7 +210,7 @@ internal partial class Module1
 	internal unsafe static int
 	avpr(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Parameter 5 is treated as a percentage from 0 to 100 and mapped onto the full
 			// positive int range. For example, 50 gives about 1073741823.
@@ -241,7 +241,7 @@ internal partial class Module1
 	internal unsafe static int
 	avpt(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Same 0–100 mapping as avpr. Parameter 1 selects whether the right wet level is
 			// inverted.
@@ -270,7 +270,7 @@ internal partial class Module1
 	internal unsafe static int
 	avpv(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int lo_FRMNT = pfp->val;
 			// Parameter 19 is offset by 5 to form the note index. Parameter 20 plays the same role
@@ -284,7 +284,7 @@ internal partial class Module1
 	internal unsafe static int
 	avpw(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int lo_FRMNT = pfp->val;
 			int lo_NOTE = checked(gp_getparamvalue((int)pfp->pid, 20, 0, 0) + 5);
@@ -298,9 +298,9 @@ internal partial class Module1
 	{
 		int
 			result;
-		if (msg != EParamFuncMessage.EPF_EXECUTE)
+		if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
-			if (msg != EParamFuncMessage.EPF_DISP)
+			if (msg != EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 			{
 				result = auiy(msg, pfp);
 			}
@@ -324,9 +324,9 @@ internal partial class Module1
 	{
 		int
 			result;
-		if (msg != EParamFuncMessage.EPF_EXECUTE)
+		if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
-			if (msg != EParamFuncMessage.EPF_DISP)
+			if (msg != EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 			{
 				result = auiy(msg, pfp);
 			}
@@ -384,7 +384,7 @@ internal partial class Module1
 	internal unsafe static int
 	avqh(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// The value range -6..6 becomes 0..12 and is then scaled to 0..int.MaxValue. For
 			// example, 0 gives half scale.
@@ -399,7 +399,7 @@ internal partial class Module1
 	{
 		int
 			result;
-		if (msg != EParamFuncMessage.EPF_EXECUTE)
+		if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			result = auiy(msg, pfp);
 		}
@@ -426,7 +426,7 @@ internal partial class Module1
 	{
 		int
 			result;
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eFxLFOType lfoType = (eFxLFOType)pfp->val;
 			xutl_cmnlfopatch_SHIFT(pfp->fxmem, pfp->block, lfoType, 12);
@@ -495,7 +495,7 @@ internal partial class Module1
 	internal unsafe static int
 	avqu(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eLFOMode lfoMode = (eLFOMode)pfp->val;
 			int lo_TAP_DYN;
@@ -553,7 +553,7 @@ internal partial class Module1
 	internal unsafe static int
 	avrb(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int lo_DEPTH = pfp->val;
 			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_BS_LEV, xutl_val2dpth1(lo_DEPTH) * 65);
@@ -580,7 +580,7 @@ internal partial class Module1
 	{
 		int
 			result;
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Parameter 0 holds the LFO mode, which is read before the type-specific patches are
 			// applied.
@@ -645,7 +645,7 @@ internal partial class Module1
 	internal unsafe static int
 	avrj(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int lo_DENSE = pfp->val;
 			// Feedback and threshold both drop as density rises, with threshold falling 8 times
@@ -668,7 +668,7 @@ internal partial class Module1
 	internal unsafe static int
 	avrm(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Each step of the value lowers the amount by 21045339 from full scale. About 102
 			// steps reach zero, and anything past that goes negative.
@@ -680,7 +680,7 @@ internal partial class Module1
 	internal unsafe static int
 	avro(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int lo_TAP = pfp->val;
 			// Value 0 enables the L output and value 2 enables the main output. Any other value
@@ -704,7 +704,7 @@ internal partial class Module1
 	internal unsafe static int
 	avrq(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int lo_REP = pfp->val;
 			int lo_BS_LEV;
@@ -810,7 +810,7 @@ internal partial class Module1
 	{
 		int
 			result;
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eFxLFOType lfoType = (eFxLFOType)pfp->val;
 			xutl_cmnlfopatch_SHIFT3(pfp->fxmem, pfp->block, lfoType, 25);
@@ -838,9 +838,9 @@ internal partial class Module1
 	{
 		int
 			result;
-		if (msg != EParamFuncMessage.EPF_EXECUTE)
+		if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
-			if (msg != EParamFuncMessage.EPF_DISP)
+			if (msg != EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 			{
 				result = auiy(msg, pfp);
 			}
@@ -905,15 +905,15 @@ internal partial class Module1
 	{
 		int
 			result;
-		if (msg != EParamFuncMessage.EPF_EXECUTE)
+		if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			result = auiy(msg, pfp);
 		}
 		else
 		{
 			aumd(pfp->fxmem, pfp->block, EDynaModAddr.D_DCF_Q, avru(pfp->fxmem, pfp->block, pfp->val));
-			// auiy always receives EPF_EXECUTE here, which on this branch is the same as msg.
-			result = auiy(EParamFuncMessage.EPF_EXECUTE, pfp);
+			// auiy always receives PARAMFUNC_DATAWRITE here, which on this branch is the same as msg.
+			result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 		}
 		return result;
 	}
@@ -1015,7 +1015,7 @@ internal partial class Module1
 	{
 		int
 			result;
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eFxLFOType lfoType = (eFxLFOType)pfp->val;
 			xutl_cmnlfopatch_SHIFT(pfp->fxmem, pfp->block, lfoType, 7);
@@ -1070,7 +1070,7 @@ internal partial class Module1
 	internal unsafe static int
 	avte(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EPF_EXECUTE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int lo_RATE = pfp->val;
 			// Only one of the three rate outputs is driven to full scale, chosen by a value of 0,

@@ -47,7 +47,7 @@ internal partial class Module1
 	{
 		int baseValue;
 
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// The base value is read from slot 0 of this parameter set before the offset at pfp+8
 			// is applied.
@@ -74,7 +74,7 @@ internal partial class Module1
 		int lowWet;
 		int mainWet;
 
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Casting to uint makes any negative input compare as a very large value, so it takes
 			// the "above 50" path for the high band.
@@ -132,7 +132,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// On SetValue the LFO type is patched into the shift, speed/phase and source slots; any other
+	/// On PARAMFUNC_DATAWRITE the LFO type is patched into the shift, speed/phase and source slots; any other
 	/// message goes to the common type handler.
 	/// </summary>
 	internal unsafe static int avyh(EParamFuncMessage msg, UPFParam* pfp)
@@ -141,7 +141,7 @@ internal partial class Module1
 		int result;
 
 		result = 0;
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			lfoType = (eFxLFOType)(*(int*)((byte*)pfp + 8));
 			xutl_cmnlfopatch_SHIFT(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), lfoType, 0);
@@ -241,7 +241,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int avyr(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			if (*(int*)((byte*)pfp + 8) == 0)
 			{
@@ -264,7 +264,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int avyt(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue && gp_getparamvalue(*(short*)pfp, 1, 0, 0) == 0)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE && gp_getparamvalue(*(short*)pfp, 1, 0, 0) == 0)
 		{
 			avyo(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), (ePresetType)(*(int*)((byte*)pfp + 8)));
 		}
@@ -276,7 +276,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int avyv(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue && gp_getparamvalue(*(short*)pfp, 1, 0, 0) == 1)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE && gp_getparamvalue(*(short*)pfp, 1, 0, 0) == 1)
 		{
 			avym(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), *(int*)((byte*)pfp + 8));
 		}
@@ -285,7 +285,7 @@ internal partial class Module1
 
 	internal unsafe static int avyw(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue && gp_getparamvalue(*(short*)pfp, 1, 0, 0) == 1)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE && gp_getparamvalue(*(short*)pfp, 1, 0, 0) == 1)
 		{
 			avyn(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), *(int*)((byte*)pfp + 8));
 		}
@@ -297,18 +297,18 @@ internal partial class Module1
 		int result;
 		switch (msg)
 		{
-		case EParamFuncMessage.SetValue:
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 			if (gp_getparamvalue(*(short*)pfp, 1, 0, 0) == 1)
 			{
 				int coefficient;
 				coefficient = xutl_frq2coe_24(xutl_val2frq(*(int*)((byte*)pfp + 8)));
 				aumd(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 4, coefficient);
 			}
-			result = auiy(EParamFuncMessage.SetValue, pfp);
+			result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 			break;
 		// The sampling-rate query maps the rate at pfp+12 back through the frequency-to-value
 		// curve.
-		case EParamFuncMessage.GetFsValue:
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 			result = xutl_frq2val(zu_fsto1000i(*(int*)((byte*)pfp + 12)));
 			break;
 		default:
@@ -518,7 +518,7 @@ internal partial class Module1
 
 	internal unsafe static int avzk(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			avzg(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), *(int*)((byte*)pfp + 8), gp_getparamvalue(*(short*)pfp, 7, 0, 0));
 		}
@@ -532,7 +532,7 @@ internal partial class Module1
 
 	internal unsafe static int avzm(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			avzg(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), gp_getparamvalue(*(short*)pfp, 9, 0, 0), *(int*)((byte*)pfp + 8));
 		}
@@ -555,7 +555,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int avzp(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			long amount;
 			long lowLevel;
@@ -636,11 +636,11 @@ internal partial class Module1
 		int result;
 		switch (msg)
 		{
-		case EParamFuncMessage.SetValue:
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 			aumd(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), addr, *(int*)((byte*)pfp + 8) * 48);
 			result = 0;
 			break;
-		case EParamFuncMessage.GetFsValue:
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 			result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 1000;
 			break;
 		default:
@@ -851,7 +851,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int awbj(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			aumd(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 3, 2147483647 - *(int*)((byte*)pfp + 8) * 21045339);
 		}
@@ -864,7 +864,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int awbk(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int inverted;
 			int coefficient;
@@ -923,7 +923,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int awbl(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int inverted;
 			int coefficient;
@@ -1124,7 +1124,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int awcr(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.SetValue)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			aumd(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 15, *(int*)((byte*)pfp + 8) * 48);
 		}

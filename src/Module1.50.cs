@@ -56,7 +56,7 @@ internal static partial class Module1
 
     internal static unsafe int awcv(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int lFilter = pfp->val;
             // Filter 0 writes 1073741824 (2^30) to address 19. Any other filter writes 0.
@@ -100,7 +100,7 @@ internal static partial class Module1
                     break;
                 }
 
-            case EParamFuncMessage.pfmsgSTORE:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int lTimes = pfp->val;
                     int lFilter = gp_getparamvalue(pfp->pid, 0, 0, 0);
@@ -116,7 +116,7 @@ internal static partial class Module1
                     break;
                 }
 
-            case EParamFuncMessage.pfmsgINITIALIZE:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     // Converts the stored initial delay into a parameter value via the
                     // delay-to-value mapping.
@@ -141,7 +141,7 @@ internal static partial class Module1
 
     internal static unsafe int awda(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // Stored as int.MaxValue minus val*21045339. Example: val 10 gives 2147483647 -
             // 210453390 = 1937030257. Larger values make the stored number smaller.
@@ -153,7 +153,7 @@ internal static partial class Module1
 
     internal static unsafe int awdc(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int lLfoType = pfp->val;
             // LFO type 0 sets address 10 full scale. Type 2 sets address 20 full scale. Every
@@ -172,7 +172,7 @@ internal static partial class Module1
 
     internal static unsafe int awde(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // Two slopes: below 40 the value drops by 1 per step, from 40 up by 3 per step.
             // Example: val 39 gives 32720, val 40 gives 32719-120 = 32599.
@@ -256,7 +256,7 @@ internal static partial class Module1
     {
         int lVal;
 
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int lBpm = pfp->val;
             int lPat = gp_getparamvalue(pfp->pid, 2, 0, 0);
@@ -275,10 +275,10 @@ internal static partial class Module1
                 gp_directstorevalue(pfp->pid, 1, 0);
             }
 
-            return auiy(EParamFuncMessage.pfmsgSTORE, pfp);
+            return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
         }
 
-        if (msg == EParamFuncMessage.pfmsgINITIALIZE)
+        if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
         {
             lVal = zu_fsto100000i(pf_initvalue(pfp));
             // The unsigned compare is true when lVal <= 0 or lVal >= 4000000. Only those values
@@ -308,7 +308,7 @@ internal static partial class Module1
 
     internal static unsafe int awdq(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int lModAmt = pfp->val;
             int lModSrc = gp_getparamvalue(pfp->pid, 9, 0, 0);
@@ -322,7 +322,7 @@ internal static partial class Module1
 
     internal static unsafe int awdr(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int lModSrc = gp_getparamvalue(pfp->pid, 8, 0, 0);
             int lModAmt = pfp->val;
@@ -340,7 +340,7 @@ internal static partial class Module1
 
     internal static unsafe int awdu(EParamFuncMessage msg, UPFParam* pfp, short add_l, short add_r)
     {
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             uint li;
             uint lHihi;
@@ -462,7 +462,7 @@ internal static partial class Module1
 
     internal static unsafe int aweq(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // Uses 64-bit math so that val*2147483647 cannot overflow before dividing. Example:
             // val 25 gives 1073741823, val 50 gives full scale.
@@ -474,7 +474,7 @@ internal static partial class Module1
 
     internal static unsafe int awer(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             aumd(pfp->fxmem, pfp->block, 4, (int) (pfp->val * 2147483647L / 50L));
         }
@@ -484,7 +484,7 @@ internal static partial class Module1
 
     internal static unsafe int awes(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             aumd(pfp->fxmem, pfp->block, 5, (int) (pfp->val * 2147483647L / 50L));
         }
@@ -740,7 +740,7 @@ internal static partial class Module1
     {
         switch (msg)
         {
-            case EParamFuncMessage.pfmsgSTORE:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int lDly_l, lDly_r, lBpmLan, lBpm, lBase, lTimes;
                     int lTempoMidiSrc;
@@ -768,10 +768,10 @@ internal static partial class Module1
                     // set bpm.
                     lTempoMidiSrc = lBpm >= lBpmMin ? 0 : 1;
                     gp_directstorevalue(sid, sSidTempoMidiSrc, lTempoMidiSrc);
-                    return auiy(EParamFuncMessage.pfmsgSTORE, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
 
-            case EParamFuncMessage.pfmsgINITIALIZE:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     int lVal = zu_fsto100000i(pf_initvalue(pfp));
                     // Zero and negative initial values are passed through unchanged. Positive
@@ -815,7 +815,7 @@ internal static partial class Module1
     internal static unsafe int awgm(EParamFuncMessage msg, UPFParam* pfp, short sDelayAdrs, short sSidBPM, short sSidTimes,
         int lTempoMidiValue, int lDelayMax, int lBpmMin)
     {
-        if (msg == EParamFuncMessage.pfmsgSTORE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int lBpm = gp_getparamvalue(pfp->pid, sSidBPM, 0, 0);
             int lBpmLan = lBpm >= lBpmMin ? lBpm : lTempoMidiValue;
@@ -849,7 +849,7 @@ internal static partial class Module1
         int lVal = 0;
         switch (msg)
         {
-            case EParamFuncMessage.pfmsgSTORE:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int lBpm = gp_getparamvalue(pfp->pid, sSidBPM, 0, 0);
                     int lBpmLan = lBpm >= lBpmMin ? lBpm : lTempoMidiValue;
@@ -863,7 +863,7 @@ internal static partial class Module1
                     break;
                 }
 
-            case EParamFuncMessage.pfmsgINITIALIZE:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     // The initial value is converted and then divided by 1000 again for the
                     // parameter scale.

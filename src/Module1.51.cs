@@ -376,11 +376,11 @@ internal partial class Module1
         // Only a write stores the value. A cyclic-validity query instead returns the int at byte
         // offset 12 of the parameter block, passed through zu_fsto1000i and integer-divided by
         // 1000, so any remainder below 1000 is dropped. All other messages fall through to auiy.
-        if (msg == EParamFuncMessage.eMsg_EP_WRITE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
-            result = xutl_store(EParamFuncMessage.eMsg_EP_WRITE, pfp, 31);
+            result = xutl_store(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, 31);
         }
-        else if (msg == EParamFuncMessage.eMsg_EP_CYCLIC_VALIDITY)
+        else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
         {
             result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 1000;
         }
@@ -395,11 +395,11 @@ internal partial class Module1
     {
         int result;
         // Same message split as the previous handler, storing to slot 27.
-        if (msg == EParamFuncMessage.eMsg_EP_WRITE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
-            result = xutl_store(EParamFuncMessage.eMsg_EP_WRITE, pfp, 27);
+            result = xutl_store(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, 27);
         }
-        else if (msg == EParamFuncMessage.eMsg_EP_CYCLIC_VALIDITY)
+        else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
         {
             result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 1000;
         }
@@ -414,11 +414,11 @@ internal partial class Module1
     {
         int result;
         // Same split, but the write goes through xutl_store2 to slot 28.
-        if (msg == EParamFuncMessage.eMsg_EP_WRITE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
-            result = xutl_store2(EParamFuncMessage.eMsg_EP_WRITE, pfp, 28);
+            result = xutl_store2(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, 28);
         }
-        else if (msg == EParamFuncMessage.eMsg_EP_CYCLIC_VALIDITY)
+        else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
         {
             result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 1000;
         }
@@ -433,7 +433,7 @@ internal partial class Module1
     {
         int result = 0;
         // On a write the result stays 0, while the other messages return their own result.
-        if (msg == EParamFuncMessage.eMsg_EP_WRITE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // A single edited value is split into a wet level stored at slot 24 and a dry level
             // stored at slot 25. Both writes are needed, or the mix is left half-updated.
@@ -443,7 +443,7 @@ internal partial class Module1
             aumd(*(int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 24, wet);
             aumd(*(int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 25, dry);
         }
-        else if (msg == EParamFuncMessage.eMsg_EP_CYCLIC_VALIDITY)
+        else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
         {
             result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 1000;
         }
@@ -494,7 +494,7 @@ internal partial class Module1
 
     internal static unsafe int awpq(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.eMsg_EP_WRITE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The three wah frequency handlers share one xgp_wah_freqs call. Each one passes its
             // own edited value in its own argument position and reads the other two from stored
@@ -510,7 +510,7 @@ internal partial class Module1
 
     internal static unsafe int awpr(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.eMsg_EP_WRITE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The edited value goes in the second position here. Stored parameters 3 and 5 fill
             // the other two, so the argument order must stay in step with the sibling handlers.
@@ -524,7 +524,7 @@ internal partial class Module1
 
     internal static unsafe int awps(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.eMsg_EP_WRITE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The edited value goes in the third position. It also drives xgp_wah_response, so
             // both writes must use the same value.
@@ -571,7 +571,7 @@ internal partial class Module1
 
     internal static unsafe int awqa(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.eMsg_EP_WRITE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int val = *(int*)((byte*)pfp + 8);
             // The edited value is doubled before the coefficient is computed, so 12 becomes 24.
@@ -583,7 +583,7 @@ internal partial class Module1
 
     internal static unsafe int awqb(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.eMsg_EP_WRITE)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int val = *(int*)((byte*)pfp + 8);
             // Same doubling as the low shelf, applied to the high shelf at slot 8.

@@ -2,62 +2,62 @@ internal unsafe partial class Module1
 {
     internal static int xgp_custompf_1186(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_frqpf((EParamFuncMessage)msg, pfp, 3);
+        return xutl_frqpf(msg, pfp, 3);
     }
 
     internal static int xgp_custompf_1187(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_dpth((EParamFuncMessage)msg, pfp, 6);
+        return ChorusFlangerPhaserCommon_dpth(msg, pfp, 6);
     }
 
     internal static int xgp_custompf_1188(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_fback((EParamFuncMessage)msg, pfp, 15);
+        return ChorusFlangerPhaserCommon_fback(msg, pfp, 15);
     }
 
     internal static int xgp_custompf_1189(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_EQTrim((EParamFuncMessage)msg, pfp, 8);
+        return ChorusFlangerPhaserCommon_EQTrim(msg, pfp, 8);
     }
 
     internal static int xgp_custompf_1190(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_PreLEQGain((EParamFuncMessage)msg, pfp, 9);
+        return ChorusFlangerPhaserCommon_PreLEQGain(msg, pfp, 9);
     }
 
     internal static int xgp_custompf_1191(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_PreHEQGain((EParamFuncMessage)msg, pfp, 12);
+        return ChorusFlangerPhaserCommon_PreHEQGain(msg, pfp, 12);
     }
 
     internal static int xgp_custompf_1192(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_wet((EParamFuncMessage)msg, pfp, 16, 18);
+        return ChorusFlangerPhaserCommon_wet(msg, pfp, 16, 18);
     }
 
     internal static int xgp_custompf_1193(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xgp_mdly_dly((EParamFuncMessage)msg, pfp, 24);
+        return xgp_mdly_dly(msg, pfp, 24);
     }
 
     internal static int xgp_custompf_1194(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xgp_mdly_dly((EParamFuncMessage)msg, pfp, 25);
+        return xgp_mdly_dly(msg, pfp, 25);
     }
 
     internal static int xgp_custompf_1195(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store((EParamFuncMessage)msg, pfp, 26);
+        return xutl_store(msg, pfp, 26);
     }
 
     internal static int xgp_custompf_1196(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store((EParamFuncMessage)msg, pfp, 22);
+        return xutl_store(msg, pfp, 22);
     }
 
     internal static int xgp_custompf_1197(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store2((EParamFuncMessage)msg, pfp, 23);
+        return xutl_store2(msg, pfp, 23);
     }
 
     /// <summary>
@@ -69,9 +69,9 @@ internal unsafe partial class Module1
         int val;
         int res;
         res = 0;
-        if ((int)msg != 20)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
-            res = auiy((EParamFuncMessage)msg, pfp);
+            res = auiy(msg, pfp);
         }
         else
         {
@@ -87,7 +87,7 @@ internal unsafe partial class Module1
 
     internal static int xgp_custompf_1199(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_wetdry_ln1((EParamFuncMessage)msg, pfp, 1);
+        return xutl_wetdry_ln1(msg, pfp, 1);
     }
 
     /// <summary>
@@ -110,87 +110,87 @@ internal unsafe partial class Module1
 
     internal static int xgp_custompf_1174(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_wavepf((EParamFuncMessage)msg, pfp, 3, 4);
+        return xutl_wavepf(msg, pfp, 3, 4);
     }
 
     internal static int xgp_custompf_1175(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_frqpf((EParamFuncMessage)msg, pfp, 2);
+        return xutl_frqpf(msg, pfp, 2);
     }
 
     internal static int xgp_custompf_1176(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store((EParamFuncMessage)msg, pfp, 5);
+        return xutl_store(msg, pfp, 5);
     }
 
     internal static int xgp_custompf_1177(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_pdpth((EParamFuncMessage)msg, pfp, 6);
+        return ChorusFlangerPhaserCommon_pdpth(msg, pfp, 6);
     }
 
     internal static int xgp_custompf_1178(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_fback((EParamFuncMessage)msg, pfp, 8);
+        return ChorusFlangerPhaserCommon_fback(msg, pfp, 8);
     }
 
     internal static int xgp_custompf_1179(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_wet((EParamFuncMessage)msg, pfp, 9, 11);
+        return ChorusFlangerPhaserCommon_wet(msg, pfp, 9, 11);
     }
 
     internal static int xgp_custompf_1180(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_dly((EParamFuncMessage)msg, pfp, 16);
+        return ChorusFlangerPhaserCommon_dly(msg, pfp, 16);
     }
 
     internal static int xgp_custompf_1181(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_wavepf((EParamFuncMessage)msg, pfp, 13, 14);
+        return xutl_wavepf(msg, pfp, 13, 14);
     }
 
     internal static int xgp_custompf_1182(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_frqpf((EParamFuncMessage)msg, pfp, 12);
+        return xutl_frqpf(msg, pfp, 12);
     }
 
     internal static int xgp_custompf_1183(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_dpth((EParamFuncMessage)msg, pfp, 15);
+        return ChorusFlangerPhaserCommon_dpth(msg, pfp, 15);
     }
 
     internal static int xgp_custompf_1184(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_fback((EParamFuncMessage)msg, pfp, 24);
+        return ChorusFlangerPhaserCommon_fback(msg, pfp, 24);
     }
 
     internal static int xgp_custompf_1185(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_wet((EParamFuncMessage)msg, pfp, 25, 27);
+        return ChorusFlangerPhaserCommon_wet(msg, pfp, 25, 27);
     }
 
     internal static int xgp_outmode_1185(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_OutputMode((EParamFuncMessage)msg, pfp, 26);
+        return ChorusFlangerPhaserCommon_OutputMode(msg, pfp, 26);
     }
 
     internal static int xgp_custompf_1185_wetdry(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_wetdry_ln1((EParamFuncMessage)msg, pfp, 1);
+        return xutl_wetdry_ln1(msg, pfp, 1);
     }
 
     internal static int xgp_custompf_1185_eqtrim(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_EQTrim((EParamFuncMessage)msg, pfp, 17);
+        return ChorusFlangerPhaserCommon_EQTrim(msg, pfp, 17);
     }
 
     internal static int xgp_custompf_1185_preleqgain(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_PreLEQGain((EParamFuncMessage)msg, pfp, 18);
+        return ChorusFlangerPhaserCommon_PreLEQGain(msg, pfp, 18);
     }
 
     internal static int xgp_custompf_1185_preheqgain(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ChorusFlangerPhaserCommon_PreHEQGain((EParamFuncMessage)msg, pfp, 21);
+        return ChorusFlangerPhaserCommon_PreHEQGain(msg, pfp, 21);
     }
 
     /// <summary>
@@ -213,20 +213,20 @@ internal unsafe partial class Module1
 
     internal static int xgp_custompf_1203(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store2((EParamFuncMessage)msg, pfp, 2);
+        return xutl_store2(msg, pfp, 2);
     }
 
     internal static int xgp_custompf_1204(EParamFuncMessage msg, UPFParam* pfp)
     {
         int val;
-        if ((int)msg == 20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             val = pfp->val;
             // Stored as val * 48 + 1, so val 0 gives 1 and val 10 gives 481. The handler then
             // still calls auiy, unlike the wet/dry handlers.
             aumd(pfp->fxmem, pfp->block, 7, val * 48 + 1);
         }
-        return auiy((EParamFuncMessage)msg, pfp);
+        return auiy(msg, pfp);
     }
 
     /// <summary>
@@ -237,9 +237,9 @@ internal unsafe partial class Module1
         int val;
         int res;
         res = 0;
-        if ((int)msg != 20)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
-            res = auiy((EParamFuncMessage)msg, pfp);
+            res = auiy(msg, pfp);
         }
         else
         {
@@ -255,7 +255,7 @@ internal unsafe partial class Module1
 
     internal static int xgp_custompf_1207(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_wavepf((EParamFuncMessage)msg, pfp, 30, 29);
+        return xutl_wavepf(msg, pfp, 30, 29);
     }
 
     /// <summary>
@@ -266,9 +266,9 @@ internal unsafe partial class Module1
         int val;
         int res;
         res = 0;
-        if ((int)msg != 20)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
-            res = auiy((EParamFuncMessage)msg, pfp);
+            res = auiy(msg, pfp);
         }
         else
         {
@@ -294,7 +294,7 @@ internal unsafe partial class Module1
 
     internal static int xgp_custompf_1209(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_wavepf((EParamFuncMessage)msg, pfp, 27, 28);
+        return xutl_wavepf(msg, pfp, 27, 28);
     }
 
     /// <summary>
@@ -304,52 +304,52 @@ internal unsafe partial class Module1
     internal static int xgp_custompf_1210(EParamFuncMessage msg, UPFParam* pfp)
     {
         int val;
-        if ((int)msg == 20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             val = pfp->val;
             aumd(pfp->fxmem, pfp->block, 21, int.MaxValue - val * 21037570);
         }
-        return auiy((EParamFuncMessage)msg, pfp);
+        return auiy(msg, pfp);
     }
 
     internal static int xgp_custompf_1211(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return LimiterCommon_Attack((EParamFuncMessage)msg, pfp, 25);
+        return LimiterCommon_Attack(msg, pfp, 25);
     }
 
     internal static int xgp_custompf_1212(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return LimiterCommon_Release((EParamFuncMessage)msg, pfp, 26);
+        return LimiterCommon_Release(msg, pfp, 26);
     }
 
     internal static int xgp_custompf_1213(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_wetdry_ln1((EParamFuncMessage)msg, pfp, 36);
+        return xutl_wetdry_ln1(msg, pfp, 36);
     }
 
     internal static int xgp_custompf_1214(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store((EParamFuncMessage)msg, pfp, 0);
+        return xutl_store(msg, pfp, 0);
     }
 
     internal static int xgp_custompf_1215(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ReverbCommon_PreLEQ_Gain((EParamFuncMessage)msg, pfp, 17, 42);
+        return ReverbCommon_PreLEQ_Gain(msg, pfp, 17, 42);
     }
 
     internal static int xgp_custompf_1216(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ReverbCommon_PreLEQ_Fc((EParamFuncMessage)msg, pfp, 15, 42);
+        return ReverbCommon_PreLEQ_Fc(msg, pfp, 15, 42);
     }
 
     internal static int xgp_custompf_1217(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ReverbCommon_PreHEQ_Gain((EParamFuncMessage)msg, pfp, 18, 45);
+        return ReverbCommon_PreHEQ_Gain(msg, pfp, 18, 45);
     }
 
     internal static int xgp_custompf_1218(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return ReverbCommon_PreHEQ_Fc((EParamFuncMessage)msg, pfp, 16, 45);
+        return ReverbCommon_PreHEQ_Fc(msg, pfp, 16, 45);
     }
 
     /// <summary>
@@ -480,17 +480,17 @@ internal unsafe partial class Module1
     internal static int xgp_custompf_1243(EParamFuncMessage msg, UPFParam* pfp)
     {
         int val;
-        if ((int)msg == 20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             val = pfp->val;
             xFilter_WaveformLpfAdjustCoefficient1(pfp->fxmem, pfp->block, (short)val, 0, 1);
         }
-        return auiy((EParamFuncMessage)msg, pfp);
+        return auiy(msg, pfp);
     }
 
     internal static int xgp_custompf_1244(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store2((EParamFuncMessage)msg, pfp, 2);
+        return xutl_store2(msg, pfp, 2);
     }
 
     /// <summary>
@@ -499,17 +499,17 @@ internal unsafe partial class Module1
     internal static int xgp_custompf_1245(EParamFuncMessage msg, UPFParam* pfp)
     {
         int val;
-        if ((int)msg == 20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             val = pfp->val;
             xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, 3, 6, (EFcType)7, 20, unchecked(-val), 2, 0);
         }
-        return auiy((EParamFuncMessage)msg, pfp);
+        return auiy(msg, pfp);
     }
 
     internal static int xgp_custompf_1246(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_wetdry((EParamFuncMessage)msg, pfp, 9, 8);
+        return xutl_wetdry(msg, pfp, 9, 8);
     }
 
     /// <summary>
@@ -544,12 +544,12 @@ internal unsafe partial class Module1
 
     internal static int xgp_custompf_1262(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store_24((EParamFuncMessage)msg, pfp, 54);
+        return xutl_store_24(msg, pfp, 54);
     }
 
     internal static int xgp_custompf_1263(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store((EParamFuncMessage)msg, pfp, 53);
+        return xutl_store(msg, pfp, 53);
     }
 
     /// <summary>
@@ -560,18 +560,18 @@ internal unsafe partial class Module1
     internal static int xgp_custompf_1264(EParamFuncMessage msg, UPFParam* pfp)
     {
         int val, step;
-        if ((int)msg == 20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             val = pfp->val;
             step = ((val < 10) ? val + 4 : (val - 10) * (val - 10) / 70 + 14);
             aumd(pfp->fxmem, pfp->block, 56, step * 65536);
         }
-        return auiy((EParamFuncMessage)msg, pfp);
+        return auiy(msg, pfp);
     }
 
     internal static int xgp_custompf_1265(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store_24((EParamFuncMessage)msg, pfp, 62);
+        return xutl_store_24(msg, pfp, 62);
     }
 
     /// <summary>
@@ -583,7 +583,7 @@ internal unsafe partial class Module1
     {
         int orig, val;
         int arg, i, scaled;
-        if ((int)msg == 20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // Every write in this loop sits between aumf(fxmem, 0) and aumg(fxmem, 0). Keep any
             // added writes inside that pair.
@@ -604,7 +604,7 @@ internal unsafe partial class Module1
             } while (i < 5);
             aumg(pfp->fxmem, 0);
         }
-        return auiy((EParamFuncMessage)msg, pfp);
+        return auiy(msg, pfp);
     }
 
     /// <summary>
@@ -615,7 +615,7 @@ internal unsafe partial class Module1
     internal static int xgp_custompf_1267(EParamFuncMessage msg, UPFParam* pfp)
     {
         int arg, i, val, scaled;
-        if ((int)msg == 20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             aumf(pfp->fxmem, 0);
             arg = pfp->val;
@@ -632,17 +632,17 @@ internal unsafe partial class Module1
             } while (i < 12);
             aumg(pfp->fxmem, 0);
         }
-        return auiy((EParamFuncMessage)msg, pfp);
+        return auiy(msg, pfp);
     }
 
     internal static int xgp_custompf_1268(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store((EParamFuncMessage)msg, pfp, 52);
+        return xutl_store(msg, pfp, 52);
     }
 
     internal static int xgp_custompf_1269(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_wetdry_ln1((EParamFuncMessage)msg, pfp, 49);
+        return xutl_wetdry_ln1(msg, pfp, 49);
     }
 
     /// <summary>
@@ -654,16 +654,16 @@ internal unsafe partial class Module1
         int secondValue;
         int res;
         res = 0;
-        if ((int)msg != 20)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
-            res = auiy((EParamFuncMessage)msg, pfp);
+            res = auiy(msg, pfp);
         }
         else
         {
             // The first short of the parameter block is used as the parameter id for
             // gp_getparamvalue.
             secondValue = gp_getparamvalue((short)(*(short*)pfp), 14, 0, 0);
-            xgp_compressor_typepf_sub((EParamFuncMessage)20, pfp, pfp->val, secondValue);
+            xgp_compressor_typepf_sub(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, pfp->val, secondValue);
         }
         return res;
     }
@@ -675,12 +675,12 @@ internal unsafe partial class Module1
     internal static int xgp_custompf_1271(EParamFuncMessage msg, UPFParam* pfp)
     {
         int firstValue;
-        if ((int)msg == 20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             firstValue = gp_getparamvalue((short)(*(short*)pfp), 13, 0, 0);
-            xgp_compressor_typepf_sub((EParamFuncMessage)20, pfp, firstValue, pfp->val);
+            xgp_compressor_typepf_sub(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, firstValue, pfp->val);
         }
-        return auiy((EParamFuncMessage)msg, pfp);
+        return auiy(msg, pfp);
     }
 
     internal static void xgv_reset_1190(CEffectMemory* fxmem, short block)
@@ -710,17 +710,17 @@ internal unsafe partial class Module1
 
     internal static int xgp_custompf_1283(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xgp_od_P_mode((EParamFuncMessage)msg, pfp);
+        return xgp_od_P_mode(msg, pfp);
     }
 
     internal static int xgp_custompf_1285(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return OverdriveCommon_Drive_Q8_23((EParamFuncMessage)msg, pfp, 12);
+        return OverdriveCommon_Drive_Q8_23(msg, pfp, 12);
     }
 
     internal static int xgp_custompf_1286(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xutl_store((EParamFuncMessage)msg, pfp, 19);
+        return xutl_store(msg, pfp, 19);
     }
 
     internal static void xgv_reset_1191(CEffectMemory* fxmem, short block)
@@ -732,37 +732,37 @@ internal unsafe partial class Module1
 
     internal static int xgp_custompf_1294(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xgp_gamp_typepf((EParamFuncMessage)msg, pfp, 1, 6, 37, 42, 47, 52, 108, 109, 11, 12, 35, 36, 13, 14, 98, 17, 96, 15, 16, 97, 34, 60, 57, 8, 9, 10, 11);
+        return xgp_gamp_typepf(msg, pfp, 1, 6, 37, 42, 47, 52, 108, 109, 11, 12, 35, 36, 13, 14, 98, 17, 96, 15, 16, 97, 34, 60, 57, 8, 9, 10, 11);
     }
 
     internal static int xgp_custompf_1295(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xgp_gamp_gainpf((EParamFuncMessage)msg, pfp, 99);
+        return xgp_gamp_gainpf(msg, pfp, 99);
     }
 
     internal static int xgp_custompf_1297(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xgp_gamp_volumepf((EParamFuncMessage)msg, pfp, 101);
+        return xgp_gamp_volumepf(msg, pfp, 101);
     }
 
     internal static int xgp_custompf_1298(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xgp_gamp_basspf((EParamFuncMessage)msg, pfp, 13, 14, 3);
+        return xgp_gamp_basspf(msg, pfp, 13, 14, 3);
     }
 
     internal static int xgp_custompf_1299(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xgp_gamp_middlepf((EParamFuncMessage)msg, pfp, 96, 3);
+        return xgp_gamp_middlepf(msg, pfp, 96, 3);
     }
 
     internal static int xgp_custompf_1300(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xgp_gamp_treblepf((EParamFuncMessage)msg, pfp, 97, 3);
+        return xgp_gamp_treblepf(msg, pfp, 97, 3);
     }
 
     internal static int xgp_custompf_1302(EParamFuncMessage msg, UPFParam* pfp)
     {
-        return xgp_gamp_cutpf((EParamFuncMessage)msg, pfp, 57, 60, 3);
+        return xgp_gamp_cutpf(msg, pfp, 57, 60, 3);
     }
 
     /// <summary>
@@ -776,7 +776,7 @@ internal unsafe partial class Module1
         {
             case 20:
                 xgp_mpeq_writeband1(pfp->fxmem, pfp->block, gp_getparamvalue((short)(*(short*)pfp), 14, 0, 0), gp_getparamvalue((short)(*(short*)pfp), 13, 0, 0), pfp->val, 61);
-                res = auiy((EParamFuncMessage)20, pfp);
+                res = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
 
             case 31:
@@ -786,7 +786,7 @@ internal unsafe partial class Module1
                 break;
 
             default:
-                res = auiy((EParamFuncMessage)msg, pfp);
+                res = auiy(msg, pfp);
                 break;
         }
         return res;
@@ -804,7 +804,7 @@ internal unsafe partial class Module1
                 {
                     xgp_mpeq_writeband1(pfp->fxmem, pfp->block, gp_getparamvalue((short)(*(short*)pfp), 14, 0, 0), pfp->val, gp_getparamvalue((short)(*(short*)pfp), 12, 0, 0), 61);
                 }
-                res = auiy((EParamFuncMessage)20, pfp);
+                res = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
 
             case 31:
@@ -812,7 +812,7 @@ internal unsafe partial class Module1
                 break;
 
             default:
-                res = auiy((EParamFuncMessage)msg, pfp);
+                res = auiy(msg, pfp);
                 break;
         }
         return res;
@@ -826,9 +826,9 @@ internal unsafe partial class Module1
         int q;
         int res;
         res = 0;
-        if ((int)msg != 20)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
-            res = auiy((EParamFuncMessage)msg, pfp);
+            res = auiy(msg, pfp);
         }
         else if (pfp->reset == 0)
         {
@@ -848,7 +848,7 @@ internal unsafe partial class Module1
         {
             case 20:
                 xgp_mpeq_writeband2(pfp->fxmem, pfp->block, gp_getparamvalue((short)(*(short*)pfp), 17, 0, 0), gp_getparamvalue((short)(*(short*)pfp), 16, 0, 0), pfp->val, 71);
-                res = auiy((EParamFuncMessage)20, pfp);
+                res = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
 
             case 31:
@@ -856,7 +856,7 @@ internal unsafe partial class Module1
                 break;
 
             default:
-                res = auiy((EParamFuncMessage)msg, pfp);
+                res = auiy(msg, pfp);
                 break;
         }
         return res;
@@ -872,7 +872,7 @@ internal unsafe partial class Module1
                 {
                     xgp_mpeq_writeband2(pfp->fxmem, pfp->block, gp_getparamvalue((short)(*(short*)pfp), 17, 0, 0), pfp->val, gp_getparamvalue((short)(*(short*)pfp), 15, 0, 0), 71);
                 }
-                res = auiy((EParamFuncMessage)20, pfp);
+                res = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
 
             case 31:
@@ -880,7 +880,7 @@ internal unsafe partial class Module1
                 break;
 
             default:
-                res = auiy((EParamFuncMessage)msg, pfp);
+                res = auiy(msg, pfp);
                 break;
         }
         return res;
@@ -891,9 +891,9 @@ internal unsafe partial class Module1
         int q;
         int res;
         res = 0;
-        if ((int)msg != 20)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
-            res = auiy((EParamFuncMessage)msg, pfp);
+            res = auiy(msg, pfp);
         }
         else if (pfp->reset == 0)
         {
@@ -913,7 +913,7 @@ internal unsafe partial class Module1
         {
             case 20:
                 xgp_mpeq_writeband3(pfp->fxmem, pfp->block, gp_getparamvalue((short)*(short*)pfp, 20, 0, 0), gp_getparamvalue((short)(*(short*)pfp), 19, 0, 0), pfp->val, 81, 93);
-                res = auiy((EParamFuncMessage)20, pfp);
+                res = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
 
             case 31:
@@ -921,7 +921,7 @@ internal unsafe partial class Module1
                 break;
 
             default:
-                res = auiy((EParamFuncMessage)msg, pfp);
+                res = auiy(msg, pfp);
                 break;
         }
         return res;
@@ -937,7 +937,7 @@ internal unsafe partial class Module1
                 {
                     xgp_mpeq_writeband3(pfp->fxmem, pfp->block, gp_getparamvalue((short)*(short*)pfp, 20, 0, 0), pfp->val, gp_getparamvalue((short)(*(short*)pfp), 18, 0, 0), 81, 93);
                 }
-                res = auiy((EParamFuncMessage)20, pfp);
+                res = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
 
             case 31:
@@ -945,7 +945,7 @@ internal unsafe partial class Module1
                 break;
 
             default:
-                res = auiy((EParamFuncMessage)msg, pfp);
+                res = auiy(msg, pfp);
                 break;
         }
         return res;
@@ -956,9 +956,9 @@ internal unsafe partial class Module1
         int q;
         int res;
         res = 0;
-        if ((int)msg != 20)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
-            res = auiy((EParamFuncMessage)msg, pfp);
+            res = auiy(msg, pfp);
         }
         else if (pfp->reset == 0)
         {
@@ -978,7 +978,7 @@ internal unsafe partial class Module1
         {
             case 20:
                 xgp_mpeq_writeband4(pfp->fxmem, pfp->block, gp_getparamvalue((short)*(short*)pfp, 23, 0, 0), gp_getparamvalue((short)(*(short*)pfp), 22, 0, 0), pfp->val, 86, 94);
-                res = auiy((EParamFuncMessage)20, pfp);
+                res = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
 
             case 31:
@@ -986,7 +986,7 @@ internal unsafe partial class Module1
                 break;
 
             default:
-                res = auiy((EParamFuncMessage)msg, pfp);
+                res = auiy(msg, pfp);
                 break;
         }
         return res;
@@ -1002,7 +1002,7 @@ internal unsafe partial class Module1
                 {
                     xgp_mpeq_writeband4(pfp->fxmem, pfp->block, gp_getparamvalue((short)*(short*)pfp, 23, 0, 0), pfp->val, gp_getparamvalue((short)(*(short*)pfp), 21, 0, 0), 86, 94);
                 }
-                res = auiy((EParamFuncMessage)20, pfp);
+                res = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
 
             case 31:
@@ -1010,7 +1010,7 @@ internal unsafe partial class Module1
                 break;
 
             default:
-                res = auiy((EParamFuncMessage)msg, pfp);
+                res = auiy(msg, pfp);
                 break;
         }
         return res;
@@ -1021,9 +1021,9 @@ internal unsafe partial class Module1
         int q;
         int res;
         res = 0;
-        if ((int)msg != 20)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
-            res = auiy((EParamFuncMessage)msg, pfp);
+            res = auiy(msg, pfp);
         }
         else if (pfp->reset == 0)
         {

@@ -4,7 +4,7 @@ internal partial class Module1
 {
   internal static unsafe int axkf(EParamFuncMessage msg, UPFParam* pfp)
   {
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
     {
       int value = *(int*) ((IntPtr) pfp + 8);
       // Complementary switch pair: value 1 turns address 111 on and 110 off, any other value does
@@ -113,7 +113,7 @@ internal partial class Module1
 
   internal static unsafe int axkw(EParamFuncMessage msg, UPFParam* pfp)
   {
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
     {
       int value = *(int*) ((IntPtr) pfp + 8);
       eBassAmp2Type type = (eBassAmp2Type) gp_getparamvalue(*(short*) pfp, (short) 3, (short) 0, (short) 0);
@@ -124,7 +124,7 @@ internal partial class Module1
 
   internal static unsafe int axkx(EParamFuncMessage msg, UPFParam* pfp)
   {
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
     {
       int value = *(int*) ((IntPtr) pfp + 8);
       eBassAmp2Type type = (eBassAmp2Type) gp_getparamvalue(*(short*) pfp, (short) 3, (short) 0, (short) 0);
@@ -135,7 +135,7 @@ internal partial class Module1
 
   internal static unsafe int axky(EParamFuncMessage msg, UPFParam* pfp)
   {
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
     {
       int value = *(int*) ((IntPtr) pfp + 8);
       eBassAmp2Type type = (eBassAmp2Type) gp_getparamvalue(*(short*) pfp, (short) 3, (short) 0, (short) 0);
@@ -146,7 +146,7 @@ internal partial class Module1
 
   internal static unsafe int axkz(EParamFuncMessage msg, UPFParam* pfp)
   {
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
     {
       int value = *(int*) ((IntPtr) pfp + 8);
       // Squaring gives a curved response: value 0..100 maps to 0..int.MaxValue, e.g. 50 gives a
@@ -159,7 +159,7 @@ internal partial class Module1
 
   internal static unsafe int axla(EParamFuncMessage msg, UPFParam* pfp)
   {
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
     {
       int value = *(int*) ((IntPtr) pfp + 8);
       // Complementary pair: value 1 enables 88 and mutes 87, any other value the reverse.
@@ -434,13 +434,13 @@ internal partial class Module1
     int result = 0;
     switch (msg)
     {
-      case EParamFuncMessage.PFM_IN:
-        // Converts the parameter to a delay length on input; PFM_DSP2STR runs the reverse
+      case EParamFuncMessage.PARAMFUNC_DATAWRITE:
+        // Converts the parameter to a delay length on input; PFM_DISPLAY_TO_VALUE runs the reverse
         // conversion so the display matches what was written.
         int lp = xutl_val2dly_l(*(int*) ((IntPtr) pfp + 8), 0);
         aumd(*(int*) ((IntPtr) pfp + 16), *(short*) ((IntPtr) pfp + 12), (short) 3, lp);
         break;
-      case EParamFuncMessage.PFM_DSP2STR:
+      case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
         result = xutl_dly2val_l(zu_fsto1000i(*(int*) ((IntPtr) pfp + 12)));
         break;
       default:
@@ -455,11 +455,11 @@ internal partial class Module1
     int result = 0;
     switch (msg)
     {
-      case EParamFuncMessage.PFM_IN:
+      case EParamFuncMessage.PARAMFUNC_DATAWRITE:
         int lp = xutl_val2dly_l(*(int*) ((IntPtr) pfp + 8), 0);
         aumd(*(int*) ((IntPtr) pfp + 16), *(short*) ((IntPtr) pfp + 12), (short) 21, lp);
         break;
-      case EParamFuncMessage.PFM_DSP2STR:
+      case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
         result = xutl_dly2val_l(zu_fsto1000i(*(int*) ((IntPtr) pfp + 12)));
         break;
       default:
@@ -590,7 +590,7 @@ internal partial class Module1
     int result = 0;
     switch (msg)
     {
-      case EParamFuncMessage.PFM_IN:
+      case EParamFuncMessage.PARAMFUNC_DATAWRITE:
         short pid = *(short*) pfp;
         int value = *(int*) ((IntPtr) pfp + 8);
         // A value below lBpmMin means the tempo follows lTempoMidiValue instead of the parameter
@@ -615,7 +615,7 @@ internal partial class Module1
         int tempoFromMidi = value < lBpmMin ? 1 : 0;
         gp_directstorevalue(*(short*) pfp, sSidTempoMidiSrc, tempoFromMidi);
         break;
-      case EParamFuncMessage.PFM_DSP2STR:
+      case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
         int lp = zu_fsto100000i(*(int*) ((IntPtr) pfp + 12));
         if (lp > 0)
         {
@@ -626,7 +626,7 @@ internal partial class Module1
         break;
       default:
         result = auiy(msg, pfp);
-        // PFM_DSP2STR shows the stored value divided by 1000, raised first to lBpmMin * 1000 when
+        // PFM_DISPLAY_TO_VALUE shows the stored value divided by 1000, raised first to lBpmMin * 1000 when
         // positive. With lBpmMin 4000 the floor is 4000000, so any positive stored value reads at
         // least 4000; zero and negatives skip the floor.
         break;
@@ -669,7 +669,7 @@ internal partial class Module1
     int lDelayMax,
     int lBpmMin)
   {
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
     {
       int bpmParam = gp_getparamvalue(*(short*) pfp, sSidBPM, (short) 0, (short) 0);
       // The tempo parameter below lBpmMin means the MIDI tempo is used; here the incoming value is
@@ -708,7 +708,7 @@ internal partial class Module1
     int result = 0;
     switch (msg)
     {
-      case EParamFuncMessage.PFM_IN:
+      case EParamFuncMessage.PARAMFUNC_DATAWRITE:
         int bpmParam = gp_getparamvalue(*(short*) pfp, sSidBPM, (short) 0, (short) 0);
         int bpm = bpmParam >= lBpmMin ? bpmParam : lTempoMidiValue;
         int baseValue = gp_getparamvalue(*(short*) pfp, sSidBase, (short) 0, (short) 0);
@@ -720,7 +720,7 @@ internal partial class Module1
           delay = lDelayMax;
         aumd(*(int*) ((IntPtr) pfp + 16), *(short*) ((IntPtr) pfp + 12), sDelayAdrs, delay);
         break;
-      case EParamFuncMessage.PFM_DSP2STR:
+      case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
         // Display shows the processor value as whole units after the 1000 scaling.
         result = zu_fsto1000i(*(int*) ((IntPtr) pfp + 12)) / 1000;
         break;
@@ -813,14 +813,14 @@ internal partial class Module1
   {
     // Squared curve to a quarter of the 2^31 range: 100 gives 536870912, 50 gives 134217728. The
     // product is done in long, so large inputs do not overflow before the divide.
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
       aumd(*(int*) ((IntPtr) pfp + 16), *(short*) ((IntPtr) pfp + 12), (short) 86, (int) ((long) *(int*) ((IntPtr) pfp + 8) * (long) *(int*) ((IntPtr) pfp + 8) * 536870912L / 10000L));
     return auiy(msg, pfp);
   }
 
   internal static unsafe int axok(EParamFuncMessage msg, UPFParam* pfp)
   {
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
       aumd(*(int*) ((IntPtr) pfp + 16), *(short*) ((IntPtr) pfp + 12), (short) 87, (int) ((long) *(int*) ((IntPtr) pfp + 8) * (long) *(int*) ((IntPtr) pfp + 8) * (long) int.MaxValue / 10000L));
     return auiy(msg, pfp);
   }
@@ -832,7 +832,7 @@ internal partial class Module1
 
   internal static unsafe int axos(EParamFuncMessage msg, UPFParam* pfp)
   {
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
       axon(*(int*) ((IntPtr) pfp + 16), *(short*) ((IntPtr) pfp + 12), *(int*) ((IntPtr) pfp + 8), gp_getparamvalue(*(short*) pfp, (short) 14, (short) 0, (short) 0));
     return auiy(msg, pfp);
   }
@@ -844,7 +844,7 @@ internal partial class Module1
 
   internal static unsafe int axou(EParamFuncMessage msg, UPFParam* pfp)
   {
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
       axon(*(int*) ((IntPtr) pfp + 16), *(short*) ((IntPtr) pfp + 12), gp_getparamvalue(*(short*) pfp, (short) 16, (short) 0, (short) 0), *(int*) ((IntPtr) pfp + 8));
     return auiy(msg, pfp);
   }
@@ -856,7 +856,7 @@ internal partial class Module1
 
   internal static unsafe int axow(EParamFuncMessage msg, UPFParam* pfp)
   {
-    if (msg == EParamFuncMessage.PFM_IN)
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
     {
       int value = *(int*) ((IntPtr) pfp + 8);
       double scaled = (double) value;
@@ -909,12 +909,12 @@ internal partial class Module1
     int result = 0;
     switch (msg)
     {
-      case EParamFuncMessage.PFM_IN:
+      case EParamFuncMessage.PARAMFUNC_DATAWRITE:
         // Stored value is the parameter times 48; display divides the processor value back by 1000
         // after zu_fsto1000i.
         aumd(*(int*) ((IntPtr) pfp + 16), *(short*) ((IntPtr) pfp + 12), (short) addr, *(int*) ((IntPtr) pfp + 8) * 48);
         break;
-      case EParamFuncMessage.PFM_DSP2STR:
+      case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
         result = zu_fsto1000i(*(int*) ((IntPtr) pfp + 12)) / 1000;
         break;
       default:

@@ -13,15 +13,15 @@ internal partial class Module1
 
         switch (msg)
         {
-            case EParamFuncMessage.SetValue:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 // The value range here is 0..99, not 0..100, so the top setting is 99.
                 var coefficient = aymz(*(int*)((nint)pfp + 8), 0, 99, 3088128, 77056);
                 aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 18, coefficient);
                 // auiy runs after the register write, so the value is on the register before the
                 // generic handling completes.
-                result = auiy(EParamFuncMessage.SetValue, pfp);
+                result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
-            case EParamFuncMessage.FloatToValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 // The integer division drops any fraction before the 1 is subtracted. For example,
                 // 5000 gives 5 - 1 = 4 and 5999 also gives 4.
                 result = zu_fsto1000i(*(int*)((nint)pfp + 12)) / 1000 - 1;
@@ -112,9 +112,9 @@ internal partial class Module1
 
     internal static unsafe int axtp(EParamFuncMessage msg, UPFParam* pfp)
     {
-        // Only SetValue writes registers; every message, SetValue included, still goes through
+        // Only PARAMFUNC_DATAWRITE writes registers; every message, PARAMFUNC_DATAWRITE included, still goes through
         // auiy.
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The same value is mapped twice with its ends swapped, so registers 0 and 1 move in
             // opposite directions as the value goes from 0 to 100.
@@ -247,7 +247,7 @@ internal partial class Module1
 
     internal static unsafe int axtx(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The upper end of this range is a negative int, so the register value falls as the
             // setting rises.
@@ -264,12 +264,12 @@ internal partial class Module1
 
         switch (msg)
         {
-            case EParamFuncMessage.SetValue:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 var coefficient = ayna(*(int*)((nint)pfp + 8), 0, 99, 0, int.MaxValue);
                 aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 7, coefficient);
-                result = auiy(EParamFuncMessage.SetValue, pfp);
+                result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
-            case EParamFuncMessage.FloatToValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = zu_fsto1000i(*(int*)((nint)pfp + 12)) / 1000 - 1;
                 break;
             default:
@@ -420,12 +420,12 @@ internal partial class Module1
 
         switch (msg)
         {
-            case EParamFuncMessage.SetValue:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 var coefficient = aymz(*(int*)((nint)pfp + 8), 0, 99, int.MaxValue, 0);
                 aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 18, coefficient);
-                result = auiy(EParamFuncMessage.SetValue, pfp);
+                result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
-            case EParamFuncMessage.FloatToValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = zu_fsto1000i(*(int*)((nint)pfp + 12)) / 1000 - 1;
                 break;
             default:
@@ -517,7 +517,7 @@ internal partial class Module1
 
     internal static unsafe int axuy(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var coefficient = aynb(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
             aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 16, coefficient);
@@ -532,12 +532,12 @@ internal partial class Module1
 
         switch (msg)
         {
-            case EParamFuncMessage.SetValue:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 var coefficient = aymz(*(int*)((nint)pfp + 8), 0, 99, int.MaxValue, 0);
                 aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 18, coefficient);
-                result = auiy(EParamFuncMessage.SetValue, pfp);
+                result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
-            case EParamFuncMessage.FloatToValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = zu_fsto1000i(*(int*)((nint)pfp + 12)) / 1000 - 1;
                 break;
             default:
@@ -655,7 +655,7 @@ internal partial class Module1
 
     internal static unsafe int axvi(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var level = ayna(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
             // The same value feeds two registers: register 1 gets the full range and register 2 a
@@ -674,12 +674,12 @@ internal partial class Module1
 
         switch (msg)
         {
-            case EParamFuncMessage.SetValue:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 var coefficient = ayna(*(int*)((nint)pfp + 8), 0, 99, 1073741823, 1520238592);
                 aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 3, coefficient);
-                result = auiy(EParamFuncMessage.SetValue, pfp);
+                result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
-            case EParamFuncMessage.FloatToValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = zu_fsto1000i(*(int*)((nint)pfp + 12)) / 1000 - 1;
                 break;
             default:
@@ -756,7 +756,7 @@ internal partial class Module1
 
     internal static unsafe int axvo(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The raw value is multiplied by 48 with no clamp. The modulation path in axvw caps
             // its own result at 131071.
@@ -768,7 +768,7 @@ internal partial class Module1
 
     internal static unsafe int axvp(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var coefficient = aymz(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
             aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 11, coefficient);
@@ -783,12 +783,12 @@ internal partial class Module1
 
         switch (msg)
         {
-            case EParamFuncMessage.SetValue:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 var coefficient = aymz(*(int*)((nint)pfp + 8), 0, 99, 589824, 8388607);
                 aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 4, coefficient);
-                result = auiy(EParamFuncMessage.SetValue, pfp);
+                result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
-            case EParamFuncMessage.FloatToValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = zu_fsto1000i(*(int*)((nint)pfp + 12)) / 1000 - 1;
                 break;
             default:
@@ -801,7 +801,7 @@ internal partial class Module1
 
     internal static unsafe int axvr(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var coefficient = aynb(*(int*)((nint)pfp + 8), 0, 100, 8387509, 7359373);
             aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 1, coefficient);
@@ -812,7 +812,7 @@ internal partial class Module1
 
     internal static unsafe int axvs(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var inputLevel = *(int*)((nint)pfp + 8);
             // This reads the current param 5 so xutl_inputmod_store always receives both inputs.
@@ -826,7 +826,7 @@ internal partial class Module1
 
     internal static unsafe int axvt(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var inputLevel = gp_getparamvalue(*(short*)pfp, 4, 0, 0);
             // The argument order must match axvs: param 4 goes first and param 5 second.
@@ -910,12 +910,12 @@ internal partial class Module1
 
         switch (msg)
         {
-            case EParamFuncMessage.SetValue:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 var coefficient = aynb(*(int*)((nint)pfp + 8), 0, 99, 1073741824, 1879048192);
                 aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 16, coefficient);
-                result = auiy(EParamFuncMessage.SetValue, pfp);
+                result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
-            case EParamFuncMessage.FloatToValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = zu_fsto1000i(*(int*)((nint)pfp + 12)) / 1000 - 1;
                 break;
             default:
@@ -928,7 +928,7 @@ internal partial class Module1
 
     internal static unsafe int axvz(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var coefficient = aymz(*(int*)((nint)pfp + 8), 0, 100, int.MaxValue, 136051456);
             aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 17, coefficient);
@@ -939,7 +939,7 @@ internal partial class Module1
 
     internal static unsafe int axwa(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var coefficient = aynb(*(int*)((nint)pfp + 8), 0, 100, 8214743, 7359373);
             aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 19, coefficient);
@@ -950,7 +950,7 @@ internal partial class Module1
 
     internal static unsafe int axwb(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The raw value × 48 is stored with no clamp, on the same scale as axvo.
             aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 7, *(int*)((nint)pfp + 8) * 48);
@@ -992,12 +992,12 @@ internal partial class Module1
 
         switch (msg)
         {
-            case EParamFuncMessage.SetValue:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 var coefficient = aynb(*(int*)((nint)pfp + 8), 0, 99, 268435456, 1073741824);
                 aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 16, coefficient);
-                result = auiy(EParamFuncMessage.SetValue, pfp);
+                result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 break;
-            case EParamFuncMessage.FloatToValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 result = zu_fsto1000i(*(int*)((nint)pfp + 12)) / 1000 - 1;
                 break;
             default:
@@ -1010,7 +1010,7 @@ internal partial class Module1
 
     internal static unsafe int axwh(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var coefficient = aymz(*(int*)((nint)pfp + 8), 0, 100, int.MaxValue, 136051456);
             aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 17, coefficient);
@@ -1021,7 +1021,7 @@ internal partial class Module1
 
     internal static unsafe int axwi(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var coefficient = aynb(*(int*)((nint)pfp + 8), 0, 100, 8387509, 7359373);
             aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 19, coefficient);
@@ -1032,7 +1032,7 @@ internal partial class Module1
 
     internal static unsafe int axwj(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == EParamFuncMessage.SetValue)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 7, *(int*)((nint)pfp + 8) * 48);
         }

@@ -142,7 +142,7 @@ internal partial class Module1
 	internal unsafe static int GaLevelParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		// Only a DynaMod message writes DSP memory; all messages still go on to auiy.
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// The value is dB times 100, so 10^(v/100) treats it as a log level; e.g. 100 gives
 			// 10.0 before scaling.
@@ -158,7 +158,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int GaGainParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Drive and gain are written raw, unlike level, which goes through a power.
 			Module1.aumd(*((int*) pfp + 4), *((short*) pfp + 6), 2, *((int*) pfp + 2));
@@ -171,7 +171,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int GaDriveParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			Module1.aumd(*((int*) pfp + 4), *((short*) pfp + 6), 1, *((int*) pfp + 2));
 		}
@@ -183,7 +183,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int GaDepthRateParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int rate = *((int*) pfp + 2);
 			// The short at index 1 picks which of the two parameters this is: 6 writes depth to
@@ -452,15 +452,15 @@ internal partial class Module1
 		int result;
 		switch (msg)
 		{
-			case EParamFuncMessage.APF_Set_DynaMod:
+			case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 				// Slot 7 nonzero skips the coefficient write, but the message still reaches auiy.
 				if (*((int*) pfp + 7) == 0)
 				{
 					Module1.PeqWrite((CEffectMemory*)*((int*) pfp + 4), *((short*) pfp + 6), CoefAddr_PEQ_B0, Gain, Q, *((int*) pfp + 2), Enable);
 				}
-				result = Module1.auiy(EParamFuncMessage.APF_Set_DynaMod, pfp);
+				result = Module1.auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 				break;
-			case EParamFuncMessage.APF_Set_SubValue:
+			case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 				int val1;
 				// Values are in thousandths of Hz, so 200000 is 200 Hz.
 				int val = zu_fsto1000i(*((int*) pfp + 3));
@@ -515,14 +515,14 @@ internal partial class Module1
 		int result;
 		switch (msg)
 		{
-			case EParamFuncMessage.APF_Set_DynaMod:
+			case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 				if (*((int*) pfp + 7) == 0)
 				{
 					Module1.PeqWrite((CEffectMemory*)*((int*) pfp + 4), *((short*) pfp + 6), CoefAddr_PEQ_B0, Gain, *((int*) pfp + 2), Fc, Enable);
 				}
-				result = Module1.auiy(EParamFuncMessage.APF_Set_DynaMod, pfp);
+				result = Module1.auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 				break;
-			case EParamFuncMessage.APF_Set_SubValue:
+			case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 				// Index 0 means Q 0.5 in steps of 0.1, e.g. a value of 1.5 (1500) gives 10.
 				result = (zu_fsto1000i(*((int*) pfp + 3)) - 500) / 100;
 				break;
@@ -541,14 +541,14 @@ internal partial class Module1
 		int result;
 		switch (msg)
 		{
-			case EParamFuncMessage.APF_Set_DynaMod:
+			case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 				if (*((int*) pfp + 7) == 0)
 				{
 					Module1.PeqWrite((CEffectMemory*)*((int*) pfp + 4), *((short*) pfp + 6), CoefAddr_PEQ_B0, *((int*) pfp + 2), Q, Fc, Enable);
 				}
-				result = Module1.auiy(EParamFuncMessage.APF_Set_DynaMod, pfp);
+				result = Module1.auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 				break;
-			case EParamFuncMessage.APF_Set_SubValue:
+			case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 				// Gain steps are 0.5 dB, e.g. 6 dB (6000) gives 12.
 				result = zu_fsto1000i(*((int*) pfp + 3)) / 500;
 				break;
@@ -714,7 +714,7 @@ internal partial class Module1
 	internal unsafe static int PeqBand1EnableParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		// PEQ_gain_val, PEQ_q_val, PEQ_freq_val
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
             if (*((int*) pfp + 7) == 0)
             {
@@ -757,7 +757,7 @@ internal partial class Module1
 	internal unsafe static int PeqBand2EnableParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		// PEQ_gain_val, PEQ_q_val, PEQ_freq_val
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			if (*((int*) pfp + 7) == 0)
 			{
@@ -779,7 +779,7 @@ internal partial class Module1
 		int val;
 		switch (msg)
 		{
-			case EParamFuncMessage.APF_Set_DynaMod:
+			case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 				int val2 = *((int*) pfp + 2);
 				int val1;
 				// Values up to 100 are used as they are; above that, steps of 10, e.g. 136 gives
@@ -793,9 +793,9 @@ internal partial class Module1
 					val1 = (val2 - 90) * 10;
 				}
 				Module1.aumd(*((int*) pfp + 4), *((short*) pfp + 6), 9, val1 * 48);
-				BiQuaCoefAmplifier_7 = Module1.auiy(EParamFuncMessage.APF_Set_DynaMod, pfp);
+				BiQuaCoefAmplifier_7 = Module1.auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 				break;
-			case EParamFuncMessage.APF_Set_SubValue:
+			case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 				val = zu_fsto1000i(*((int*) pfp + 3));
 				if (0 <= val)
 				{
@@ -839,7 +839,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int MasterEqPresenceParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
             // wari5
 			Module1.aumd(*((int*) pfp + 4), *((short*) pfp + 6), 2, (int)((double)(*((int*) pfp + 2) * 8.388607E+6 * 0.8 / 100.0)));
@@ -852,7 +852,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int MasterEqDepthParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
             // wari5
 			Module1.aumd(*((int*) pfp + 4), *((short*) pfp + 6), 3, (int)((double)(*((int*) pfp + 2) * 8.388607E+6 * 0.8 / 100.0)));
@@ -865,7 +865,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int MasterEqGainParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = *((int*) pfp + 2);
 			// All 22 taps go in one bracketed group so the DSP never runs with a mix of old and
@@ -929,7 +929,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int MasterEqHpfParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
             double RLowCoef;
             double filt_freq;
@@ -970,7 +970,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int MasterEqBassLevelParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// 100 gives 8304720, just under the Q23 full scale.
 			Module1.aumd(*((int*) pfp + 4), *((short*) pfp + 6), 7, (int)((double)(*((int*) pfp + 2) * 8.30472093E+6 / 100.0)));
@@ -983,7 +983,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int MasterEqReverbParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Negative scale: 100 gives -6710885 (-0.8 in Q23).
 			Module1.aumd(*((int*) pfp + 4), *((short*) pfp + 6), 5, (int)((double)(*((int*) pfp + 2) * -6.710885600000001E+6 / 100.0)));
@@ -1025,20 +1025,20 @@ internal partial class Module1
 		int r;
 		switch (msg)
 		{
-			case EParamFuncMessage.APF_Set_DynaMod:
+			case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 				// When slot 7 is nonzero nothing is written and 0 is returned without calling
 				// auiy, unlike the PEQ handlers.
 				if (*((int*) pfp + 7) == 0)
 				{
 					Module1.aybb(*((int*) pfp + 4), *((short*) pfp + 6), Module1.gp_getparamvalue(*(short*) pfp, 14, 0, 0), Module1.gp_getparamvalue(*(short*) pfp, 18, 0, 0), *((int*) pfp + 2));
-					r = Module1.auiy(EParamFuncMessage.APF_Set_DynaMod, pfp);
+					r = Module1.auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 				}
 				else
 				{
 					r = 0;
 				}
 				break;
-			case EParamFuncMessage.APF_Set_SubValue:
+			case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 				int val = zu_fsto1000i(*((int*) pfp + 3));
 				int val1;
 				if (20000 <= val)
@@ -1095,18 +1095,18 @@ internal partial class Module1
 		int r;
 		switch (msg)
 		{
-			case EParamFuncMessage.APF_Set_DynaMod:
+			case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 				if (*((int*) pfp + 7) == 0)
 				{
 					Module1.aybb(*((int*) pfp + 4), *((short*) pfp + 6), Module1.gp_getparamvalue(*(short*) pfp, 14, 0, 0), *((int*) pfp + 2), Module1.gp_getparamvalue(*(short*) pfp, 17, 0, 0));
-					r = Module1.auiy(EParamFuncMessage.APF_Set_DynaMod, pfp);
+					r = Module1.auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 				}
 				else
 				{
 					r = 0;
 				}
 				break;
-			case EParamFuncMessage.APF_Set_SubValue:
+			case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 				// 0.5 dB steps, as in PeqGainParam.
 				r = zu_fsto1000i(*((int*) pfp + 3)) / 500;
 				break;
@@ -1130,7 +1130,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int MasterEqTrimGainParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// The stored value is 20 times the parameter.
 			Module1.aumd(*((int*) pfp + 4), *((short*) pfp + 6), 50, *((int*) pfp + 2) * 20);
@@ -1198,7 +1198,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int AccLevel1Param(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// aymz and ayna take the same range, 0..100 to 0..int.MaxValue, but are different
 			// routines.
@@ -1213,7 +1213,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int AccLevel2Param(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val1 = Module1.ayna(*((int*) pfp + 2), 0, 100, 0, int.MaxValue);
 			Module1.aumd(*((int*) pfp + 4), *((short*) pfp + 6), 52, val1);
@@ -1226,7 +1226,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int AccBassParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Tone is always recomputed from all three controls, so the other two are read from
 			// the stored values.
@@ -1245,7 +1245,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int AccMiddleParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int bass = Module1.gp_getparamvalue(*(short*) pfp, 2, 0, 0);
 			int middle = *((int*) pfp + 2);
@@ -1260,7 +1260,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int AccTrebleParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int bass, middle;
 			bass = Module1.gp_getparamvalue(*(short*) pfp, 2, 0, 0);
@@ -1275,7 +1275,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int AccMixLevelParam(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.APF_Set_DynaMod)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val1 = Module1.aymz(*((int*) pfp + 2), 0, 100, 0, int.MaxValue);
 			Module1.aumd(*((int*) pfp + 4), *((short*) pfp + 6), 53, val1);

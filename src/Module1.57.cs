@@ -7,7 +7,7 @@ internal partial class Module1
         short nPART;
         int xutl_basepf;
         xutl_basepf = 0;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nPART = *(short*)pnStruct;
             if (gp_getparamvalue(nPART, nSID_BPMMIDICHECK, 0, 0) != 0)
@@ -35,7 +35,7 @@ internal partial class Module1
         int nVAL;
         int xutl_bpmpf_24;
         xutl_bpmpf_24 = 0;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nPART = *(short*)pnStruct;
             if (gp_getparamvalue(nPART, nSID_BPMMIDIFLAGE, 0, 0) != 0)
@@ -67,7 +67,7 @@ internal partial class Module1
                 gp_directstorevalue(nPART, nSID_TEMPO, 0);
             }
         }
-        else if (nMessage == EParamFuncMessage.PFMSG_DISP)
+        else if (nMessage == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
         {
             // The stored value is scaled by 100000 here; any nonzero tempo below 4000 (in those
             // units) is shown as 4000, so the display never reads below 4 after the division by
@@ -91,7 +91,7 @@ internal partial class Module1
         short nPART;
         int xutl_basepf_24;
         xutl_basepf_24 = 0;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nPART = *(short*)pnStruct;
             if (gp_getparamvalue(nPART, nSID_BPMMIDIFLAGE, 0, 0) != 0)
@@ -115,7 +115,7 @@ internal partial class Module1
         short nPART;
         int xutl_timespf;
         xutl_timespf = 0;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nPART = *(short*)pnStruct;
             if (gp_getparamvalue(nPART, nSID_BPMMIDIFLAGE, 0, 0) != 0)
@@ -128,7 +128,7 @@ internal partial class Module1
                 yFreqTemp(*(CEffectMemory**)((byte*)pnStruct + 16), *(short*)((byte*)pnStruct + 12), (short)nBPM, (short)nBASE, (short)*(int*)((byte*)pnStruct + 8), (short)nTEMPOREFERENCE, nADD_FREQ);
             }
         }
-        else if (nMessage == EParamFuncMessage.PFMSG_DISP)
+        else if (nMessage == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
         {
             // Display divides the scaled value by 1000, dropping any fraction; for example 3999
             // shows as 3.
@@ -146,7 +146,7 @@ internal partial class Module1
         short nPART;
         int xutl_timespf_24;
         xutl_timespf_24 = 0;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nPART = *(short*)pnStruct;
             if (gp_getparamvalue(nPART, nSID_BPMMIDIFLAGE, 0, 0) != 0)
@@ -157,7 +157,7 @@ internal partial class Module1
                 yFreqTemp_24(*(CEffectMemory**)((byte*)pnStruct + 16), *(short*)((byte*)pnStruct + 12), (short)nBPM, (short)nBASE, (short)*(int*)((byte*)pnStruct + 8), (short)nTEMPOREFERENCE, nADD_FREQ);
             }
         }
-        else if (nMessage == EParamFuncMessage.PFMSG_DISP)
+        else if (nMessage == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
         {
             xutl_timespf_24 = zu_fsto1000i(*(int*)((byte*)pnStruct + 12)) / 1000;
         }
@@ -192,7 +192,7 @@ internal partial class Module1
             default:
                 xutl_stppf_tempo = yPFrangeFree(nMessage, pnStruct);
                 break;
-            case EParamFuncMessage.PFMSG_PARAMSTORE:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 // The free-running step is written only when tempo sync is off; with sync on, the
                 // tempo-derived step written by the sync handlers must not be overwritten.
                 if (gp_getparamvalue(*(short*)pnStruct, nSID_BPMMIDICHECK, 0, 0) == 0)
@@ -200,7 +200,7 @@ internal partial class Module1
                     yFreqStep(*(CEffectMemory**)((byte*)pnStruct + 16), *(short*)((byte*)pnStruct + 12), *(int*)((byte*)pnStruct + 8), nADD_STEP);
                 }
                 break;
-            case EParamFuncMessage.PFMSG_DISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 // Display converts the stored step back to its parameter value through the inverse
                 // table in xutl_stp2val.
                 xutl_stppf_tempo = xutl_stp2val(zu_fsto1000i(*(int*)((byte*)pnStruct + 12)));
@@ -216,7 +216,7 @@ internal partial class Module1
         short nTEMPO;
         int xutl_bpmmidipf_s;
         xutl_bpmmidipf_s = 0;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nPART = *(short*)pnStruct;
             // The sync switch value itself arrives at offset 8. With sync off, both the free
@@ -270,7 +270,7 @@ internal partial class Module1
         int nVAL;
         int xutl_bpmpf_s;
         xutl_bpmpf_s = 0;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nPART = *(short*)pnStruct;
             if (gp_getparamvalue(nPART, nSID_BPMMIDIFLAGE, 0, 0) != 0)
@@ -301,7 +301,7 @@ internal partial class Module1
                 gp_directstorevalue(nPART, nSID_TEMPO, 0);
             }
         }
-        else if (nMessage == EParamFuncMessage.PFMSG_DISP)
+        else if (nMessage == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
         {
             nVAL = zu_fsto100000i(*(int*)((byte*)pnStruct + 12));
             if (nVAL >= 1 && nVAL <= 3999999)
@@ -322,7 +322,7 @@ internal partial class Module1
         short nPART, nBPM, nTEMPO;
         int xutl_basepf_s;
         xutl_basepf_s = 0;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nPART = *(short*)pnStruct;
             if (gp_getparamvalue(nPART, nSID_BPMMIDIFLAGE, 0, 0) != 0)
@@ -352,7 +352,7 @@ internal partial class Module1
         short nPART;
         int xutl_timespf_s;
         xutl_timespf_s = 0;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nPART = *(short*)pnStruct;
             if (gp_getparamvalue(nPART, nSID_BPMMIDIFLAGE, 0, 0) != 0)
@@ -371,7 +371,7 @@ internal partial class Module1
                 yFreqTemp(*(CEffectMemory**)((byte*)pnStruct + 16), *(short*)((byte*)pnStruct + 12), nBPM, (short)nSBASE, (short)nSTIMES, nTEMPO, nADD_STEP);
             }
         }
-        else if (nMessage == EParamFuncMessage.PFMSG_DISP)
+        else if (nMessage == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
         {
             xutl_timespf_s = zu_fsto1000i(*(int*)((byte*)pnStruct + 12)) / 1000;
         }
@@ -387,7 +387,7 @@ internal partial class Module1
         short nPART, nBPM, nTEMPO;
         int xutl_sbasepf;
         xutl_sbasepf = 0;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nPART = *(short*)pnStruct;
             if (gp_getparamvalue(nPART, nSID_BPMMIDIFLAGE, 0, 0) != 0)
@@ -417,7 +417,7 @@ internal partial class Module1
         short nPART;
         int xutl_stimespf;
         xutl_stimespf = 0;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nPART = *(short*)pnStruct;
             if (gp_getparamvalue(nPART, nSID_BPMMIDIFLAGE, 0, 0) != 0)
@@ -436,7 +436,7 @@ internal partial class Module1
                 yFreqTemp(*(CEffectMemory**)((byte*)pnStruct + 16), *(short*)((byte*)pnStruct + 12), nBPM, (short)nSBASE, (short)nSTIMES, nTEMPO, nADD_STEP);
             }
         }
-        else if (nMessage == EParamFuncMessage.PFMSG_DISP)
+        else if (nMessage == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
         {
             // This display is one less than the other multiplier displays, so a stored 1000 shows
             // as 0.
@@ -452,7 +452,7 @@ internal partial class Module1
     internal unsafe static int xutl_dpt1pf(EParamFuncMessage nMessage, UPFParam* pnStruct, short nADD_DEPTH)
     {
         int nVAL;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nVAL = *(int*)((byte*)pnStruct + 8);
             effset(*(CEffectMemory**)((byte*)pnStruct + 16), *(short*)((byte*)pnStruct + 12), nADD_DEPTH, xutl_val2dpth1(nVAL));
@@ -463,7 +463,7 @@ internal partial class Module1
     internal unsafe static int xutl_dpt2pf(EParamFuncMessage nMessage, UPFParam* pnStruct, short nADD_DEPTH)
     {
         int nVAL;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nVAL = *(int*)((byte*)pnStruct + 8);
             effset(*(CEffectMemory**)((byte*)pnStruct + 16), *(short*)((byte*)pnStruct + 12), nADD_DEPTH, xutl_val2dpth2(nVAL));
@@ -474,7 +474,7 @@ internal partial class Module1
     internal unsafe static int xutl_dpt4pf(EParamFuncMessage nMessage, UPFParam* pnStruct, short nADD_DEPTH)
     {
         int nVAL;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nVAL = *(int*)((byte*)pnStruct + 8);
             effset(*(CEffectMemory**)((byte*)pnStruct + 16), *(short*)((byte*)pnStruct + 12), nADD_DEPTH, xutl_val2dpth4(nVAL));
@@ -493,7 +493,7 @@ internal partial class Module1
             default:
                 xutl_dlypf = yPFrangeFree(nMessage, pnStruct);
                 break;
-            case EParamFuncMessage.PFMSG_PARAMSTORE:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 nVAL = *(int*)((byte*)pnStruct + 8);
                 if (nVAL < 100)
                 {
@@ -508,7 +508,7 @@ internal partial class Module1
                 }
                 effset(*(CEffectMemory**)((byte*)pnStruct + 16), *(short*)((byte*)pnStruct + 12), nADD_DELAY, nOFS + 1);
                 break;
-            case EParamFuncMessage.PFMSG_DISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 nVAL = zu_fsto1000i(*(int*)((byte*)pnStruct + 12));
                 // Inverse of the store mapping at display scale: below 10000 the result is divided
                 // by 100, and above that each 1000 adds one to a base of 100.
@@ -528,7 +528,7 @@ internal partial class Module1
     internal unsafe static int xutl_sprd100pf(EParamFuncMessage nMessage, UPFParam* pnStruct, short nADD_SPREAD)
     {
         int nVAL;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nVAL = *(int*)((byte*)pnStruct + 8);
             // Maps -100..100 linearly onto 0..int.MaxValue, so 0 becomes about half of full scale.
@@ -541,7 +541,7 @@ internal partial class Module1
     internal unsafe static int xutl_sprd050pf(EParamFuncMessage nMessage, UPFParam* pnStruct, short nADD_SPREAD)
     {
         int nVAL;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nVAL = *(int*)((byte*)pnStruct + 8);
             // Same mapping for a range of -50..50, done in long so (value+50)*int.MaxValue does
@@ -555,7 +555,7 @@ internal partial class Module1
     {
         int nVAL;
         int nFC;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nVAL = *(int*)((byte*)pnStruct + 8);
             // Three linear segments meeting at 40 (-26207) and 80 (-13087), reaching 0 at 100;
@@ -586,7 +586,7 @@ internal partial class Module1
         int nVAL;
         int nHIGH;
         int nULONG;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nHIGH = gp_getparamvalue(*(short*)pnStruct, nSID_HIGH, 0, 0);
             nVAL = *(int*)((byte*)pnStruct + 8);
@@ -608,7 +608,7 @@ internal partial class Module1
     internal unsafe static int xutl_bchsHLVpf(EParamFuncMessage nMessage, UPFParam* pnStruct, short nADD_H_LVLD, short nADD_H_LVLW, short nSID_FB)
     {
         int nWET, nULONG, nFB;
-        if (nMessage == EParamFuncMessage.PFMSG_PARAMSTORE)
+        if (nMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             nFB = gp_getparamvalue(*(short*)pnStruct, nSID_FB, 0, 0);
             nULONG = *(int*)((byte*)pnStruct + 8) * 8388607 / 100;
@@ -635,10 +635,10 @@ internal partial class Module1
             default:
                 xutl_dlylnpf = yPFrangeFree(nMessage, pnStruct);
                 break;
-            case EParamFuncMessage.PFMSG_PARAMSTORE:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 effset(*(CEffectMemory**)((byte*)pnStruct + 16), *(short*)((byte*)pnStruct + 12), nADD_DELAY, *(int*)((byte*)pnStruct + 8) * 48 / 10);
                 break;
-            case EParamFuncMessage.PFMSG_DISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 xutl_dlylnpf = zu_fsto1000i(*(int*)((byte*)pnStruct + 12)) / 100;
                 break;
         }
@@ -1178,13 +1178,13 @@ internal partial class Module1
             default:
                 xutl_geq2 = yPFrangeFree(nMessage, pnStruct);
                 break;
-            case EParamFuncMessage.PFMSG_PARAMSTORE:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 // The EQ coefficients are written before the generic handler runs the store step,
                 // so that step sees them already in place.
                 xutl_tgeqwrite_24_shift(*(CEffectMemory**)((byte*)pnStruct + 16), *(short*)((byte*)pnStruct + 12), nADD, nFCVAL, nTYPE, *(int*)((byte*)pnStruct + 8), nSFT, nADJ);
-                xutl_geq2 = yPFrangeFree(EParamFuncMessage.PFMSG_PARAMSTORE, pnStruct);
+                xutl_geq2 = yPFrangeFree(EParamFuncMessage.PARAMFUNC_DATAWRITE, pnStruct);
                 break;
-            case EParamFuncMessage.PFMSG_DISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 // Display is the stored gain scaled by 1000 and divided by 500, so its steps are
                 // 0.5 units.
                 xutl_geq2 = zu_fsto1000i(*(int*)((byte*)pnStruct + 12)) / 500;
@@ -1238,11 +1238,11 @@ internal partial class Module1
             default:
                 xutl_leqpf = yPFrangeFree(nMessage, pnStruct);
                 break;
-            case EParamFuncMessage.PFMSG_PARAMSTORE:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 yFcFreq2Coef(pnStruct, nADD_LEQ, *(int*)((byte*)pnStruct + 8), nFCLOW);
-                xutl_leqpf = yPFrangeFree(EParamFuncMessage.PFMSG_PARAMSTORE, pnStruct);
+                xutl_leqpf = yPFrangeFree(EParamFuncMessage.PARAMFUNC_DATAWRITE, pnStruct);
                 break;
-            case EParamFuncMessage.PFMSG_DISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 xutl_leqpf = zu_fsto1000i(*(int*)((byte*)pnStruct + 12)) / 500;
                 break;
         }
@@ -1257,11 +1257,11 @@ internal partial class Module1
             default:
                 xutl_leqpf_24 = yPFrangeFree(nMessage, pnStruct);
                 break;
-            case EParamFuncMessage.PFMSG_PARAMSTORE:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 yFcFreq2Coefleq_24(pnStruct, nADD_LEQ, *(int*)((byte*)pnStruct + 8), nFCLOW);
-                xutl_leqpf_24 = yPFrangeFree(EParamFuncMessage.PFMSG_PARAMSTORE, pnStruct);
+                xutl_leqpf_24 = yPFrangeFree(EParamFuncMessage.PARAMFUNC_DATAWRITE, pnStruct);
                 break;
-            case EParamFuncMessage.PFMSG_DISP:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 xutl_leqpf_24 = zu_fsto1000i(*(int*)((byte*)pnStruct + 12)) / 500;
                 break;
         }

@@ -4,13 +4,13 @@ internal partial class Module1
     {
         switch (msg)
         {
-            case EParamFuncMessage.epfmValue2String:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     xutl_calcandwriteleq_shift(pfp, add_LEQ, *(int*)((byte*)pfp + 8), sft, isFcLow);
-                    return xutl_defaultpf(EParamFuncMessage.epfmValue2String, pfp);
+                    return xutl_defaultpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
 
-            case EParamFuncMessage.epfmDetailValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     // The detail value is the stored value converted by zu_fsto1000i and then
                     // divided by 500.
@@ -26,12 +26,12 @@ internal partial class Module1
 
     internal static unsafe int xutl_leqpf_byFc(EParamFuncMessage msg, UPFParam* pfp, short add_LEQ, short sSidFc)
     {
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // A zero value for the Fc selector parameter means the low-frequency variant.
             var isFcLow = (gp_getparamvalue(*(short*)pfp, sSidFc, 0, 0) == 0) ? 1 : 0;
             xutl_calcandwriteleq(pfp, add_LEQ, *(int*)((byte*)pfp + 8), isFcLow);
-            return xutl_defaultpf(EParamFuncMessage.epfmValue2String, pfp);
+            return xutl_defaultpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
         }
 
         return xutl_leqpf(msg, pfp, add_LEQ, 1);
@@ -39,11 +39,11 @@ internal partial class Module1
 
     internal static unsafe int xutl_leqpf_byFc_24(EParamFuncMessage msg, UPFParam* pfp, short add_LEQ, short sSidFc)
     {
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var isFcLow = (gp_getparamvalue(*(short*)pfp, sSidFc, 0, 0) == 0) ? 1 : 0;
             xutl_calcandwriteleq_24(pfp, add_LEQ, *(int*)((byte*)pfp + 8), isFcLow);
-            return xutl_defaultpf(EParamFuncMessage.epfmValue2String, pfp);
+            return xutl_defaultpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
         }
 
         return xutl_leqpf_24(msg, pfp, add_LEQ, 1);
@@ -51,11 +51,11 @@ internal partial class Module1
 
     internal static unsafe int xutl_leqpf_byFc_shift(EParamFuncMessage msg, UPFParam* pfp, short add_LEQ, short sSidFc, short sft)
     {
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var isFcLow = (gp_getparamvalue(*(short*)pfp, sSidFc, 0, 0) == 0) ? 1 : 0;
             xutl_calcandwriteleq_shift(pfp, add_LEQ, *(int*)((byte*)pfp + 8), sft, isFcLow);
-            return xutl_defaultpf(EParamFuncMessage.epfmValue2String, pfp);
+            return xutl_defaultpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
         }
 
         return xutl_leqpf_shift(msg, pfp, add_LEQ, sft, 1);
@@ -101,13 +101,13 @@ internal partial class Module1
     {
         switch (msg)
         {
-            case EParamFuncMessage.epfmValue2String:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     xutl_calcandwriteheq_base(pfp, add_HEQ, sft, *(int*)((byte*)pfp + 8), isFcHigh);
-                    return xutl_defaultpf(EParamFuncMessage.epfmValue2String, pfp);
+                    return xutl_defaultpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
 
-            case EParamFuncMessage.epfmDetailValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     return zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 500;
                 }
@@ -123,13 +123,13 @@ internal partial class Module1
     {
         switch (msg)
         {
-            case EParamFuncMessage.epfmValue2String:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     xutl_calcandwriteheq_24(pfp, add_HEQ, sft, *(int*)((byte*)pfp + 8), isFcHigh);
-                    return xutl_defaultpf(EParamFuncMessage.epfmValue2String, pfp);
+                    return xutl_defaultpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
 
-            case EParamFuncMessage.epfmDetailValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     return zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 500;
                 }
@@ -145,13 +145,13 @@ internal partial class Module1
     {
         switch (msg)
         {
-            case EParamFuncMessage.epfmValue2String:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     xutl_calcandwriteheq_shift(pfp, add_HEQ, sft, *(int*)((byte*)pfp + 8), isFcHigh);
-                    return xutl_defaultpf(EParamFuncMessage.epfmValue2String, pfp);
+                    return xutl_defaultpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
 
-            case EParamFuncMessage.epfmDetailValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     return zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 500;
                 }
@@ -165,11 +165,11 @@ internal partial class Module1
 
     internal static unsafe int xutl_heqpf_byFc(EParamFuncMessage msg, UPFParam* pfp, short add_HEQ, short sft, short sSidFc)
     {
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var isFcHigh = (gp_getparamvalue(*(short*)pfp, sSidFc, 0, 0) == 0) ? 1 : 0;
             xutl_calcandwriteheq_base(pfp, add_HEQ, sft, *(int*)((byte*)pfp + 8), isFcHigh);
-            return xutl_defaultpf(EParamFuncMessage.epfmValue2String, pfp);
+            return xutl_defaultpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
         }
 
         return xutl_heqpf(msg, pfp, add_HEQ, sft, 1);
@@ -177,11 +177,11 @@ internal partial class Module1
 
     internal static unsafe int xutl_heqpf_byFc_24(EParamFuncMessage msg, UPFParam* pfp, short add_HEQ, short sft, short sSidFc)
     {
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var isFcHigh = (gp_getparamvalue(*(short*)pfp, sSidFc, 0, 0) == 0) ? 1 : 0;
             xutl_calcandwriteheq_24(pfp, add_HEQ, sft, *(int*)((byte*)pfp + 8), isFcHigh);
-            return xutl_defaultpf(EParamFuncMessage.epfmValue2String, pfp);
+            return xutl_defaultpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
         }
 
         return xutl_heqpf_24(msg, pfp, add_HEQ, sft, 1);
@@ -189,11 +189,11 @@ internal partial class Module1
 
     internal static unsafe int xutl_heqpf_byFc_shift(EParamFuncMessage msg, UPFParam* pfp, short add_HEQ, short sft, short sSidFc)
     {
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var isFcHigh = (gp_getparamvalue(*(short*)pfp, sSidFc, 0, 0) == 0) ? 1 : 0;
             xutl_calcandwriteheq_shift(pfp, add_HEQ, sft, *(int*)((byte*)pfp + 8), isFcHigh);
-            return xutl_defaultpf(EParamFuncMessage.epfmValue2String, pfp);
+            return xutl_defaultpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
         }
 
         return xutl_heqpf_shift(msg, pfp, add_HEQ, sft, 1);
@@ -656,7 +656,7 @@ internal partial class Module1
     {
         long pval;
 
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The field at offset 24 acts as an on/off switch. When it is zero, wet is written as
             // 0 whatever the stored value is.
@@ -679,7 +679,7 @@ internal partial class Module1
     {
         long pval;
 
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             if (*(int*)((byte*)pfp + 24) != 0)
             {
@@ -702,7 +702,7 @@ internal partial class Module1
 
     internal static unsafe int xutl_lowdamp(EParamFuncMessage msg, UPFParam* pfp, short sLowDampAddrs)
     {
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             var pval = *(int*)((byte*)pfp + 8);
             long val;
@@ -725,7 +725,7 @@ internal partial class Module1
 
     internal static unsafe int xutl_lowdamp_24(EParamFuncMessage msg, UPFParam* pfp, short sLowDampAddrs)
     {
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int pval = *(int*)((byte*)pfp + 8);
             long val;
@@ -751,7 +751,7 @@ internal partial class Module1
         int ret = 0;
         // Value-to-string produces no write and returns 0; other messages use the default
         // handling.
-        if (msg != EParamFuncMessage.epfmValue2String)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             ret = xutl_defaultpf(msg, pfp);
         }
@@ -764,7 +764,7 @@ internal partial class Module1
         int ret = 0;
         switch (msg)
         {
-            case EParamFuncMessage.epfmValue2String:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // The phase in degrees is scaled so that 180 maps to -83886070; the
                     // multiplication is done in long before the division by 180.
@@ -772,7 +772,7 @@ internal partial class Module1
                     break;
                 }
 
-            case EParamFuncMessage.epfmDetailValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     // The detail value is reported in 1/10 of the units returned by zu_fsto1000i,
                     // unlike the EQ handlers, which divide by 500.
@@ -798,7 +798,7 @@ internal partial class Module1
         int val, adj;
 
         int ret = 0;
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             val = *(int*)((byte*)pfp + 8);
             // cons falls as val rises, while adj uses three linear bands. Val 59 gives (59 * 2 +
@@ -833,7 +833,7 @@ internal partial class Module1
     internal static unsafe int CompressorCommon_Attack(EParamFuncMessage msg, UPFParam* pfp, short addr)
     {
         int ret = 0;
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The attack coefficient falls linearly as the value rises: value 0 gives 0.043 of
             // full scale, and each step removes 0.00041.
@@ -861,7 +861,7 @@ internal partial class Module1
 
     internal static unsafe int CompressorCommon_PreLEQGain(EParamFuncMessage msg, UPFParam* pfp, short baseAddr)
     {
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // write the coefficient
             ShelvingEQCommon_writeLEQCoef(pfp, 0, *(int*)((byte*)pfp + 8) << 1, baseAddr);
@@ -873,7 +873,7 @@ internal partial class Module1
 
     internal static unsafe int CompressorCommon_PreHEQGain(EParamFuncMessage msg, UPFParam* pfp, short baseAddr)
     {
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // write the coefficient
             ShelvingEQCommon_writeHEQCoef(pfp, 0, *(int*)((byte*)pfp + 8) << 1, baseAddr);
@@ -890,7 +890,7 @@ internal partial class Module1
         int ret = 0;
         switch (msg)
         {
-            case EParamFuncMessage.epfmValue2String:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     val = *(int*)((byte*)pfp + 8);
                     int inv;
@@ -915,7 +915,7 @@ internal partial class Module1
                     break;
                 }
 
-            case EParamFuncMessage.epfmDetailValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     dummy = zu_fsto1000i(*(int*)((byte*)pfp + 12));
                     // This maps the stored value back onto the same parameter scale as the bands
@@ -951,7 +951,7 @@ internal partial class Module1
         int ret = 0;
         switch (msg)
         {
-            case EParamFuncMessage.epfmValue2String:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     val = *(int*)((byte*)pfp + 8);
                     // The gain is negated so the threshold is below 0 dB, then shifted 8 bits into
@@ -960,7 +960,7 @@ internal partial class Module1
                     break;
                 }
 
-            case EParamFuncMessage.epfmDetailValue:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     val = zu_fsto1000i(*(int*)((byte*)pfp + 12));
                     // The threshold is always reported as zero or below, because the coefficient
@@ -989,7 +989,7 @@ internal partial class Module1
         int attack_time;
         int pow;
 
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             attack_time = 101 - *(int*)((byte*)pfp + 8);
             // Each band scales the attack step by a larger power of two as attack_time grows;
@@ -1007,7 +1007,7 @@ internal partial class Module1
     {
         int release_time;
 
-        if (msg == EParamFuncMessage.epfmValue2String)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             release_time = 101 - *(int*)((byte*)pfp + 8);
             // The release step rises linearly up to 80, then in steeper bands; the result is
@@ -1025,7 +1025,7 @@ internal partial class Module1
     {
         int val;
         int ret = 0;
-        if (msg != EParamFuncMessage.epfmValue2String)
+        if (msg != EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             ret = xutl_defaultpf(msg, pfp);
         }

@@ -3,7 +3,7 @@ internal partial class Module1
     internal static unsafe int xgp_od_P_gn4(EParamFuncMessage msg, UPFParam* pfp)
     {
         int num = 0;
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The coefficient is only rewritten when the field at offset 28 is zero; otherwise the
             // message is accepted and nothing is written.
@@ -32,7 +32,7 @@ internal partial class Module1
     {
         int result;
         int num = 0;
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             CEffectMemory* fxmem = (CEffectMemory*)(*(int*)((long)pfp + 16L));
             short block = *(short*)((long)pfp + 12L);
@@ -84,13 +84,13 @@ internal partial class Module1
         int num = 0;
         switch (msg)
         {
-            case (EParamFuncMessage)20:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int ant_sel = gp_getparamvalue(*(short*)pfp, sidGain, 0, 0);
                     xutl_1leqwrite_shift((CEffectMemory*)(*(int*)((long)pfp + 16L)), *(short*)((long)pfp + 12L), baseAddr, *(int*)((long)pfp + 8L), ant_sel << 1, 1);
                     break;
                 }
-            case (EParamFuncMessage)31:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     int num2 = zu_fsto1000i((sbyte*)(*(int*)((long)pfp + 12L)));
                     // The unsigned compare accepts 20..9999 in one test. Values below 20 wrap to a
@@ -119,7 +119,7 @@ internal partial class Module1
     {
         int result;
         int num = 0;
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             if (*(int*)((long)pfp + 28L) == 0)
             {
@@ -141,7 +141,7 @@ internal partial class Module1
     {
         int result;
         int num = 0;
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The two switch words always get opposite states: one is full scale and the other is
             // zero. The trim word changes with them, so all three must be written together.
@@ -282,7 +282,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_cabinet_airpf(EParamFuncMessage msg, UPFParam* pfp, short addrLTap1, short addrLTap2, short addrRTap1, short addrRTap2, short addrTapMix1, short addrTapMix2)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The cabinet type is read from the parameter one id before this one, so the two
             // parameter ids must stay adjacent.
@@ -300,7 +300,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_bamp1_basspf(EParamFuncMessage msg, UPFParam* pfp, short add_bassCoef, short add_bassB0, short type_sid)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int bass = *(int*)((long)pfp + 8L);
             eBassAmp1Type ampSimType = (eBassAmp1Type)gp_getparamvalue(*(short*)pfp, type_sid, 0, 0);
@@ -311,7 +311,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_bamp1_middlepf(EParamFuncMessage msg, UPFParam* pfp, short add_midCoef, short add_midB0, short type_sid, short midrange_sid)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int mid = *(int*)((long)pfp + 8L);
             eBassAmp1Type ampSimType = (eBassAmp1Type)gp_getparamvalue(*(short*)pfp, type_sid, 0, 0);
@@ -323,7 +323,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_bamp1_midrangepf(EParamFuncMessage msg, UPFParam* pfp, short add_midCoef, short add_midB0, short add_postEQTrim, short add_PEQ1, short add_PEQ2, short type_sid, short middle_sid)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int midrange = *(int*)((long)pfp + 8L);
             eBassAmp1Type ampSimType = (eBassAmp1Type)gp_getparamvalue(*(short*)pfp, type_sid, 0, 0);
@@ -336,7 +336,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_bamp1_treblepf(EParamFuncMessage msg, UPFParam* pfp, short add_trebleCoef, short add_trebleB0, short type_sid)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int treble = *(int*)((long)pfp + 8L);
             eBassAmp1Type ampSimType = (eBassAmp1Type)gp_getparamvalue(*(short*)pfp, type_sid, 0, 0);
@@ -364,7 +364,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_tubepre_saturationpf(EParamFuncMessage msg, UPFParam* pfp, short sat_addr, short bias_addr)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The bias parameter is the next id after saturation. Changing the saturation rewrites
             // the bias word too, so the two stay consistent.
@@ -380,7 +380,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_tubepre_biaspf(EParamFuncMessage msg, UPFParam* pfp, short addr)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // The saturation is read from the previous id. The division order matches
             // xgp_tubepre_biasval so both paths write the same word.
@@ -392,7 +392,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_tubepre_phasepf(EParamFuncMessage msg, UPFParam* pfp, short addr)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int val;
             if (*(int*)((long)pfp + 8L) != 0)
@@ -413,7 +413,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_micpre_typepf(EParamFuncMessage msg, UPFParam* pfp, short addrL1, short addrL2, short addrL3, short addrP1, short addrP2, short addrP3, short addrP4, short addrP5, short addrH)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             eMicType mictype = (eMicType)(*(int*)((long)pfp + 8L));
             // The mic position is read from the next id. The mic type is read from the previous id
@@ -427,7 +427,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_micpre_positionpf(EParamFuncMessage msg, UPFParam* pfp, short addrL1, short addrL2, short addrL3, short addrP1, short addrP2, short addrP3, short addrP4, short addrP5)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             eMicType mictype = (eMicType)gp_getparamvalue(*(short*)pfp, (short)(*(short*)((long)pfp + 2L) - 1), 0, 0);
             ayhz((CEffectMemory*)(*(int*)((long)pfp + 16L)), *(short*)((long)pfp + 12L), mictype, (eMicPosition)(*(int*)((long)pfp + 8L)), addrL1, addrL2, addrL3, addrP1, addrP2, addrP3, addrP4, addrP5);
@@ -460,7 +460,7 @@ internal partial class Module1
         int num = 0;
         switch (msg)
         {
-            case (EParamFuncMessage)20:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int val = *(int*)((long)pfp + 8L);
                     int val2;
@@ -481,7 +481,7 @@ internal partial class Module1
                     aumd((CEffectMemory*)(*(int*)((long)pfp + 16L)), *(short*)((long)pfp + 12L), add_SPD, (int)val3);
                     break;
                 }
-            case (EParamFuncMessage)31:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     // This is the inverse of the speed mapping: 800 gives 40, 900 gives 41, 2000
                     // gives 52 and 3000 gives 53. The unsigned cast sends negative input to the
@@ -517,14 +517,14 @@ internal partial class Module1
         int num = 0;
         switch (msg)
         {
-            case (EParamFuncMessage)20:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int val = *(int*)((long)pfp + 8L);
                     // The delay word written is one more than the converted value.
                     aumd((CEffectMemory*)(*(int*)((long)pfp + 16L)), *(short*)((long)pfp + 12L), addr, xutl_val2dly_l_b(val) + 1);
                     break;
                 }
-            case (EParamFuncMessage)31:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 num = xutl_dly2val_l_b(zu_fsto1000i((sbyte*)(*(int*)((long)pfp + 12L))));
                 break;
             default:
@@ -536,7 +536,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_mchs_P_dpth(EParamFuncMessage msg, UPFParam* pfp, int addr)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // Rescales a 0..30 step to 0..100 before the depth conversion. Example: 15 gives 50.
             uint val = (uint)(*(int*)((long)pfp + 8L) * 100 / 30);
@@ -557,7 +557,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_mchs_levelpfunc(EParamFuncMessage msg, UPFParam* pfp, short pansid, int laddr, int raddr)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int pan = gp_getparamvalue(*(short*)pfp, pansid, 0, 0);
             CEffectMemory* fxmem = (CEffectMemory*)(*(int*)((long)pfp + 16L));
@@ -573,7 +573,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_mchs_panpfunc(EParamFuncMessage msg, UPFParam* pfp, short lvlsid, int laddr, int raddr)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int p = *(int*)((long)pfp + 8L);
             int l = gp_getparamvalue(*(short*)pfp, lvlsid, 0, 0);
@@ -623,7 +623,7 @@ internal partial class Module1
 
     internal static unsafe int PitchShifter_Feedback_Position(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             CEffectMemory* fxmem = (CEffectMemory*)(*(int*)((long)pfp + 16L));
             short block = *(short*)((long)pfp + 12L);
@@ -642,7 +642,7 @@ internal partial class Module1
 
     internal static unsafe int PitchShifter_Feedback(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             CEffectMemory* fxmem = (CEffectMemory*)(*(int*)((long)pfp + 16L));
             short block = *(short*)((long)pfp + 12L);
@@ -658,7 +658,7 @@ internal partial class Module1
 
     internal static unsafe int PitchShifter_InputLevel_Source(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int val = *(int*)((long)pfp + 8L);
             int imp_flag = gp_getparamvalue(*(short*)pfp, 11, 0, 0);
@@ -671,7 +671,7 @@ internal partial class Module1
 
     internal static unsafe int PitchShifter_InputLevel_Amount(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int imp_flag = gp_getparamvalue(*(short*)pfp, 10, 0, 0);
             xutl_inputmod_store(pfp, imp_flag, *(int*)((long)pfp + 8L), 10, 1073741824);
@@ -681,7 +681,7 @@ internal partial class Module1
 
     internal static unsafe int PitchShifter_Mode(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int val = *(int*)((long)pfp + 8L);
             int p = gp_getparamvalue(*(short*)pfp, 1, 0, 0);
@@ -693,7 +693,7 @@ internal partial class Module1
 
     internal static unsafe int PitchShifter_Pitch(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int p = gp_getparamvalue(*(short*)pfp, 0, 0, 0);
             int val = *(int*)((long)pfp + 8L);
@@ -705,7 +705,7 @@ internal partial class Module1
 
     internal static unsafe int PitchShifter_Fine(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int p = gp_getparamvalue(*(short*)pfp, 0, 0, 0);
             int imp_flag = gp_getparamvalue(*(short*)pfp, 1, 0, 0);
@@ -732,7 +732,7 @@ internal partial class Module1
         int num = 0;
         switch (msg)
         {
-            case (EParamFuncMessage)20:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int num2 = *(int*)((long)pfp + 8L);
                     int val;
@@ -749,7 +749,7 @@ internal partial class Module1
                     aumd((CEffectMemory*)(*(int*)((long)pfp + 16L)), *(short*)((long)pfp + 12L), adrs, val * 256);
                     break;
                 }
-            case (EParamFuncMessage)31:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 // The typed value is divided by 10 to give a step.
                 num = zu_fsto1000i((sbyte*)(*(int*)((long)pfp + 12L))) / 10;
                 break;
@@ -762,7 +762,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_peq_P_RHbal(EParamFuncMessage msg, UPFParam* pfp, short adrsH, short adrsR)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             long num = *(int*)((long)pfp + 8L);
             long val;
@@ -787,7 +787,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_rot_P_spread(EParamFuncMessage msg, UPFParam* pfp, short adrs1, short adrs2)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             long num = *(int*)((long)pfp + 8L);
             aumd((CEffectMemory*)(*(int*)((long)pfp + 16L)), *(short*)((long)pfp + 12L), adrs1, (int)(num * 2147483647L / 100L));
@@ -870,7 +870,7 @@ internal partial class Module1
 
     internal static unsafe int StoreHalfScale_Addr3(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             // Full scale is reached at step 50, so steps above 50 overflow int when cast. The
             // product is formed in long.
@@ -881,7 +881,7 @@ internal partial class Module1
 
     internal static unsafe int StoreHalfScale_Addr4(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             aumd((CEffectMemory*)(*(int*)((long)pfp + 16L)), *(short*)((long)pfp + 12L), 4, (int)(*(int*)((long)pfp + 8L) * 2147483647L / 50L));
         }
@@ -890,7 +890,7 @@ internal partial class Module1
 
     internal static unsafe int StoreHalfScale_Addr5(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             aumd((CEffectMemory*)(*(int*)((long)pfp + 16L)), *(short*)((long)pfp + 12L), 5, (int)(*(int*)((long)pfp + 8L) * 2147483647L / 50L));
         }
@@ -914,7 +914,7 @@ internal partial class Module1
 
     internal static unsafe int InputLevel_Source12(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int val = *(int*)((long)pfp + 8L);
             int imp_flag = gp_getparamvalue(*(short*)pfp, 12, 0, 0);
@@ -925,7 +925,7 @@ internal partial class Module1
 
     internal static unsafe int InputLevel_Amount11(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int imp_flag = gp_getparamvalue(*(short*)pfp, 11, 0, 0);
             xutl_inputmod_store(pfp, imp_flag, *(int*)((long)pfp + 8L), 9, int.MaxValue);
@@ -935,7 +935,7 @@ internal partial class Module1
 
     internal static unsafe int InputLevel_Source18(EParamFuncMessage msg, UPFParam* pfp)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             int val = *(int*)((long)pfp + 8L);
             int imp_flag = gp_getparamvalue(*(short*)pfp, 18, 0, 0);

@@ -11,7 +11,7 @@ internal partial class Module1
 	internal static unsafe int InputModAmount_ParamFunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = gp_getparamvalue(*(short*)pfp, 17, 0, 0);
 			xutl_inputmod_store(pfp, val, *(int*)((IntPtr)pfp + 8), 9, 2147483647);
@@ -26,7 +26,7 @@ internal partial class Module1
 	internal static unsafe int CenteredLevel_ParamFunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			zu_store32(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), 8, (int)((*(int*)((IntPtr)pfp + 8) + 50L) * 2147483647L / 100L));
 		}
@@ -40,7 +40,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_sdly_mode_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			uint value;
 			uint value2;
@@ -85,7 +85,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_sdly_in_s_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = *(int*)((IntPtr)pfp + 8);
 			int val2 = gp_getparamvalue(*(short*)pfp, 13, 0, 0);
@@ -97,7 +97,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_sdly_in_a_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = gp_getparamvalue(*(short*)pfp, 12, 0, 0);
 			xutl_inputmod_store(pfp, val, *(int*)((IntPtr)pfp + 8), 2, 2147483647);
@@ -139,7 +139,7 @@ internal partial class Module1
 	internal static unsafe int MultitapDelay_InModSource(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = *(int*)((IntPtr)pfp + 8);
 			int val2 = gp_getparamvalue(*(short*)pfp, 11, 0, 0);
@@ -151,7 +151,7 @@ internal partial class Module1
 	internal static unsafe int MultitapDelay_InModAmount(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = gp_getparamvalue(*(short*)pfp, 10, 0, 0);
 			xutl_inputmod_store(pfp, val, *(int*)((IntPtr)pfp + 8), 4, 2147483647);
@@ -217,7 +217,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_modd_mode_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			uint value = (uint)gp_getparamvalue(*(short*)pfp, 10, 0, 0);
 			uint value2 = (uint)gp_getparamvalue(*(short*)pfp, 11, 0, 0);
@@ -257,7 +257,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_modd_resp_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Inverts the response: 0 stores 32767*65536 = 2147418112, and larger values store
 			// less. The product fits int only while the value is between 0 and 32767.
@@ -274,7 +274,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_modd_wave_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = *(int*)((IntPtr)pfp + 8);
 			int num = gp_getparamvalue(*(short*)pfp, 8, 0, 0);
@@ -331,7 +331,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_modd_dpthl_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			uint value = (uint)(*(int*)((IntPtr)pfp + 8));
 			uint value2;
@@ -355,7 +355,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_modd_dpthr_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			uint value = (uint)(*(int*)((IntPtr)pfp + 8));
 			uint value2;
@@ -388,7 +388,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_modd_lfo_type_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int result = 0;
-		if (msg == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eFxLFOType eFxLFOType = (eFxLFOType)(*(int*)((IntPtr)pfp + 8));
 			xutl_cmnlfopatch_SHIFT2(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), eFxLFOType, 19);
@@ -426,7 +426,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_pdly_lfo_type_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		int result = 0;
-		if (msg == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			eFxLFOType eFxLFOType = (eFxLFOType)(*(int*)((IntPtr)pfp + 8));
 			xutl_cmnlfopatch_SHIFT2(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), eFxLFOType, 42);
@@ -448,9 +448,9 @@ internal partial class Module1
 	{
 		int result = 0;
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage != EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage != EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
-			if (eParamFuncMessage != EParamFuncMessage.EP_UPF_SET_FRQ)
+			if (eParamFuncMessage != EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 			{
 				result = upfp_stdeffect_common(msg, pfp);
 			}
@@ -473,7 +473,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_tone_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			zu_store32(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), 3, (int)(2147483647.0 - (double)(*(int*)((IntPtr)pfp + 8)) * 2147483647.0 / 100.0));
 		}
@@ -515,7 +515,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_tap1level_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// A level handler reads the tap's pan from the parameter one index above its own. The
 			// pan handlers read the level one index below. Both rely on each level being
@@ -528,7 +528,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_tap2level_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			TapeEcho_StoreTapPanLevel(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), gp_getparamvalue(*(short*)pfp, (short)((int)(*(short*)((IntPtr)pfp + 2)) + 1), 0, 0), *(int*)((IntPtr)pfp + 8), 21, 22);
 		}
@@ -538,7 +538,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_tap3level_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			TapeEcho_StoreTapPanLevel(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), gp_getparamvalue(*(short*)pfp, (short)((int)(*(short*)((IntPtr)pfp + 2)) + 1), 0, 0), *(int*)((IntPtr)pfp + 8), 23, 24);
 		}
@@ -548,7 +548,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_tap1pan_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// The mirror of the level handlers: the level comes from index - 1. Both handlers
 			// write the same address pair, so whichever changes last recomputes both sides.
@@ -560,7 +560,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_tap2pan_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			TapeEcho_StoreTapPanLevel(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), *(int*)((IntPtr)pfp + 8), gp_getparamvalue(*(short*)pfp, (short)((int)(*(short*)((IntPtr)pfp + 2)) - 1), 0, 0), 21, 22);
 		}
@@ -570,7 +570,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_tap3pan_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			TapeEcho_StoreTapPanLevel(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), *(int*)((IntPtr)pfp + 8), gp_getparamvalue(*(short*)pfp, (short)((int)(*(short*)((IntPtr)pfp + 2)) - 1), 0, 0), 23, 24);
 		}
@@ -600,7 +600,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_feedbacklevel_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Same formula as GetFeedBackLevelCoef. 0..100 maps linearly to 0..Int32.MaxValue, and
 			// the long product keeps 100 * 2147483647 from overflowing int.
@@ -612,7 +612,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_highdamp_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			zu_store32(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), 4, (int)((double)(*(int*)((IntPtr)pfp + 8)) * 2147483647.0 / 100.0));
 		}
@@ -622,7 +622,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_lowdamp_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// The low-damp curve is piecewise around 50. val*8388607 is computed in int and stays
 			// in range only while val is at most 256. Worked values: val 50 gives 419430 - 8388607
@@ -655,7 +655,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_lfofreq_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Linear scale: 10 stores 8940.
 			zu_store32(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), 12, (int)((double)(*(int*)((IntPtr)pfp + 8)) * 894.0));
@@ -666,7 +666,7 @@ internal partial class Module1
 	internal static unsafe int thexgp_tapeecho_lfodepth_paramfunc(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Integer scale: 50 stores 240; fractions are truncated.
 			zu_store32(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), 13, *(int*)((IntPtr)pfp + 8) * 480 / 100);
@@ -811,7 +811,7 @@ internal partial class Module1
 	internal static unsafe int DelayReverb_InModSource(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = *(int*)((IntPtr)pfp + 8);
 			int val2 = gp_getparamvalue(*(short*)pfp, 21, 0, 0);
@@ -823,7 +823,7 @@ internal partial class Module1
 	internal static unsafe int DelayReverb_InModAmount(EParamFuncMessage msg, UPFParam* pfp)
 	{
 		EParamFuncMessage eParamFuncMessage = msg;
-		if (eParamFuncMessage == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (eParamFuncMessage == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int val = gp_getparamvalue(*(short*)pfp, 20, 0, 0);
 			xutl_inputmod_store(pfp, val, *(int*)((IntPtr)pfp + 8), 2, 2147483647);
@@ -883,7 +883,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int ReverbCommon_hd(EParamFuncMessage msg, UPFParam* pfp, short addr, int* tap)
 	{
-		if (msg == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int i = 0;
 			double num = (double)(*(int*)((IntPtr)pfp + 8)) * 2147483647.0 / 100.0;
@@ -904,7 +904,7 @@ internal partial class Module1
 
 	internal static unsafe int ReverbCommon_pdly(EParamFuncMessage msg, UPFParam* pfp, short addr)
 	{
-		if (msg == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Stores value*48 + 1, so 10 gives 481. For non-negative values the result is at least
 			// 1.
@@ -916,7 +916,7 @@ internal partial class Module1
 
 	internal static unsafe int ReverbCommon_pdthru(EParamFuncMessage msg, UPFParam* pfp, short addr)
 	{
-		if (msg == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Scales 0..100 onto the 24-bit range, not the 32-bit one used elsewhere.
 			zu_store32(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), addr, (int)((double)(*(int*)((IntPtr)pfp + 8)) * 8388607.0 / 100.0));
@@ -927,7 +927,7 @@ internal partial class Module1
 
 	internal static unsafe int ReverbCommon_trim(EParamFuncMessage msg, UPFParam* pfp, short addr)
 	{
-		if (msg == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// Divides by 200, so 100 stores half scale and 200 stores full scale.
 			zu_store32(*(int*)((IntPtr)pfp + 16), *(short*)((IntPtr)pfp + 12), addr, (int)((double)(*(int*)((IntPtr)pfp + 8)) * 2147483647.0 / 200.0));

@@ -76,7 +76,7 @@ internal unsafe partial class Module1 {
 	#region XGP
 	#region Level
 	internal static int xgp_level2U(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.iFP_WRITE) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			// The raw level is scaled so that 50 reaches int.MaxValue. A raw value above 50 would
 			// overflow the int cast.
 			xgp_add32(pfp->vr, pfp->vc, 3, (int)(pfp->v * (double)int.MaxValue / 50.0));
@@ -84,13 +84,13 @@ internal unsafe partial class Module1 {
 		return xgp_procsimple(msg, pfp);
 	}
 	internal static int xgp_level3U(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.iFP_WRITE) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			xgp_add32(pfp->vr, pfp->vc, 4, (int)(pfp->v * (double)int.MaxValue / 50.0));
 		}
 		return xgp_procsimple(msg, pfp);
 	}
 	internal static int xgp_level4U(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.iFP_WRITE) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			xgp_add32(pfp->vr, pfp->vc, 5, (int)(pfp->v * (double)int.MaxValue / 50.0));
 		}
 		return xgp_procsimple(msg, pfp);
@@ -111,7 +111,7 @@ internal unsafe partial class Module1 {
 
 	#region Input Modulation
 	internal static int xgp_inputmod1_source(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.iFP_WRITE) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			var rawAmount = pfp->v;
 			// Amount and source for modulator 1 live in slots 11 and 12, and for modulator 2 in
 			// slots 17 and 18. Both pairs write through base 9.
@@ -121,7 +121,7 @@ internal unsafe partial class Module1 {
 		return xgp_procsimple(msg, pfp);
 	}
 	internal static int xgp_inputmod1_amount(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.iFP_WRITE) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			var rawAmount = gp_getparamvalue(pfp->r, 11, 0, 0);
 			var rawSource = pfp->v;
 			xutl_inputmod_store(pfp, rawAmount, rawSource, 9, int.MaxValue);
@@ -129,7 +129,7 @@ internal unsafe partial class Module1 {
 		return xgp_procsimple(msg, pfp);
 	}
 	internal static int xgp_inputmod2_source(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.iFP_WRITE) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			var rawAmount = pfp->v;
 			var rawSource = gp_getparamvalue(pfp->r, 18, 0, 0);
 			xutl_inputmod_store(pfp, rawAmount, rawSource, 9, int.MaxValue);
@@ -137,7 +137,7 @@ internal unsafe partial class Module1 {
 		return xgp_procsimple(msg, pfp);
 	}
 	internal static int xgp_inputmod2_amount(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.iFP_WRITE) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			var rawAmount = gp_getparamvalue(pfp->r, 17, 0, 0);
 			var rawSource = pfp->v;
 			xutl_inputmod_store(pfp, rawAmount, rawSource, 9, int.MaxValue);
@@ -145,7 +145,7 @@ internal unsafe partial class Module1 {
 		return xgp_procsimple(msg, pfp);
 	}
 	internal static int xgp_pan8(EParamFuncMessage msg, UPFParam* pfp) {
-		if (msg == EParamFuncMessage.iFP_WRITE) {
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			//-50~+50 mapped onto 0~max
 			xgp_add32(pfp->vr, pfp->vc, 8, (int)((pfp->v + 50.0) * int.MaxValue / 100.0));
 		}

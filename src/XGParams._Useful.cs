@@ -7,7 +7,7 @@ internal unsafe partial class Module1 {
     /// </summary>
     internal static int ReverbCommon_PreLEQ_Gain(EParamFuncMessage msg, UPFParam* pfp, int idxFc, short addr) {
         switch (msg) {
-            case EParamFuncMessage.iFP_WRITE: {
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
                     //gain;fc;[algo]
                     var Fc = gp_getparamvalue(pfp->r, (short)idxFc, 0, 0);
                     ReverbCommon_writePreLEQCoef(pfp, Fc, pfp->v, addr);
@@ -15,7 +15,7 @@ internal unsafe partial class Module1 {
                 }
             // The text is parsed as value x1000 and divided by 500, so "3" (3000) gives raw 6; the
             // raw step is half a unit of the entered text.
-            case EParamFuncMessage.iFP_VTFP: return (zu_fsto1000i(pfp->s) / 500);
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: return (zu_fsto1000i(pfp->s) / 500);
             default: return xgp_procsimple(msg, pfp);
         }
     }
@@ -24,7 +24,7 @@ internal unsafe partial class Module1 {
     /// rebuild the shared coefficient pair at addr.
     /// </summary>
     internal static int ReverbCommon_PreLEQ_Fc(EParamFuncMessage msg, UPFParam* pfp, int idxGain, short addr) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             //gain;fc;[algo]
             var Gain = gp_getparamvalue(pfp->r, (short)idxGain, 0, 0);
             ReverbCommon_writePreLEQCoef(pfp, pfp->v, Gain, addr);
@@ -37,13 +37,13 @@ internal unsafe partial class Module1 {
     /// </summary>
     internal static int ReverbCommon_PreHEQ_Gain(EParamFuncMessage msg, UPFParam* pfp, int idxFc, short addr) {
         switch (msg) {
-            case EParamFuncMessage.iFP_WRITE: {
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
                     //gain;fc;[algo]
                     var Fc = gp_getparamvalue(pfp->r, (short)idxFc, 0, 0);
                     ReverbCommon_writePreHEQCoef(pfp, Fc, pfp->v, addr);
                     return 0;
                 }
-            case EParamFuncMessage.iFP_VTFP: return (zu_fsto1000i(pfp->s) / 500);
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: return (zu_fsto1000i(pfp->s) / 500);
             default: return xgp_procsimple(msg, pfp);
         }
     }
@@ -52,7 +52,7 @@ internal unsafe partial class Module1 {
     /// two alone would make the pair behave differently on write.
     /// </summary>
     internal static int ReverbCommon_PreHEQ_Fc(EParamFuncMessage msg, UPFParam* pfp, int idxGain, short addr) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             //gain;fc;[algo]
             var Gain = gp_getparamvalue(pfp->r, (short)idxGain, 0, 0);
             ReverbCommon_writePreHEQCoef(pfp, pfp->v, Gain, addr);
@@ -85,7 +85,7 @@ internal unsafe partial class Module1 {
     /// write uses only this choice, and the value itself is stored through xgp_procsimple.
     /// </summary>
     internal static int xgp_procrevcom_eqlowg_trim(EParamFuncMessage msg, UPFParam* pfp) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             int fc = pfp->v == 0 ? 1 : 0;
             xutl_calcandwriteleq_byFc_shift(pfp, 0, 4, fc, 1, 0);
         }
@@ -97,7 +97,7 @@ internal unsafe partial class Module1 {
     /// Same 0-versus-nonzero Fc selection as the low trim, aimed at the high-shelf registers.
     /// </summary>
     internal static int xgp_procrevcom_eqhigh_trim(EParamFuncMessage msg, UPFParam* pfp) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             int fc = pfp->v == 0 ? 1 : 0;
             xutl_calcandwriteheq_byFc_shift(pfp, 3, 3, 5, fc, 0);
         }
@@ -115,7 +115,7 @@ internal unsafe partial class Module1 {
     /// more writes -256 instead.
     /// </summary>
     internal static int ExciterCommon_EmphasisFrequency(EParamFuncMessage msg, UPFParam* pfp, short addr) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             var d = pfp->v;
             int x; if (d < 10) { x = d * 256 / 10 + 256; } else { x = -256; }
             xgp_add32(pfp->vr, pfp->vc, addr, x);
@@ -126,7 +126,7 @@ internal unsafe partial class Module1 {
         return LinearUpParameter(msg, pfp, addr, int.MaxValue, 100);
     }
     internal static int ExciterCommon_PreLowEQ(EParamFuncMessage msg, UPFParam* pfp, short baseAddr) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             // The raw value is doubled before it reaches the shared shelving routine, so one raw
             // step equals two units of that routine's gain scale.
             ShelvingEQCommon_writeLEQCoef(pfp, eShelvingLEQType.EXCITER_PRE_LOW, pfp->v << 1, baseAddr);
@@ -134,7 +134,7 @@ internal unsafe partial class Module1 {
         return xgp_procsimple(msg, pfp);
     }
     internal static int ExciterCommon_PreHighEQ(EParamFuncMessage msg, UPFParam* pfp, short baseAddr) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             ShelvingEQCommon_writeHEQCoef(pfp, eShelvingHEQType.EXCITER_PRE_HIGH, pfp->v << 1, baseAddr);
         }
         return xgp_procsimple(msg, pfp);
@@ -147,7 +147,7 @@ internal unsafe partial class Module1 {
     internal static int ChorusFlangerPhaserCommon_dly(EParamFuncMessage msg, UPFParam* pfp, short addr) {
         int ret = 0;
 
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             int d = pfp->v;
             int dly;
             if (d < 50) {
@@ -159,7 +159,7 @@ internal unsafe partial class Module1 {
             }
 
             xgp_add32(pfp->vr, pfp->vc, addr, dly);
-        } else if (msg == EParamFuncMessage.iFP_VTFP) {
+        } else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
             var val = zu_fsto1000i(pfp->s);
             if (val < 5000) {
                 ret = val / 100;
@@ -179,11 +179,11 @@ internal unsafe partial class Module1 {
     internal static int ChorusFlangerPhaserCommon_fback(EParamFuncMessage msg, UPFParam* pfp, short addr) {
         int ret;
 
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             // Feedback is a linear 0..100 scale up to int.MaxValue, and the text form is read as
             // whole units.
-            ret = LinearUpParameter(EParamFuncMessage.iFP_WRITE, pfp, addr, int.MaxValue, 100);
-        } else if (msg == EParamFuncMessage.iFP_VTFP) {
+            ret = LinearUpParameter(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp, addr, int.MaxValue, 100);
+        } else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
             ret = zu_fsto1000i(pfp->s) / 1000;
         } else {
             ret = xgp_procsimple(msg, pfp);
@@ -194,14 +194,14 @@ internal unsafe partial class Module1 {
     internal static int ChorusFlangerPhaserCommon_dpth(EParamFuncMessage msg, UPFParam* pfp, short addr) {
         int ret = 0;
 
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             int d = pfp->v;
 
             var dpth = xutl_val2dpth1(d);
             // The depth from xutl_val2dpth1 is shifted left by 8 before storing, while pdpth
             // stores xutl_val2dpth2 without a shift. The two register formats differ.
             xgp_add32(pfp->vr, pfp->vc, addr, dpth << 8);
-        } else if (msg == EParamFuncMessage.iFP_VTFP) {
+        } else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
             ret = zu_fsto1000i(pfp->s) / 1000;
         } else {
             ret = xgp_procsimple(msg, pfp);
@@ -212,12 +212,12 @@ internal unsafe partial class Module1 {
     internal static int ChorusFlangerPhaserCommon_pdpth(EParamFuncMessage msg, UPFParam* pfp, short addr) {
         int ret = 0;
 
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             int d = pfp->v;
             int dpth = xutl_val2dpth2(d);
 
             xgp_add32(pfp->vr, pfp->vc, addr, dpth);
-        } else if (msg == EParamFuncMessage.iFP_VTFP) {
+        } else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
             ret = zu_fsto1000i(pfp->s) / 1000;
         } else {
             ret = xgp_procsimple(msg, pfp);
@@ -230,14 +230,14 @@ internal unsafe partial class Module1 {
 
         // Wet and dry come from the same raw value and are written together, so the mix registers
         // always change as a pair.
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             int d = pfp->v;
             var wet = xutl_val2wet(d);
             var dry = xutl_val2dry(d);
 
             xgp_add32(pfp->vr, pfp->vc, fln_wet, wet);
             xgp_add32(pfp->vr, pfp->vc, fln_dry, dry);
-        } else if (msg == EParamFuncMessage.iFP_VTFP) {
+        } else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
             ret = zu_fsto1000i(pfp->s) / 1000;
         } else {
             ret = xgp_procsimple(msg, pfp);
@@ -249,13 +249,13 @@ internal unsafe partial class Module1 {
         return LinearUpParameter(msg, pfp, addr, int.MaxValue, 100);
     }
     internal static int ChorusFlangerPhaserCommon_PreLEQGain(EParamFuncMessage msg, UPFParam* pfp, short baseAddr) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             ShelvingEQCommon_writeLEQCoef(pfp, eShelvingLEQType.CHORUS_FLANGER_PHASER_PRE_LOW, pfp->v << 1, baseAddr);
         }
         return xgp_procsimple(msg, pfp);
     }
     internal static int ChorusFlangerPhaserCommon_PreHEQGain(EParamFuncMessage msg, UPFParam* pfp, short baseAddr) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             ShelvingEQCommon_writeHEQCoef(pfp, eShelvingHEQType.CHORUS_FLANGER_PHASER_PRE_HIGH, pfp->v << 1, baseAddr);
         }
         return xgp_procsimple(msg, pfp);
@@ -263,7 +263,7 @@ internal unsafe partial class Module1 {
     internal static int ChorusFlangerPhaserCommon_OutputMode(EParamFuncMessage msg, UPFParam* pfp, short addr) {
         int ret;
 
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             int d;
             // Any nonzero mode writes -2^30 and 0 writes +2^30, which is the sign of a half-scale
             // value. The cast through uint only keeps the bit pattern.
@@ -378,7 +378,7 @@ internal unsafe partial class Module1 {
         xgp_ga_eq_writecoef(fxmem, block, amptype, bass, add_hpf1a, add_hpf1b);
     }
     internal static int xgp_gamp_gainpf(EParamFuncMessage msg, UPFParam* pfp, short add_gain) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             // The gain is squared: raw 100 gives 8388607 (full 24-bit scale) and raw 50 gives
             // about a quarter of that. The long math keeps v*v*8388607 from overflowing int.
             var v = (long)pfp->v;
@@ -393,7 +393,7 @@ internal unsafe partial class Module1 {
         return xutl_store(msg, pfp, add_volume0);
     }
     internal static int xgp_gamp_basspf(EParamFuncMessage msg, UPFParam* pfp, short add_hpf1a, short add_hpf1b, short type_sid) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             // The amp type is read from another slot on each write because the bass and cut
             // coefficients depend on it.
             var eType = (eGuitarAmpType)gp_getparamvalue(pfp->r, type_sid, 0, 0);
@@ -403,7 +403,7 @@ internal unsafe partial class Module1 {
         return xgp_procsimple(msg, pfp);
     }
     internal static int xgp_gamp_cutpf(EParamFuncMessage msg, UPFParam* pfp, short add_heq, short add_cut, short type_sid) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             var eType = (eGuitarAmpType)gp_getparamvalue(pfp->r, type_sid, 0, 0);
             xgp_ga_eq_cutpf(pfp->vr, pfp->vc, pfp->v, eType, add_cut);
         }
@@ -413,7 +413,7 @@ internal unsafe partial class Module1 {
 
     //ALGO131
     internal static int StereoPitchShifter_InputLevel_Source(EParamFuncMessage msg, UPFParam* pfp) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             var rawAmount = pfp->v;
             var rawSource = gp_getparamvalue(pfp->r, 1, 0, 0);
             xutl_inputmod_store(pfp, rawAmount, rawSource, 0, int.MaxValue);
@@ -422,7 +422,7 @@ internal unsafe partial class Module1 {
         return xgp_procsimple(msg, pfp);
     }
     internal static int StereoPitchShifter_InputLevel_Amount(EParamFuncMessage msg, UPFParam* pfp) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             var rawAmount = gp_getparamvalue(pfp->r, 0, 0, 0);
             var rawSource = pfp->v;
             xutl_inputmod_store(pfp, rawAmount, rawSource, 0, int.MaxValue);
@@ -432,7 +432,7 @@ internal unsafe partial class Module1 {
     }
 
     internal static int StereoPitchShifter_Feedback_Position(EParamFuncMessage msg, UPFParam* pfp) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             var position = pfp->v;
             var feedback = gp_getparamvalue(pfp->r, 12, 0, 0);
             // Feedback 0..100 scaled to 0..int.MaxValue goes only to register 4 when position is
@@ -447,7 +447,7 @@ internal unsafe partial class Module1 {
     }
 
     internal static int StereoPitchShifter_Feedback(EParamFuncMessage msg, UPFParam* pfp) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             var position = gp_getparamvalue(pfp->r, 11, 0, 0);
             var feedback = pfp->v;
             var feedbackRaw = (int)(int.MaxValue / 100.0 * feedback);
@@ -472,7 +472,7 @@ internal unsafe partial class Module1 {
         xgp_add32(fxmem, block, 25, effectArea + 0x42000);
     }
     internal static int xgp_pitch_3dpitchPF(EParamFuncMessage msg, UPFParam* pfp) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             // All four pitch parameters feed one coefficient write, so each handler gathers the
             // other three from slots 2, 3, 4 and 7 and passes its own value in their place.
             var raw3DPitch = pfp->v;
@@ -485,7 +485,7 @@ internal unsafe partial class Module1 {
         return xgp_procsimple(msg, pfp);
     }
     internal static int xgp_pitch_panPF(EParamFuncMessage msg, UPFParam* pfp) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             var raw3dPitch = gp_getparamvalue(pfp->r, 2, 0, 0); //0~12
             var rawPan = pfp->v;
             var rawPitch = gp_getparamvalue(pfp->r, 4, 0, 0); //-24~+24
@@ -496,7 +496,7 @@ internal unsafe partial class Module1 {
         return xgp_procsimple(msg, pfp);
     }
     internal static int xgp_pitch_pitchPF(EParamFuncMessage msg, UPFParam* pfp) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             var raw3dPitch = gp_getparamvalue(pfp->r, 2, 0, 0); //0~12
             var rawPan = gp_getparamvalue(pfp->r, 3, 0, 0); //-64~+63
             var rawPitch = pfp->v; //-24~+24
@@ -507,7 +507,7 @@ internal unsafe partial class Module1 {
         return xgp_procsimple(msg, pfp);
     }
     internal static int xgp_pitch_finetunePF(EParamFuncMessage msg, UPFParam* pfp) {
-        if (msg == EParamFuncMessage.iFP_WRITE) {
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
             var raw3dPitch = gp_getparamvalue(pfp->r, 2, 0, 0); //0~12
             var rawPan = gp_getparamvalue(pfp->r, 3, 0, 0); //-64~+63
             var rawPitch = gp_getparamvalue(pfp->r, 4, 0, 0); //-24~+24

@@ -15,7 +15,7 @@ internal partial class Module1
 
 	internal static unsafe int EnsembleDepthEPf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// The entered value is read as unsigned before depth conversion.
 			uint uval = (uint)(*(int*)((nint)pfp + 8));
@@ -26,7 +26,7 @@ internal partial class Module1
 
 	internal static unsafe int EnsembleDepthDPf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			uint uval = (uint)(*(int*)((nint)pfp + 8));
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 14, xutl_val2dpth4((int)uval));
@@ -64,7 +64,7 @@ internal partial class Module1
 		eFxLFOType et;
 		int functionReturnValue = 0;
 
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// On entry the LFO type patches the shift, speed/phase and source slots together;
 			// other messages go to the shared LFO type handler, whose result is returned.
@@ -90,7 +90,7 @@ internal partial class Module1
 		eFxLFOType et;
 		int functionReturnValue = 0;
 
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			et = (eFxLFOType)(*(int*)((nint)pfp + 8));
 			xutl_cmnlfopatch_SHIFT2(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), et, 14);
@@ -241,7 +241,7 @@ internal partial class Module1
 		eFxLFOType et;
 		int functionReturnValue = 0;
 
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			et = (eFxLFOType)(*(int*)((nint)pfp + 8));
 			xutl_cmnlfopatch_SHIFT2(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), et, 5);
@@ -287,7 +287,7 @@ internal partial class Module1
 
 	internal static unsafe int FilterCutoffPf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			// The entered value is halved before conversion, and the shift is done on the unsigned
 			// value so a negative entry cannot sign-extend.
@@ -306,7 +306,7 @@ internal partial class Module1
 
 	internal static unsafe int FilterDepthPf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			uint uval = (uint)(*(int*)((nint)pfp + 8));
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 12, xutl_val2dpth3((int)uval));
@@ -316,7 +316,7 @@ internal partial class Module1
 
 	internal static unsafe int FilterDepthCurvePf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			uint uval = (uint)(*(int*)((nint)pfp + 8));
 			int lval;
@@ -390,7 +390,7 @@ internal partial class Module1
 
 	internal static unsafe int LevelPf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 2, *(int*)((nint)pfp + 8) * 307 / 100);
 		}
@@ -518,7 +518,7 @@ internal partial class Module1
 		eFxLFOType et;
 		int functionReturnValue = 0;
 
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			et = (eFxLFOType)(*(int*)((nint)pfp + 8));
 			// This effect uses the SHIFT patch where the others use SHIFT2.
@@ -647,7 +647,7 @@ internal partial class Module1
 		eFxLFOType et;
 		int functionReturnValue = 0;
 
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			et = (eFxLFOType)(*(int*)((nint)pfp + 8));
 			xutl_cmnlfopatch_SHIFT2(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), et, 30);
@@ -714,7 +714,7 @@ internal partial class Module1
 
 		switch (msg)
 		{
-		case EParamFuncMessage.GPM_ENTRY: 
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE: 
 			{
 				int top;
 				int mode;
@@ -725,9 +725,9 @@ internal partial class Module1
 				mode = gp_getparamvalue(*(short*)pfp, 4, 0, 0);
 				SweepSetDelayRange((CEffectMemory*)*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), mdv, top, mode, 13, 7, 9);
 			}
-			functionReturnValue = auiy(EParamFuncMessage.GPM_ENTRY, pfp);
+			functionReturnValue = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 			break;
-		case EParamFuncMessage.GPM_GETSTRING: 
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: 
 			// Converts the stored fixed-point delay back to the entered value for display.
 			functionReturnValue = xutl_dly2val(zu_fsto1000i(*(int*)((nint)pfp + 12)));
 			break;
@@ -744,7 +744,7 @@ internal partial class Module1
 
 		switch (msg)
 		{
-		case EParamFuncMessage.GPM_ENTRY: 
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE: 
 			{
 				int mode;
 				int btm;
@@ -754,9 +754,9 @@ internal partial class Module1
 				mode = gp_getparamvalue(*(short*)pfp, 4, 0, 0);
 				SweepSetDelayRange((CEffectMemory*)*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), btm, mdv, mode, 13, 7, 9);
 			}
-			functionReturnValue = auiy(EParamFuncMessage.GPM_ENTRY, pfp);
+			functionReturnValue = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 			break;
-		case EParamFuncMessage.GPM_GETSTRING: 
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: 
 			functionReturnValue = xutl_dly2val(zu_fsto1000i(*(int*)((nint)pfp + 12)));
 			break;
 		default: 
@@ -772,7 +772,7 @@ internal partial class Module1
 
 		switch (msg)
 		{
-		case EParamFuncMessage.GPM_ENTRY: 
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE: 
 			{
 				int top;
 				int mode;
@@ -783,9 +783,9 @@ internal partial class Module1
 				mode = gp_getparamvalue(*(short*)pfp, 4, 0, 0);
 				SweepSetDelayRange((CEffectMemory*)*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), mdv, top, mode, 14, 8, 10);
 			}
-			functionReturnValue = auiy(EParamFuncMessage.GPM_ENTRY, pfp);
+			functionReturnValue = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 			break;
-		case EParamFuncMessage.GPM_GETSTRING: 
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: 
 			functionReturnValue = xutl_dly2val(zu_fsto1000i(*(int*)((nint)pfp + 12)));
 			break;
 		default: 
@@ -801,7 +801,7 @@ internal partial class Module1
 
 		switch (msg)
 		{
-		case EParamFuncMessage.GPM_ENTRY: 
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE: 
 			{
 				int mode;
 				int btm;
@@ -810,9 +810,9 @@ internal partial class Module1
 				mode = gp_getparamvalue(*(short*)pfp, 4, 0, 0);
 				SweepSetDelayRange((CEffectMemory*)*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), btm, mdv, mode, 14, 8, 10);
 			}
-			functionReturnValue = auiy(EParamFuncMessage.GPM_ENTRY, pfp);
+			functionReturnValue = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 			break;
-		case EParamFuncMessage.GPM_GETSTRING: 
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: 
 			functionReturnValue = xutl_dly2val(zu_fsto1000i(*(int*)((nint)pfp + 12)));
 			break;
 		default: 
@@ -824,7 +824,7 @@ internal partial class Module1
 
 	internal static unsafe int SweepModePf(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.GPM_ENTRY)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int mdv = *(int*)((nint)pfp + 8);
 			int btm;
@@ -849,7 +849,7 @@ internal partial class Module1
 
 		switch (msg)
 		{
-		case EParamFuncMessage.GPM_ENTRY:
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 			// The +1 keeps f at least 1 so the cube and the coefficient never collapse to zero for
 			// the lowest setting.
 			f = (uint)(*(int*)((nint)pfp + 8) + 1);
@@ -861,9 +861,9 @@ internal partial class Module1
 			// f must stay below 32768 to keep the sign bit clear. Example: f = 100 gives (100*100
 			// + 100) * 65536.
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 24, (int)((cube * cube) + f) * 65536);
-			functionReturnValue = auiy(EParamFuncMessage.GPM_ENTRY, pfp);
+			functionReturnValue = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 			break;
-		case EParamFuncMessage.GPM_GETSTRING:
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 			functionReturnValue = zu_fsto1000i(*(int*)((nint)pfp + 12)) / 1000 - 1;
 			// The stored value is a fixed-point number in thousandths of the entered value plus
 			// one, so dividing by 1000 and subtracting 1 undoes the +1 applied on entry. Example:
@@ -883,16 +883,16 @@ internal partial class Module1
 
 		switch (msg)
 		{
-		case EParamFuncMessage.GPM_ENTRY:
+		case EParamFuncMessage.PARAMFUNC_DATAWRITE:
 			f = (uint)(*(int*)((nint)pfp + 8) + 1);
 			// The coefficient falls from int.MaxValue as f grows by (f*f + 10000) * f, so a larger
 			// entry gives a smaller feedback coefficient. Example: f = 10 subtracts (100 + 10000)
 			// * 10 = 101000. This stays positive only while (f*f + 10000) * f is below
 			// int.MaxValue.
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 2, int.MaxValue - ((int)(f * f) + 10000) * (int)f);
-			functionReturnValue = auiy(EParamFuncMessage.GPM_ENTRY, pfp);
+			functionReturnValue = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 			break;
-		case EParamFuncMessage.GPM_GETSTRING:
+		case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
 			// Reverses the +1 offset used on entry, so the display shows the entered value rather
 			// than f.
 			functionReturnValue = zu_fsto1000i(*(int*)((nint)pfp + 12)) / 1000 - 1;

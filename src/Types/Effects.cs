@@ -29,60 +29,14 @@ public enum EDynaModSrc
 	kDMOD_TEMPO,
 }
 /// <summary>
-/// The message a parameter handler takes. The handlers use many names for a few messages:
-/// 20 is the write (the value at +8 is turned into DSP words at the block and address), 31 is
-/// the text message (the display text at +12 is turned back into a value), and 21 asks for the
-/// value to show, which handlers may clamp.
+/// The message a parameter handler takes: the write (the value at +8 is turned into DSP words at
+/// the block and address), the text message (the display text at +12 is turned back into a
+/// value), and the value to show, which handlers may clamp.
 /// </summary>
 public enum EParamFuncMessage
 {
-	// The write message.
-	ACT_WRITE = 20,
-	APF_Set_DynaMod = 20,
-	EFpf_call = 20,
-	EPF_EXECUTE = 20,
-	EPF_READ = 20,
-	EP_ENG_MAINTE_1 = 20,
-	GPM_ENTRY = 20,
-	MSG_VALCHG = 20,
 	PARAMFUNC_DATAWRITE = 20,
-	PFMSG_PARAMSTORE = 20,
-	PFMSG_SETPARAMVALUE = 20,
-	PFM_IN = 20,
-	PFM_SET_VALUE = 20,
-	Prepare = 20,
-	SetValue = 20,
-	UPCMD_GET_ENVSTS = 20,
-	Update = 20,
-	eMsg_EP_WRITE = 20,
-	epfmValue2String = 20,
-	iFP_WRITE = 20,
-	paramValueIn = 20,
-	pfmsgSTORE = 20,
-	// The text message.
-	APF_Set_SubValue = 31,
-	EFpf_disp = 31,
-	EPF_DISP = 31,
-	EPF_FIX = 31,
-	EP_UPF_SET_FRQ = 31,
-	FloatToValue = 31,
-	FsToValue = 31,
-	GPM_GETSTRING = 31,
-	GetFsValue = 31,
-	MSG_CV2UDISP = 31,
-	PFMSG_DISP = 31,
-	PFMSG_GETSTRING = 31,
 	PFM_DISPLAY_TO_VALUE = 31,
-	PFM_DSP2STR = 31,
-	STORE_VALUE = 31,
-	UPCMD_GETTITLE = 31,
-	ValueToText = 31,
-	eMsg_EP_CYCLIC_VALIDITY = 31,
-	epfmDetailValue = 31,
-	iFP_VTFP = 31,
-	paramValueOut = 31,
-	pfmsgINITIALIZE = 31,
-	// The value to show.
 	pfmsgCONV = 21,
 }
 /// <summary>

@@ -38,7 +38,7 @@ public unsafe class EffectFrameworkTests : IDisposable
 	public void WriteMessage_TurnsKnobIntoGainWordAtAddress9_AndStoresValue()
 	{
 		UPFParam p = Param(701, 4, 18, 1);
-		Module1.auqh((EParamFuncMessage)20, &p);
+		Module1.auqh(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
 		int unity = Module1.xutl_val2gain(0);
 		int word = Word(mem, 9);
 		// Knob 18 is 6 below the centre 24: about half of unity gain.
@@ -47,7 +47,7 @@ public unsafe class EffectFrameworkTests : IDisposable
 
 		// Knob 30 is 6 above: about twice unity.
 		UPFParam q = Param(701, 4, 30, 1);
-		Module1.auqh((EParamFuncMessage)20, &q);
+		Module1.auqh(EParamFuncMessage.PARAMFUNC_DATAWRITE, &q);
 		Assert.InRange(Word(mem, 9), unity * 199 / 100, unity * 201 / 100);
 	}
 
@@ -86,10 +86,10 @@ public unsafe class EffectFrameworkTests : IDisposable
 		sbyte* text = stackalloc sbyte[] { (sbyte)'1', (sbyte)'2', (sbyte)'.', (sbyte)'7', 0 };
 		UPFParam p = Param(703, 1, 0, 0);
 		p.s = text;
-		Assert.Equal(12, Module1.auiy((EParamFuncMessage)31, &p));
+		Assert.Equal(12, Module1.auiy(EParamFuncMessage.PFM_DISPLAY_TO_VALUE, &p));
 
 		UPFParam q = Param(703, 2, 36, -1);
-		Module1.auqh((EParamFuncMessage)20, &q);
+		Module1.auqh(EParamFuncMessage.PARAMFUNC_DATAWRITE, &q);
 		Assert.Equal(0, Word(mem, 9));
 	}
 
@@ -123,13 +123,13 @@ public unsafe class EffectFrameworkTests : IDisposable
 	public void WetDry_WritesWetAndDryCurves_AndAllDryWhileOff()
 	{
 		UPFParam p = Param(704, 3, 100, 1);
-		Module1.xutl_wetdry((EParamFuncMessage)20, &p, 8, 9);
+		Module1.xutl_wetdry(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p, 8, 9);
 		Assert.Equal(Module1.xutl_val2wet(100), Word(mem, 8));
 		Assert.Equal(Module1.xutl_val2dry(100), Word(mem, 9));
 		Assert.Equal(100, Module1.gp_getparamvalue(704, 3, 0, 0));
 
 		*(int*)((byte*)&p + 24) = 0;
-		Module1.xutl_wetdry((EParamFuncMessage)20, &p, 8, 9);
+		Module1.xutl_wetdry(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p, 8, 9);
 		Assert.Equal(Module1.xutl_val2wet(0), Word(mem, 8));
 		Assert.Equal(Module1.xutl_val2dry(0), Word(mem, 9));
 	}
@@ -145,14 +145,14 @@ public unsafe class EffectFrameworkTests : IDisposable
 		Module1.gp_directstorevalue(705, 7, 4);
 		Module1.gp_directstorevalue(705, 8, 0);
 		UPFParam p = Param(705, 0, 1000, 1);
-		Module1.xutl_dly_bpmpf((EParamFuncMessage)20, &p, 0, 1, 2, 3, 4, 6, 7, 8, 1, 12000, 131071, 4000);
+		Module1.xutl_dly_bpmpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p, 0, 1, 2, 3, 4, 6, 7, 8, 1, 12000, 131071, 4000);
 		// 10.00 bpm is below 40.00, so the MIDI tempo 120.00 gives 24000 samples for a 1/4 note.
 		Assert.Equal(24000, Word(mem, 0));
 		Assert.Equal(131071, Word(mem, 1));
 		Assert.Equal(1, Module1.gp_getparamvalue(705, 1, 0, 0));
 
 		UPFParam q = Param(705, 0, 6000, 1);
-		Module1.xutl_dly_bpmpf((EParamFuncMessage)20, &q, 0, 1, 2, 3, 4, 6, 7, 8, 1, 12000, 131071, 4000);
+		Module1.xutl_dly_bpmpf(EParamFuncMessage.PARAMFUNC_DATAWRITE, &q, 0, 1, 2, 3, 4, 6, 7, 8, 1, 12000, 131071, 4000);
 		Assert.Equal(48000, Word(mem, 0));
 		Assert.Equal(0, Module1.gp_getparamvalue(705, 1, 0, 0));
 	}

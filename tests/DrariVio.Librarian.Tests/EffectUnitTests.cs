@@ -56,12 +56,12 @@ public unsafe class EffectUnitTests : IDisposable
 	public void Write_LevelBecomesCurvedWordAtAddress17_AndIsStored()
 	{
 		UPFParam p = Param(801, 1, 99, 0);
-		DrariVio.Librarian.Module1.axwo((EParamFuncMessage)20, &p);
+		DrariVio.Librarian.Module1.axwo(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
 		Assert.Equal(int.MaxValue, Word(0x11));
 		Assert.Equal(99, Module1.gp_getparamvalue(801, 1, 0, 0));
 
 		p = Param(801, 1, 0, 0);
-		DrariVio.Librarian.Module1.axwo((EParamFuncMessage)20, &p);
+		DrariVio.Librarian.Module1.axwo(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
 		Assert.Equal(0xccccccc, Word(0x11));
 	}
 
@@ -73,7 +73,7 @@ public unsafe class EffectUnitTests : IDisposable
 		Module1.gp_directstorevalue(802, 3, 50);
 		Module1.gp_directstorevalue(802, 4, 50);
 		UPFParam p = Param(802, 2, 100, 0);
-		Module1.Amp1_BassPf((EParamFuncMessage)20, &p);
+		Module1.Amp1_BassPf(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
 		double dc = (double)(Word(20) + Word(21) + Word(22)) / (4194304.0 - Word(23) - Word(24));
 		Assert.InRange(dc, 3.9, 4.1);
 		// Middle at 50 is flat: its section passes DC unchanged.
@@ -87,11 +87,11 @@ public unsafe class EffectUnitTests : IDisposable
 	public void Text_FrequencyTextBecomesStep()
 	{
 		UPFParam p = TextParam("5.0");
-		Assert.Equal(40, DrariVio.Librarian.Module1.xgp_pk4_P_freq((EParamFuncMessage)31, &p));
+		Assert.Equal(40, DrariVio.Librarian.Module1.xgp_pk4_P_freq(EParamFuncMessage.PFM_DISPLAY_TO_VALUE, &p));
 		p = TextParam("20");
-		Assert.Equal(100, DrariVio.Librarian.Module1.xgp_pk4_P_freq((EParamFuncMessage)31, &p));
+		Assert.Equal(100, DrariVio.Librarian.Module1.xgp_pk4_P_freq(EParamFuncMessage.PFM_DISPLAY_TO_VALUE, &p));
 		p = TextParam("70");
-		Assert.Equal(0x83, DrariVio.Librarian.Module1.xgp_pk4_P_freq((EParamFuncMessage)31, &p));
+		Assert.Equal(0x83, DrariVio.Librarian.Module1.xgp_pk4_P_freq(EParamFuncMessage.PFM_DISPLAY_TO_VALUE, &p));
 	}
 
 	// The text message reads the typed text at +12: "12.5" is 12500 thousandths, index 11.
@@ -99,7 +99,7 @@ public unsafe class EffectUnitTests : IDisposable
 	public void Text_TitleTextBecomesIndex()
 	{
 		UPFParam p = TextParam("12.5");
-		Assert.Equal(11, DrariVio.Librarian.Module1.axwo((EParamFuncMessage)31, &p));
+		Assert.Equal(11, DrariVio.Librarian.Module1.axwo(EParamFuncMessage.PFM_DISPLAY_TO_VALUE, &p));
 	}
 
 	// Display calls give Hz text; the bar meter grows outward from the centre column.
@@ -163,10 +163,10 @@ public unsafe class EffectUnitTests : IDisposable
 	{
 		Module1.gp_directstorevalue(805, 6, 10);
 		UPFParam p = Param(805, 3, 1, 0);
-		Module1.avow((EParamFuncMessage)20, &p);
+		Module1.avow(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
 		Assert.NotEqual(0, Word(17));
 		p = Param(805, 3, 0, 0);
-		Module1.avow((EParamFuncMessage)20, &p);
+		Module1.avow(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
 		Assert.Equal(0, Word(17));
 	}
 
@@ -177,7 +177,7 @@ public unsafe class EffectUnitTests : IDisposable
 	{
 		Module1.gp_directstorevalue(806, 1, 1);
 		UPFParam p = Param(806, 2, 50, 0);
-		Module1.avpt((EParamFuncMessage)20, &p);
+		Module1.avpt(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
 		Assert.Equal((int)(50 * 2147483647.0 / 100.0), Word(19));
 		Assert.Equal(-Word(19), Word(20));
 	}
@@ -189,6 +189,6 @@ public unsafe class EffectUnitTests : IDisposable
 		Module1.thexutl_frq_a_fxdisp((CGrafSpace*)text, 50, null, 0);
 		Assert.Equal("2.00", Shown());
 		UPFParam p = TextParam("2.00");
-		Assert.Equal(100, Module1.xutl_frqpf((EParamFuncMessage)31, &p, 3));
+		Assert.Equal(100, Module1.xutl_frqpf(EParamFuncMessage.PFM_DISPLAY_TO_VALUE, &p, 3));
 	}
 }

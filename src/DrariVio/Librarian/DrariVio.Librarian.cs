@@ -8,7 +8,7 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-                case EParamFuncMessage.UPCMD_GET_ENVSTS:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // The 0–99 control maps onto the engine range with the lower end raised to
                     // 0xccccccc instead of 0.
@@ -17,10 +17,10 @@ namespace DrariVio.Librarian
                     // number at offset 12. Every handler here reads them this way, so a layout
                     // change to UPFParam breaks all of them.
                     aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x11, level);
-                    return auiy(EParamFuncMessage.UPCMD_GET_ENVSTS, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
 
-                case EParamFuncMessage.UPCMD_GETTITLE:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     // The title value is turned into a whole-number index. The result of
                     // zu_fsto1000i is divided by 1000 and then 1 is subtracted.
                     return (zu_fsto1000i(pfp->src) / 0x3e8) - 1;
@@ -30,7 +30,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axwp(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = ayna(pfp->param, 0, 100, 0, 0x326c0000);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x12, level);
@@ -42,15 +42,15 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-                case EParamFuncMessage.UPCMD_GET_ENVSTS:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // Reversed endpoints invert the control, so 0 gives full scale and 99 gives 0.
                     int level = aynb(pfp->param, 0, 0x63, 0x7fffffff, 0);
                     aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x10, level);
-                    return auiy(EParamFuncMessage.UPCMD_GET_ENVSTS, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
 
-                case EParamFuncMessage.UPCMD_GETTITLE:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     return (zu_fsto1000i(pfp->src) / 0x3e8) - 1;
             }
             return auiy(msg, pfp);
@@ -90,7 +90,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axww(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = aymz(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x33, level);
@@ -100,7 +100,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axwx(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = ayna(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x34, level);
@@ -110,7 +110,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axwy(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Each tone handler takes its own control from pfp->param and reads the other two
                 // from stored parameters 2, 3 and 4. This lets one knob change recompute the whole
@@ -125,7 +125,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axwz(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int bass_int = gp_getparamvalue(*(((short*) pfp)), 2, 0, 0);
                 int middle_int = pfp->param;
@@ -137,7 +137,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxa(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int bass_int = gp_getparamvalue(*(((short*) pfp)), 2, 0, 0);
                 int middle_int = gp_getparamvalue(*(((short*) pfp)), 3, 0, 0);
@@ -149,7 +149,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxb(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = aymz(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x35, level);
@@ -218,7 +218,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxh(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = ayna(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x33, level);
@@ -228,7 +228,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxi(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = ayna(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x34, level);
@@ -238,7 +238,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxj(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int bass_int = pfp->param;
                 int middle_int = gp_getparamvalue(*(((short*) pfp)), 3, 0, 0);
@@ -250,7 +250,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxk(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int bass_int = gp_getparamvalue(*(((short*) pfp)), 2, 0, 0);
                 int middle_int = pfp->param;
@@ -262,7 +262,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxl(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int bass_int = gp_getparamvalue(*(((short*) pfp)), 2, 0, 0);
                 int middle_int = gp_getparamvalue(*(((short*) pfp)), 3, 0, 0);
@@ -274,7 +274,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxm(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // This control writes zero at 0 and full scale at 100.
                 int level = aymz(pfp->param, 0, 100, 0, 0x7fffffff);
@@ -337,7 +337,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxs(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = ayna(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x33, level);
@@ -347,7 +347,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxt(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = ayna(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x34, level);
@@ -357,7 +357,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxu(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int bass_int = pfp->param;
                 int middle_int = gp_getparamvalue(*(((short*) pfp)), 3, 0, 0);
@@ -369,7 +369,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxv(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int bass_int = gp_getparamvalue(*(((short*) pfp)), 2, 0, 0);
                 int middle_int = pfp->param;
@@ -381,7 +381,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxw(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int bass_int = gp_getparamvalue(*(((short*) pfp)), 2, 0, 0);
                 int middle_int = gp_getparamvalue(*(((short*) pfp)), 3, 0, 0);
@@ -393,7 +393,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axxx(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = aymz(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x35, level);
@@ -455,7 +455,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axyd(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = ayna(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x33, level);
@@ -465,7 +465,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axye(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = ayna(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x34, level);
@@ -475,7 +475,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axyf(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int bass_int = pfp->param;
                 int middle_int = gp_getparamvalue(*(((short*) pfp)), 3, 0, 0);
@@ -487,7 +487,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axyg(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int bass_int = gp_getparamvalue(*(((short*) pfp)), 2, 0, 0);
                 int middle_int = pfp->param;
@@ -499,7 +499,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axyh(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int bass_int = gp_getparamvalue(*(((short*) pfp)), 2, 0, 0);
                 int middle_int = gp_getparamvalue(*(((short*) pfp)), 3, 0, 0);
@@ -511,7 +511,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axyi(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = aymz(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x35, level);
@@ -613,12 +613,12 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-                case EParamFuncMessage.UPCMD_GET_ENVSTS:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                     // The intensity change takes the stored mode from parameter 2.
                     axyq(gp_getparamvalue(*(((short*) pfp)), 2, 0, 0), pfp->param, pfp);
-                    return auiy(EParamFuncMessage.UPCMD_GET_ENVSTS, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 
-                case EParamFuncMessage.UPCMD_GETTITLE:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     return (zu_fsto1000i(pfp->src) / 0x3e8) - 1;
             }
             return auiy(msg, pfp);
@@ -626,7 +626,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axyt(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int mode = pfp->param;
                 // The mode change takes the stored intensity from parameter 1, so both handlers
@@ -639,7 +639,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axyu(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int level = ayna(pfp->param, 0, 100, 0, 0x7fffffff);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x19, level);
@@ -651,16 +651,16 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-                case EParamFuncMessage.UPCMD_GET_ENVSTS:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // The 0–99 range maps onto 0x8000000 and up, so the lowest setting still
                     // writes a non-zero level.
                     int level = ayna(pfp->param, 0, 0x63, 0x8000000, 0x7fffffff);
                     aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 15, level);
-                    return auiy(EParamFuncMessage.UPCMD_GET_ENVSTS, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
 
-                case EParamFuncMessage.UPCMD_GETTITLE:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     return (zu_fsto1000i(pfp->src) / 0x3e8) - 1;
             }
             return auiy(msg, pfp);
@@ -668,7 +668,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axyy(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int mode = pfp->param;
                 // Modes 0 and 1 write opposite signs of the same magnitude, 0x40000000 and its
@@ -733,7 +733,7 @@ namespace DrariVio.Librarian
         internal static unsafe int axze(EParamFuncMessage msg, UPFParam* pfp)
         {
             int result;
-            if (msg == EParamFuncMessage.UPCMD_GET_ENVSTS)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // One control drives two slots. Gain falls from full scale to 0x3330000 and never
                 // reaches zero, while mix falls all the way to 0.
@@ -741,7 +741,7 @@ namespace DrariVio.Librarian
                 int mix = aymz(pfp->param, 0, 100, 0x7fffffff, 0);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x34, gain);
                 aumd((CEffectMemory*) *((int*) (((byte*) pfp) + 16)), *((short*) (((byte*) pfp) + 12)), 0x37, mix);
-                result = auiy(EParamFuncMessage.UPCMD_GET_ENVSTS, pfp);
+                result = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
             }
             else
             {

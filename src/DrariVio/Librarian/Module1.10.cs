@@ -165,7 +165,7 @@ namespace DrariVio.Librarian
             int num = 0;
             switch (msg)
             {
-                case EParamFuncMessage.paramValueOut:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     int num2 = Module1.zu_fsto1000i(pfp->src);
                     if (num2 <= 0x2710)
@@ -186,7 +186,7 @@ namespace DrariVio.Librarian
                     num = global::Module1.auiy(msg, pfp);
                     break;
 
-                case EParamFuncMessage.paramValueIn:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int val = pfp->Value;
                     // The coefficient is written to address 5. Below 91 it is 83886070/(val+10),
@@ -210,7 +210,7 @@ namespace DrariVio.Librarian
             int num = 0;
             switch (msg)
             {
-                case EParamFuncMessage.paramValueOut:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     num = Module1.zu_fsto1000i(pfp->src);
                     if (num > 0)
                     {
@@ -223,7 +223,7 @@ namespace DrariVio.Librarian
                     num = global::Module1.auiy(msg, pfp);
                     break;
 
-                case EParamFuncMessage.paramValueIn:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int val = pfp->Value;
                     // The stored value is negated before conversion, and the result is scaled by
@@ -244,7 +244,7 @@ namespace DrariVio.Librarian
         /// </summary>
         internal static unsafe int xgp_pk4_P_time2(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // long keeps the shifts exact; the largest band, 4<<20, still fits in an int when
                 // cast.
@@ -287,7 +287,7 @@ namespace DrariVio.Librarian
         /// </summary>
         internal static unsafe int xgp_pk4_P_time3(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int num = 0x65 - pfp->Value;
                 int val = (num <= 0x50) ? num : ((num <= 0x5b) ? ((num - 0x4b) * 0x10) : ((num <= 0x62) ? ((num - 90) * 0x100) : ((num == 0x63) ? 0xc00 : 0x1000)));
@@ -305,7 +305,7 @@ namespace DrariVio.Librarian
             int num = 0;
             switch (msg)
             {
-                case EParamFuncMessage.paramValueOut:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     num = Module1.zu_fsto1000i(pfp->src);
                     if (num > 0)
                     {
@@ -318,7 +318,7 @@ namespace DrariVio.Librarian
                     num = global::Module1.auiy(msg, pfp);
                     break;
 
-                case EParamFuncMessage.paramValueIn:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int val = pfp->Value;
                     int gain = global::Module1.xutl_val2gain(-val);
@@ -352,7 +352,7 @@ namespace DrariVio.Librarian
             int num = 0;
             switch (msg)
             {
-                case EParamFuncMessage.paramValueOut:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     num = Module1.zu_fsto1000i(pfp->src) / 0x3e8;
                     break;
 
@@ -360,7 +360,7 @@ namespace DrariVio.Librarian
                     num = global::Module1.auiy(msg, pfp);
                     break;
 
-                case EParamFuncMessage.paramValueIn:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // The value is offset by 24 before conversion. Unlike the gain handlers, the
                     // result is not scaled by 256.
@@ -517,7 +517,7 @@ namespace DrariVio.Librarian
             int num4 = 0;
             switch (msg)
             {
-                case EParamFuncMessage.paramValueOut:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     // Same mapping as xgp_mpeq_qtkstovalue.
                     num4 = (Module1.zu_fsto1000i(pfp->src) - 500) / 100;
                     break;
@@ -526,7 +526,7 @@ namespace DrariVio.Librarian
                     num4 = global::Module1.auiy(msg, pfp);
                     break;
 
-                case EParamFuncMessage.paramValueIn:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                     // Coefficients are written only when runMode is 0. The stored value is still
                     // passed on to auiy either way.
                     if (pfp->runMode == 0)
@@ -534,7 +534,7 @@ namespace DrariVio.Librarian
                         num3 = global::Module1.gp_getparamvalue(pfp->fxNo, sidFc, 0, 0);
                         global::Module1.xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, baseAddr, num3, type, pfp->Value + 5, global::Module1.gp_getparamvalue(pfp->fxNo, sidGain, 0, 0) << 1, (int) bandNo, 0);
                     }
-                    num4 = global::Module1.auiy(EParamFuncMessage.paramValueIn, pfp);
+                    num4 = global::Module1.auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                     break;
             }
             return num4;
@@ -542,7 +542,7 @@ namespace DrariVio.Librarian
 
         /// <summary>
         /// Counterpart of P4EQCommon_Q for gain. Q is read from its parameter and given the same +5
-        /// offset. paramValueIn always returns 0 here.
+        /// offset. PARAMFUNC_DATAWRITE always returns 0 here.
         /// </summary>
         internal static unsafe int P4EQCommon_Gain(EParamFuncMessage msg, UPFParam* pfp, EFcType type, short sidFc, short sidQ, short baseAddr, short band)
         {
@@ -563,7 +563,7 @@ namespace DrariVio.Librarian
                 bandNo = (num3 < 0x4b0) ? ((short) 1) : ((num3 >= 0x1324) ? ((short) 3) : ((short) 2));
             }
             int num4 = 0;
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 if (pfp->runMode == 0)
                 {
@@ -680,7 +680,7 @@ namespace DrariVio.Librarian
         internal static unsafe int WahCommon_FrequencyBottom(EParamFuncMessage msg, UPFParam* pfp, short baseAddr, short sidTop, short sidMode)
         {
             int num = 0;
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int num2;
                 int num3;
@@ -706,7 +706,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int WahCommon_LowPassFilterSwitch(EParamFuncMessage msg, UPFParam* pfp, short addr)
         {
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Only the low bit is used: 0 gives 0 and 1 gives 0x7fffffff.
                 global::Module1.aumd(pfp->fxmem, pfp->block, addr, (pfp->Value & 1) * 0x7fffffff);
@@ -716,7 +716,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int xgp_deci_pre(EParamFuncMessage msg, UPFParam* pfp, short add_Pre, short sid_Fs)
         {
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Scales by (480 - Fs)/480. For example, Fs 240 and Value 1 give 1073741823. Fs
                 // must not exceed 480 and Value must not be negative, or the unsigned product is
@@ -732,7 +732,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int LinearUpParameter(EParamFuncMessage msg, UPFParam* pfp, short addr, uint max, int denomi)
         {
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Computed in double and truncated: Value * max / denomi.
                 global::Module1.aumd(pfp->fxmem, pfp->block, addr, (int) ((pfp->Value * max) / ((double) denomi)));
@@ -742,7 +742,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int LinearDownParameter(EParamFuncMessage msg, UPFParam* pfp, short addr, uint max, int denomi)
         {
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Runs downward: Value 0 gives max, and Value equal to denomi gives 0.
                 global::Module1.aumd(pfp->fxmem, pfp->block, addr, (int) (((denomi - pfp->Value) * max) / ((double) denomi)));
@@ -752,7 +752,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int LinearUpParameterMinus(EParamFuncMessage msg, UPFParam* pfp, short addr, uint max, int denomi)
         {
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Same as LinearUpParameter, with the result negated.
                 global::Module1.aumd(pfp->fxmem, pfp->block, addr, (int) (-((pfp->Value * max) / ((double) denomi))));
@@ -763,7 +763,7 @@ namespace DrariVio.Librarian
         internal static unsafe int xgp_od_P_drive(EParamFuncMessage msg, UPFParam* pfp)
         {
             int num = 0;
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Value 4 gives 0x7ffffffc, almost full scale.
                 global::Module1.aumd(pfp->fxmem, pfp->block, 11, (int) (((long) pfp->Value) * 0x1fffffffL));
@@ -780,7 +780,7 @@ namespace DrariVio.Librarian
         internal static unsafe int xgp_od_P_level(EParamFuncMessage msg, UPFParam* pfp)
         {
             int num = 0;
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Offset to a signed 16-bit range, then shifted by 8. Value 0 gives -32767*256,
                 // and Value 10 gives (767-32767)*256.
@@ -853,7 +853,7 @@ namespace DrariVio.Librarian
             int num2 = 0;
             switch (msg)
             {
-                case EParamFuncMessage.paramValueOut:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     num = Module1.zu_fsto1000i(pfp->src);
                     // Inverse of thexgp_od_fc3_fxdisp: 2900 gives 27 and 3000 gives 28.
                     if ((300 <= num) && (num < 0xbb8))
@@ -879,7 +879,7 @@ namespace DrariVio.Librarian
                     num2 = 0;
                     return num2;
 
-                case EParamFuncMessage.paramValueIn:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // Parameter 15 holds the gain and 14 the Q. Q gets the same two-slope mapping
                     // as xgp_od_qvalue. This band's frequency is passed as value minus 1, matching
@@ -906,7 +906,7 @@ namespace DrariVio.Librarian
             int val = 0;
             switch (msg)
             {
-                case EParamFuncMessage.paramValueOut:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     num = Module1.zu_fsto1000i(pfp->src);
                     if (0xbb8 <= num)
                     {
@@ -923,7 +923,7 @@ namespace DrariVio.Librarian
                     val = global::Module1.auiy(msg, pfp);
                     break;
 
-                case EParamFuncMessage.paramValueIn:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // Frequency (parameter 13) and gain (parameter 15) are re-read so the whole
                     // band at 0x18 is written consistently.
@@ -949,7 +949,7 @@ namespace DrariVio.Librarian
         internal static unsafe int xgp_od_P_gn3(EParamFuncMessage msg, UPFParam* pfp)
         {
             int num2 = 0;
-            if (msg == EParamFuncMessage.paramValueIn)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 if (pfp->runMode == 0)
                 {
@@ -995,7 +995,7 @@ namespace DrariVio.Librarian
             int num2 = 0;
             switch (msg)
             {
-                case EParamFuncMessage.paramValueOut:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     num = Module1.zu_fsto1000i(pfp->src);
                     // Inverse of thexgp_od_fc4_fxdisp: 1000 gives 5 and 5000 gives 25.
                     if ((500 <= num) && (num < 0x3e8))
@@ -1031,7 +1031,7 @@ namespace DrariVio.Librarian
                     num2 = 0;
                     return num2;
 
-                case EParamFuncMessage.paramValueIn:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // Parameter 18 holds the gain and 17 the Q, for the band at 0x1d. Unlike fc3,
                     // the frequency here is passed without an offset.
@@ -1057,7 +1057,7 @@ namespace DrariVio.Librarian
             int val = 0;
             switch (msg)
             {
-                case EParamFuncMessage.paramValueOut:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     num = Module1.zu_fsto1000i(pfp->src);
                     if (0xbb8 <= num)
                     {
@@ -1074,7 +1074,7 @@ namespace DrariVio.Librarian
                     val = global::Module1.auiy(msg, pfp);
                     break;
 
-                case EParamFuncMessage.paramValueIn:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->runMode == 0)
                     {

@@ -7,7 +7,7 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int value = pfp->value;
                     // Slots 8, 9 and 10 plus depth 4 feed one TDPEQ write. ausw, ausx and ausy
@@ -33,9 +33,9 @@ namespace DrariVio.Librarian
                         }
                     }
                     xutl_tdpeqwrite_24_shift(pFx, sid, 12, 22, value, EFcType.TDPEQ_BASE_KIID, ctrl, ctrl_in, dpth, 3, 1);
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 return xgp_mpeq_f2tkstovalue(pfp->ctl);
             default:
                 return auiy(msg, pfp);
@@ -46,7 +46,7 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // disprecall is nonzero while stored values are only being recalled for
                     // display. In that case the DSP write is skipped, but the message is still
@@ -73,9 +73,9 @@ namespace DrariVio.Librarian
                         CEffectMemory* pFx = pfp->pFx;
                         xutl_tdpeqwrite_24_shift(pFx, sid, 12, 22, value, EFcType.TDPEQ_BASE_KIID, ctrl, ctrl_in, dpth, 3, 1);
                     }
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 // Turns the stored form back into the shown value; a stored 1000-scale value of
                 // 700 shows as (700 - 500) / 100 = 2. Integer division truncates toward zero.
                 return (zu_fsto1000i(pfp->ctl) - 500) / 100;
@@ -88,7 +88,7 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->disprecall == 0)
                     {
@@ -112,9 +112,9 @@ namespace DrariVio.Librarian
                         CEffectMemory* pFx = pfp->pFx;
                         xutl_tdpeqwrite_24_shift(pFx, sid, 12, 22, value, EFcType.TDPEQ_BASE_KIID, ctrl, ctrl_in, dpth, 3, 1);
                     }
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 // 1000-scale values below 500 show as 0, 500 to 999 show as 1, and so on.
                 return zu_fsto1000i(pfp->ctl) / 500;
             default:
@@ -130,10 +130,10 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 ausl(pfp, gp_getparamvalue(pfp->pid, 13, 0, 0), gp_getparamvalue(pfp->pid, 12, 0, 0), pfp->value);
-                return auiy(EParamFuncMessage.EFpf_call, pfp);
-            case EParamFuncMessage.EFpf_disp:
+                return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 return xgp_mpeq_f3tkstovalue(pfp->ctl);
             default:
                 return auiy(msg, pfp);
@@ -144,15 +144,15 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->disprecall == 0)
                     {
                         ausl(pfp, gp_getparamvalue(pfp->pid, 13, 0, 0), pfp->value, gp_getparamvalue(pfp->pid, 11, 0, 0));
                     }
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 return (zu_fsto1000i(pfp->ctl) - 500) / 100;
             default:
                 return auiy(msg, pfp);
@@ -163,15 +163,15 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->disprecall == 0)
                     {
                         ausl(pfp, pfp->value, gp_getparamvalue(pfp->pid, 12, 0, 0), gp_getparamvalue(pfp->pid, 11, 0, 0));
                     }
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 return zu_fsto1000i(pfp->ctl) / 500;
             default:
                 return auiy(msg, pfp);
@@ -186,15 +186,15 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->disprecall == 0)
                     {
                         ausm(pfp->pFx, pfp->sid, gp_getparamvalue(pfp->pid, 16, 0, 0), gp_getparamvalue(pfp->pid, 15, 0, 0), pfp->value, gp_getparamvalue(pfp->pid, 2, 0, 0));
                     }
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 return xgp_mpeq_f4tkstovalue(pfp->ctl);
             default:
                 return auiy(msg, pfp);
@@ -205,15 +205,15 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->disprecall == 0)
                     {
                         ausm(pfp->pFx, pfp->sid, gp_getparamvalue(pfp->pid, 16, 0, 0), pfp->value, gp_getparamvalue(pfp->pid, 14, 0, 0), gp_getparamvalue(pfp->pid, 2, 0, 0));
                     }
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 return (zu_fsto1000i(pfp->ctl) - 500) / 100;
             default:
                 return auiy(msg, pfp);
@@ -224,15 +224,15 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     if (pfp->disprecall == 0)
                     {
                         ausm(pfp->pFx, pfp->sid, pfp->value, gp_getparamvalue(pfp->pid, 15, 0, 0), gp_getparamvalue(pfp->pid, 14, 0, 0), gp_getparamvalue(pfp->pid, 2, 0, 0));
                     }
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 return zu_fsto1000i(pfp->ctl) / 500;
             default:
                 return auiy(msg, pfp);
@@ -364,11 +364,11 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 // Writes 256 + value * 25.6, so value 10 gives 512 and value 0 gives 256. auuk
                 // uses the same formula for slot 11.
                 aumd(pfp->pFx, pfp->sid, 11, pfp->value * 256/10 + 256);
-                return auiy(EParamFuncMessage.EFpf_call, pfp);
+                return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
             default:
                 return auiy(msg, pfp);
             }
@@ -379,7 +379,7 @@ namespace DrariVio.Librarian
             int result = 0;
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // The extra 1 is added to the converted delay before it is written. The call
                     // branch returns 0 without passing through auiy.
@@ -387,7 +387,7 @@ namespace DrariVio.Librarian
                     aumd(pfp->pFx, pfp->sid, 15, delay);
                     return result;
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 return xutl_dly2val(zu_fsto1000i(pfp->ctl));
             default:
                 return auiy(msg, pfp);
@@ -399,13 +399,13 @@ namespace DrariVio.Librarian
             int result = 0;
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int delay = xutl_val2dly(pfp->value) + 1;
                     aumd(pfp->pFx, pfp->sid, 13, delay);
                     return result;
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 return xutl_dly2val(zu_fsto1000i(pfp->ctl));
             default:
                 return auiy(msg, pfp);
@@ -431,12 +431,12 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     // A value of 0 sets bFreeHz to 1, and any nonzero value sets it to 0.
                     int bFreeHz = pfp->value == 0 ? 1 : 0;
                     xutl_calcandwriteleq_byFc_shift(pfp, 0, 12, bFreeHz, 1, 0);
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
             default:
                 return auiy(msg, pfp);
@@ -452,11 +452,11 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     int bFreeHz = pfp->value == 0 ? 1 : 0;
                     xutl_calcandwriteheq_byFc_shift(pfp, 3, 3, 13, bFreeHz, 0);
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
             default:
                 return auiy(msg, pfp);
@@ -532,12 +532,12 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     auum(pfp->pFx, pfp->sid, (eLowMidFc)pfp->value);
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     // The 1000-scale value is divided down, 1 is subtracted, and the index is
                     // clamped to 0 to 4, so out-of-range stored values still map to a valid
@@ -565,12 +565,12 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-            case EParamFuncMessage.EFpf_call:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 {
                     auun(pfp->pFx, pfp->sid, (eMidHighFc)pfp->value);
-                    return auiy(EParamFuncMessage.EFpf_call, pfp);
+                    return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
                 }
-            case EParamFuncMessage.EFpf_disp:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 {
                     // Same as the lower band, but dividing by 1000000 and subtracting 2 before
                     // clamping to 0 to 4.
@@ -657,7 +657,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int auvi(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.EFpf_call)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int value = pfp->value;
                 short pid = pfp->pid;
@@ -670,7 +670,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int auvj(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.EFpf_call)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int pedalposition = pfp->value;
                 short pid = pfp->pid;
@@ -683,7 +683,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int auvk(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.EFpf_call)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int value = pfp->value;
                 CEffectMemory* pFx = pfp->pFx;
@@ -713,7 +713,7 @@ namespace DrariVio.Librarian
 
         internal unsafe static int auvl(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.EFpf_call)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int peak = pfp->value;
                 short pid = pfp->pid;
@@ -748,7 +748,7 @@ namespace DrariVio.Librarian
             // The base handler runs first, and slot 14 is adjusted after it, so this reset
             // overrides anything the handler stored there.
             int result = xutl_bpmmidipf(msg, pfp, 11, 7, 11, 12, 13, 14, lpq);
-            if (msg == EParamFuncMessage.EFpf_call && gp_getparamvalue(pfp->pid, 2, 0, 0) != 2)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE && gp_getparamvalue(pfp->pid, 2, 0, 0) != 2)
             {
                 gp_directstorevalue(pfp->pid, 14, 0);
             }
@@ -758,7 +758,7 @@ namespace DrariVio.Librarian
         internal static unsafe int auvr(EParamFuncMessage msg, UPFParam* pfp)
         {
             int result = xutl_bpmpf(msg, pfp, 11, 10, 12, 13, 14, lpq);
-            if (msg == EParamFuncMessage.EFpf_call && gp_getparamvalue(pfp->pid, 2, 0, 0) != 2)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE && gp_getparamvalue(pfp->pid, 2, 0, 0) != 2)
             {
                 gp_directstorevalue(pfp->pid, 14, 0);
             }
@@ -777,7 +777,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int auvu(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.EFpf_call)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Value 100 gives -2147483647 and 0 gives 0; the scaling is done in long, and the
                 // sign is inverted.
@@ -788,7 +788,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int auvv(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.EFpf_call)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // The long product is truncated by the int cast. Only 0 gives 0; 1 gives
                 // 2147483647 and -1 gives -2147483647, while larger values wrap.
@@ -805,7 +805,7 @@ namespace DrariVio.Librarian
         internal static unsafe int auvx(EParamFuncMessage msg, UPFParam* pfp)
         {
             int result = 0;
-            if (msg == EParamFuncMessage.EFpf_call)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 eFxLFOType lfoType = (eFxLFOType)pfp->value;
                 // The shift, speed/phase and source slots are patched in this order for the chosen
@@ -941,7 +941,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int auwm(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.EFpf_call)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // 0 to 100 maps linearly to 0 to full scale; 50 gives about 1073741823.
                 aumd(pfp->pFx, pfp->sid, 12, (int)((double)pfp->value * 2147483647.0/100.0));
@@ -955,7 +955,7 @@ namespace DrariVio.Librarian
         /// </summary>
         internal static unsafe int auwq(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.EFpf_call)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int value = pfp->value;
                 int gainMode0;
@@ -1004,7 +1004,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int auws(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.EFpf_call)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int value = pfp->value;
                 short pid = pfp->pid;

@@ -9,7 +9,7 @@ namespace DrariVio.Librarian
         /// </summary>
         internal static int DriveEq_Attenuation_Global
             (EParamFuncMessage msg, UPFParam* pfp) {
-            if (msg == EParamFuncMessage.PFM_SET_VALUE) {
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
                 // A value of 0 writes 2147483647 and 100 writes 2147483647 - 536870912 =
                 // 1610612735. Each percent lowers the word by 5368709.12, so the full range spans
                 // a quarter of the 31-bit scale. The double result is truncated toward zero by the
@@ -97,11 +97,11 @@ namespace DrariVio.Librarian
         internal static int DriveEq_MidFreq_Global
             (EParamFuncMessage msg, UPFParam* pfp) {
             int retValue;
-            if (msg == EParamFuncMessage.PFM_SET_VALUE) {
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
                 // Unlike Q and gain, the frequency is written even when dynamic modulation is
                 // active.
                 DriveEq_WriteMidEq(pfp, gp_getparamvalue(pfp->fxid, 13, 0, 0), gp_getparamvalue(pfp->fxid, 12, 0, 0), pfp->value);
-                retValue = pfParamLinearFuncShort(EParamFuncMessage.PFM_SET_VALUE, pfp);
+                retValue = pfParamLinearFuncShort(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
             } else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
                 // The display text is parsed to thousandths. A value of 1200 Hz arrives as
                 // 1200000.
@@ -123,13 +123,13 @@ namespace DrariVio.Librarian
         internal static int DriveEq_MidQ_Global
             (EParamFuncMessage msg, UPFParam* pfp) {
             int retValue;
-            if (msg == EParamFuncMessage.PFM_SET_VALUE) {
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
                 // While dynamic modulation drives this parameter, the direct EQ write is skipped.
                 // The value is still stored below.
                 if (pfp->dynamod == 0) {
                     DriveEq_WriteMidEq(pfp, gp_getparamvalue(pfp->fxid, 13, 0, 0), pfp->value, gp_getparamvalue(pfp->fxid, 11, 0, 0));
                 }
-                retValue = pfParamLinearFuncShort(EParamFuncMessage.PFM_SET_VALUE, pfp);
+                retValue = pfParamLinearFuncShort(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
             } else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
                 // Inverts the Q display scale: Q 1.0 (1000 thousandths) gives (1000 - 500) / 100 =
                 // 5. Results are truncated toward zero.
@@ -143,12 +143,12 @@ namespace DrariVio.Librarian
         internal static int DriveEq_MidGain_Global
             (EParamFuncMessage msg, UPFParam* pfp) {
             int retValue;
-            if (msg == EParamFuncMessage.PFM_SET_VALUE) {
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
                 // Same rule as for Q: no direct EQ write while dynamic modulation is active.
                 if (pfp->dynamod == 0) {
                     DriveEq_WriteMidEq(pfp, pfp->value, gp_getparamvalue(pfp->fxid, 12, 0, 0), gp_getparamvalue(pfp->fxid, 11, 0, 0));
                 }
-                retValue = pfParamLinearFuncShort(EParamFuncMessage.PFM_SET_VALUE, pfp);
+                retValue = pfParamLinearFuncShort(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
             } else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
                 // Gain steps are 0.5 dB. A display of 3.0 (3000) gives 6, and -1.5 gives -3.
                 // Division truncates toward zero.
@@ -345,7 +345,7 @@ namespace DrariVio.Librarian
 
         // TypeOverdrive
         internal static int __TypeOverdrive(EParamFuncMessage msg, UPFParam* pfp) {
-            if (msg == EParamFuncMessage.PFM_SET_VALUE) {
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
                 int value = pfp->value;
                 int value2;
                 if (value != 1) {
@@ -614,7 +614,7 @@ namespace DrariVio.Librarian
         }
         internal static int MasherMicro_HiPassFilter_FcDisp_Global
             (EParamFuncMessage msg, UPFParam* pfp) {
-            if (msg == EParamFuncMessage.PFM_SET_VALUE) {
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
                 // The stored value is inverted before the write: 0 passes 1, and any non-zero
                 // value passes 0.
                 int val = pfp->value == 0 ? 1 : 0;
@@ -625,7 +625,7 @@ namespace DrariVio.Librarian
 
         internal static int MasherMicro_HighEq_FcDisp_Global
             (EParamFuncMessage msg, UPFParam* pfp) {
-            if (msg == EParamFuncMessage.PFM_SET_VALUE) {
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
                 // Same inversion as the high-pass handler: 0 passes 1, and any non-zero value
                 // passes 0.
                 int val = pfp->value == 0 ? 1 : 0;
@@ -647,7 +647,7 @@ namespace DrariVio.Librarian
             (EParamFuncMessage msg, UPFParam* pfp) {
             eFxLFOType lfoType;
             int retValue = 0;
-            if (msg == EParamFuncMessage.PFM_SET_VALUE) {
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
                 lfoType = (eFxLFOType)pfp->value;
                 xutl_cmnlfopatch_SHIFT(pfp->gs, pfp->block, lfoType, 0);
                 // Slot 26 must match the offset slot used by MasherOffset_LFOAmp_Global.
@@ -750,7 +750,7 @@ namespace DrariVio.Librarian
             (EParamFuncMessage msg, UPFParam* pfp) {
             eFxLFOType lfoType;
             int retValue = 0;
-            if (msg == EParamFuncMessage.PFM_SET_VALUE) {
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
                 lfoType = (eFxLFOType)pfp->value;
                 xutl_cmnlfopatch_SHIFT(pfp->gs, pfp->block, lfoType, 0);
                 // Slot 22 must match the offset slot used by MasherFlanger_LFOAmp_Global.

@@ -15,7 +15,7 @@ namespace DrariVio.Librarian {
     internal static unsafe int avtj(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           // The step is doubled before the frequency conversion, and GETSTRING halves it back for
           // display.
           int coe = xutl_frq2coe(xutl_val2frq((*(int*)((byte*)pfp + 8)) * 2));
@@ -23,7 +23,7 @@ namespace DrariVio.Librarian {
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           result = xutl_frq2val(zu_fsto1000i(*(int*)((byte*)pfp + 12))) / 2;
           break;
         }
@@ -82,7 +82,7 @@ namespace DrariVio.Librarian {
     internal static unsafe int avtt(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           // Maps steps 0..18 onto the full signed 32-bit range, worked in long so the product
           // can't overflow int. Step 0 gives -2147483648, step 9 gives -1073741825, and step 18
           // gives -1.
@@ -91,7 +91,7 @@ namespace DrariVio.Librarian {
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           // Display divides the raw value by 10000.
           result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 10000;
           break;
@@ -144,7 +144,7 @@ namespace DrariVio.Librarian {
     /// </summary>
     internal static unsafe int avuc(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
-      if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE) {
+      if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         eFxLFOType a = (eFxLFOType)(*(int*)((byte*)pfp + 8));
         xutl_cmnlfopatch_SHIFT((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), a, 12);
         xutl_cmnlfopatch_SPEEDPHASE((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), a, 13, 4, 15);
@@ -224,7 +224,7 @@ namespace DrariVio.Librarian {
     /// </summary>
     internal static unsafe int avuj(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
-      if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE) {
+      if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         {
           avuh((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), (*(int*)((byte*)pfp + 8)), gp_getparamvalue(*(short*)((pfp)), 1, 0, 0));
         }
@@ -243,12 +243,12 @@ namespace DrariVio.Librarian {
     internal static unsafe int avul(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           avuh((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), gp_getparamvalue(*(short*)((pfp)), 0, 0, 0), (*(int*)((byte*)pfp + 8)));
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           // Display divides the raw value by 90000, giving the phase in 90-degree steps.
           result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 90000;
           break;
@@ -294,14 +294,14 @@ namespace DrariVio.Librarian {
     internal static unsafe int avuu(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           // The step is doubled before the depth conversion; display divides by 2000.
           int h = (*(int*)((byte*)pfp + 8));
           aumd((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), 5, xutl_val2dpth2((h * 2)));
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 2000;
           break;
         }
@@ -317,7 +317,7 @@ namespace DrariVio.Librarian {
 
     internal static unsafe int avuw(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
-      if (msg == EParamFuncMessage.PFMSG_GETSTRING) {
+      if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
         result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 2000;
       } else {
         result = auiy(msg, pfp);
@@ -329,13 +329,13 @@ namespace DrariVio.Librarian {
     internal static unsafe int avuy(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           // Maps 0..50 onto 0..2147483647, and the cast drops the fraction: 25 -> 1073741823.
           aumd((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), 6, ((int)((*(int*)((byte*)pfp + 8)) * 2147483647.0d / 50)));
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 2000;
           break;
         }
@@ -354,7 +354,7 @@ namespace DrariVio.Librarian {
       switch (msg) {
         // Wet and dry both come from the same doubled step and go to addresses 7 and 8 together,
         // so the mix stays paired.
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           int y = (*(int*)((byte*)pfp + 8));
           int x;
           int q = xutl_val2wet((y * 2));
@@ -364,7 +364,7 @@ namespace DrariVio.Librarian {
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 2000;
           break;
         }
@@ -381,12 +381,12 @@ namespace DrariVio.Librarian {
     internal static unsafe int avvc(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           aumd((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), 9, ((int)((*(int*)((byte*)pfp + 8)) * 2147483647.0d / 50)));
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 2000;
           break;
         }
@@ -403,12 +403,12 @@ namespace DrariVio.Librarian {
     internal static unsafe int avve(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           aumd((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), 10, ((int)((*(int*)((byte*)pfp + 8)) * 2147483647.0d / 50)));
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 2000;
           break;
         }
@@ -424,7 +424,7 @@ namespace DrariVio.Librarian {
 
     internal static unsafe int avvg(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
-      if (msg == EParamFuncMessage.PFMSG_GETSTRING) {
+      if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
         result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 2000;
       } else {
         result = auiy(msg, pfp);
@@ -442,7 +442,7 @@ namespace DrariVio.Librarian {
     /// </summary>
     internal static unsafe int avvi(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
-      if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE) {
+      if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         eFxLFOType a = (eFxLFOType)(*(int*)((byte*)pfp + 8));
         xutl_cmnlfopatch_SHIFT((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), a, 0);
         xutl_cmnlfopatch_SPEEDPHASE((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), a, 1, 0, 22);
@@ -572,7 +572,7 @@ namespace DrariVio.Librarian {
     /// rewrites address 1 from the stored frequency.
     /// </summary>
     internal static unsafe int avvs(EParamFuncMessage msg, UPFParam* pfp) {
-      if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE) {
+      if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         int k = (*(int*)((byte*)pfp + 8));
         int g;
         g = gp_getparamvalue(*(short*)((pfp)), 2, 0, 0);
@@ -594,7 +594,7 @@ namespace DrariVio.Librarian {
     internal static unsafe int avvu(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           uint m;
           uint v = (uint)(*(int*)((byte*)pfp + 8));
           m = (uint)(gp_getparamvalue(*(short*)((pfp)), 1, 0, 0));
@@ -602,7 +602,7 @@ namespace DrariVio.Librarian {
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           result = avvo(zu_fsto1000i(*(int*)((byte*)pfp + 12)));
           break;
         }
@@ -618,7 +618,7 @@ namespace DrariVio.Librarian {
 
     internal static unsafe int avvw(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
-      if (msg == EParamFuncMessage.PFMSG_GETSTRING) {
+      if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
         // Display halves the step that avvo recovers.
         result = avvo(zu_fsto1000i(*(int*)((byte*)pfp + 12))) / 2;
       } else {
@@ -653,7 +653,7 @@ namespace DrariVio.Librarian {
     }
 
     internal static unsafe int avwd(EParamFuncMessage msg, UPFParam* pfp) {
-      if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE) {
+      if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         // Divides by 100 before the shift by 65536, so the fraction is lost first. Example: 10
         // gives 6550 / 100 = 65, and 65 * 65536 = 4259840.
         aumd((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), 5, (((*(int*)((byte*)pfp + 8)) * 655 / 100) * 65536));
@@ -675,7 +675,7 @@ namespace DrariVio.Librarian {
     /// </summary>
     internal static unsafe int avwg(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
-      if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE) {
+      if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         eFxLFOType a = (eFxLFOType)(*(int*)((byte*)pfp + 8));
         xutl_cmnlfopatch_SHIFT((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), a, 12);
         xutl_cmnlfopatch_SPEEDPHASE((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), a, 13, 4, 16);
@@ -706,7 +706,7 @@ namespace DrariVio.Librarian {
     /// that value is zero, and 0 otherwise.
     /// </summary>
     internal static unsafe int avwm(EParamFuncMessage msg, UPFParam* pfp) {
-      if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE) {
+      if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         CEffectMemory* u9 = (*(CEffectMemory**)((byte*)pfp + 16));
         short h = (*(short*)((byte*)pfp + 12));
         int g = avwl((*(int*)((byte*)pfp + 8)));
@@ -728,13 +728,13 @@ namespace DrariVio.Librarian {
     internal static unsafe int avwo(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           int x = xutl_val2dly_l((*(int*)((byte*)pfp + 8)), 0);
           aumd((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), 11, x);
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           result = xutl_dly2val_l(zu_fsto1000i(*(int*)((byte*)pfp + 12)));
           break;
         }
@@ -757,7 +757,7 @@ namespace DrariVio.Librarian {
     }
 
     internal static unsafe int avwr(EParamFuncMessage msg, UPFParam* pfp) {
-      if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE) {
+      if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         int h;
         int y = (*(int*)((byte*)pfp + 8));
         h = gp_getparamvalue(*(short*)((pfp)), 7, 0, 0);
@@ -768,7 +768,7 @@ namespace DrariVio.Librarian {
     }
 
     internal static unsafe int avws(EParamFuncMessage msg, UPFParam* pfp) {
-      if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE) {
+      if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         int h;
         h = gp_getparamvalue(*(short*)((pfp)), 6, 0, 0);
         xutl_inputmod_store((pfp), h, (*(int*)((byte*)pfp + 8)), 3, 1073741824);
@@ -817,13 +817,13 @@ namespace DrariVio.Librarian {
     internal static unsafe int avwx(EParamFuncMessage msg, UPFParam* pfp) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           int x = xutl_val2dly_l((*(int*)((byte*)pfp + 8)), 0);
           aumd((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), 11, x);
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           result = xutl_dly2val_l(zu_fsto1000i(*(int*)((byte*)pfp + 12)));
           break;
         }
@@ -870,7 +870,7 @@ namespace DrariVio.Librarian {
     internal static unsafe int avxf(EParamFuncMessage msg, UPFParam* pfp, short sDelayAdrs, short sSidBase, short sSidTimes, short sSidTempoMidiSrc, int lTempoMidiValue, int lDelayMax, int lBpmMin) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           int a;
           int h = (*(int*)((byte*)pfp + 8));
           int i;
@@ -906,7 +906,7 @@ namespace DrariVio.Librarian {
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           int x = zu_fsto100000i(*(int*)((byte*)pfp + 12));
           int u;
           int q;
@@ -945,7 +945,7 @@ namespace DrariVio.Librarian {
     /// </summary>
     internal static unsafe int avxh(EParamFuncMessage msg, UPFParam* pfp, short sDelayAdrs, short sSidBpm, short sSidTimes, short sSidTempo, int lTempoMidiValue, int lDelayMax, int lBpmMin) {
       int result = 0;
-      if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE) {
+      if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         int a;
         short m = *(short*)((pfp));
         int l;
@@ -997,7 +997,7 @@ namespace DrariVio.Librarian {
     internal static unsafe int avxl(EParamFuncMessage msg, UPFParam* pfp, short sDelayAdrs, short sSidBpm, short sSidBase, int lTempoMidiValue, int lDelayMax, int lBpmMin) {
       int result = 0;
       switch (msg) {
-        case EParamFuncMessage.PFMSG_SETPARAMVALUE: {
+        case EParamFuncMessage.PARAMFUNC_DATAWRITE: {
           int a;
           short m = *(short*)((pfp));
           int l;
@@ -1026,7 +1026,7 @@ namespace DrariVio.Librarian {
           break;
         }
 
-        case EParamFuncMessage.PFMSG_GETSTRING: {
+        case EParamFuncMessage.PFM_DISPLAY_TO_VALUE: {
           result = zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 1000;
           break;
         }
@@ -1110,7 +1110,7 @@ namespace DrariVio.Librarian {
     /// Address 2 is always set to 1024 along with address 1.
     /// </summary>
     internal static unsafe int avxu(EParamFuncMessage msg, UPFParam* pfp) {
-      if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE) {
+      if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         aumd((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), 1, avxt((*(int*)((byte*)pfp + 8))));
         aumd((*(CEffectMemory**)((byte*)pfp + 16)), (*(short*)((byte*)pfp + 12)), 2, 1024);
       }

@@ -4,8 +4,8 @@ unsafe internal static int awhc(EParamFuncMessage msg, UPFParam* pfp) {return xu
 
 /// <summary>
 /// This is the shared handler for a tempo parameter that drives both the left and the right delay.
-/// On ACT_WRITE, each side's delay is computed from this tempo and that side's own base and times
-/// settings. The results are written to sDelayAdrsL and sDelayAdrsR. ACT_WRITE returns 0 here and
+/// On PARAMFUNC_DATAWRITE, each side's delay is computed from this tempo and that side's own base and times
+/// settings. The results are written to sDelayAdrsL and sDelayAdrsR. PARAMFUNC_DATAWRITE returns 0 here and
 /// does not call auiy.
 /// </summary>
 unsafe internal static int awhe(EParamFuncMessage msg, UPFParam* pfp,
@@ -25,7 +25,7 @@ unsafe internal static int awhe(EParamFuncMessage msg, UPFParam* pfp,
     int iiDly;
 
     switch (msg) {
-    case EParamFuncMessage.ACT_WRITE:
+    case EParamFuncMessage.PARAMFUNC_DATAWRITE:
         sPid = pfp->sPid;
         lBpmMidi = pfp->lActParam;
         // A tempo below lBpmMin is replaced by lTempoMidiValue. The incoming lActParam is used as
@@ -52,9 +52,9 @@ unsafe internal static int awhe(EParamFuncMessage msg, UPFParam* pfp,
         iiDly = (lBpmMidi < lBpmMin) ? 1 : 0;
         gp_directstorevalue(sPid, sSidTempoMidiSrc, iiDly);
         break;
-    case EParamFuncMessage.STORE_VALUE:
+    case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
         {
-            // STORE_VALUE turns the stored value into a tempo scaled by 1000 and then divides it
+            // PFM_DISPLAY_TO_VALUE turns the stored value into a tempo scaled by 1000 and then divides it
             // back down.
             int lTimesBTf = zu_fsto100000i(pfp->lAcsParam);
 
@@ -112,7 +112,7 @@ internal static int awhh(short pid, int @base, int times) {
 /// <summary>
 /// This handler is for a note-length parameter on a single delay. The tempo is read from the stored
 /// parameter sSidBPM, not from the incoming value. It always returns auiy's result, including for
-/// ACT_WRITE.
+/// PARAMFUNC_DATAWRITE.
 /// </summary>
 unsafe internal static int awhl(EParamFuncMessage msg, UPFParam* pfp,
     short sDelayAdrs,
@@ -121,7 +121,7 @@ unsafe internal static int awhl(EParamFuncMessage msg, UPFParam* pfp,
     int lDelayMax,
     int lBpmMin)
 {
-    if (msg == EParamFuncMessage.ACT_WRITE) {
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         int lDly;
         int lBpmMidi = gp_getparamvalue(pfp->sPid, sSidBPM, 0, 0);
         short sBpm = (lBpmMidi >= lBpmMin) ? ((short)lBpmMidi) : ((short)lTempoMidiValue);
@@ -159,7 +159,7 @@ unsafe internal static int awhq(EParamFuncMessage msg, UPFParam* pfp,
     int lDly, iDly = 0;
 
     switch (msg) {
-    case EParamFuncMessage.ACT_WRITE:
+    case EParamFuncMessage.PARAMFUNC_DATAWRITE:
         {
             int lBpmMidi = gp_getparamvalue(pfp->sPid, sSidBPM, 0, 0);
             short sBpm = (lBpmMidi >= lBpmMin) ? ((short)lBpmMidi) : ((short)lTempoMidiValue);
@@ -174,8 +174,8 @@ unsafe internal static int awhq(EParamFuncMessage msg, UPFParam* pfp,
 
         break;
 
-    case EParamFuncMessage.STORE_VALUE:
-        // STORE_VALUE scales the value by 1000 and divides it back, so any fraction below one unit
+    case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
+        // PFM_DISPLAY_TO_VALUE scales the value by 1000 and divides it back, so any fraction below one unit
         // is dropped. There is no minimum here, unlike the tempo handlers.
         iDly = zu_fsto1000i(pfp->lAcsParam) / 1000;
 
@@ -242,7 +242,7 @@ unsafe internal static int awik(EParamFuncMessage msg, UPFParam* pfp)
     {return xutl_timespf(msg, pfp, 14, 18, 19, 20, phw); }
 
 /// <summary>
-/// This has the same steps as awhe, except that ACT_WRITE also passes through auiy and returns its
+/// This has the same steps as awhe, except that PARAMFUNC_DATAWRITE also passes through auiy and returns its
 /// result.
 /// </summary>
 unsafe internal static int awim(EParamFuncMessage msg, UPFParam* pfp,
@@ -263,7 +263,7 @@ unsafe internal static int awim(EParamFuncMessage msg, UPFParam* pfp,
 
 
     switch (msg) {
-    case EParamFuncMessage.ACT_WRITE:
+    case EParamFuncMessage.PARAMFUNC_DATAWRITE:
         sPid = pfp->sPid;
         lBpmMidi = pfp->lActParam;
         sBpm = (lBpmMidi >= lBpmMin) ? ((short)lBpmMidi) : ((short)lTempoMidiValue);
@@ -282,9 +282,9 @@ unsafe internal static int awim(EParamFuncMessage msg, UPFParam* pfp,
 
         iiDly = (lBpmMidi < lBpmMin) ? 1 : 0;
         gp_directstorevalue(sPid, sSidTempoMidiSrc, iiDly);
-        iDly = auiy(EParamFuncMessage.ACT_WRITE, pfp);
+        iDly = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
         break;
-    case EParamFuncMessage.STORE_VALUE:
+    case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
         {
             int lTimesBTf = zu_fsto100000i(pfp->lAcsParam);
 
@@ -313,7 +313,7 @@ unsafe internal static int awin(EParamFuncMessage msg, UPFParam* pfp)
     {return awim(msg, pfp, 0,1, 24,26, 25,27, 22, phv, 131071, 4000); }
 
 /// <summary>
-/// This handler has no STORE_VALUE branch, so that message goes to auiy. ACT_WRITE returns 0.
+/// This handler has no PFM_DISPLAY_TO_VALUE branch, so that message goes to auiy. PARAMFUNC_DATAWRITE returns 0.
 /// </summary>
 unsafe internal static int awip(EParamFuncMessage msg, UPFParam* pfp,
     short sDelayAdrs,
@@ -325,7 +325,7 @@ unsafe internal static int awip(EParamFuncMessage msg, UPFParam* pfp,
     int lDly, iDly;
 
     switch (msg) {
-    case EParamFuncMessage.ACT_WRITE:
+    case EParamFuncMessage.PARAMFUNC_DATAWRITE:
         {
             short sPid;
             int lBpmMidi;
@@ -376,7 +376,7 @@ unsafe internal static int awiu(EParamFuncMessage msg, UPFParam* pfp,
     int lDly, iDly = 0;
 
     switch (msg) {
-    case EParamFuncMessage.ACT_WRITE:
+    case EParamFuncMessage.PARAMFUNC_DATAWRITE:
         {
             int lBpmMidi = gp_getparamvalue(pfp->sPid, sSidBpm, 0, 0);
             short sBpm = (lBpmMidi >= lBpmMin) ? ((short)lBpmMidi) : ((short)lTempoMidiValue);
@@ -391,7 +391,7 @@ unsafe internal static int awiu(EParamFuncMessage msg, UPFParam* pfp,
 
         break;
 
-    case EParamFuncMessage.STORE_VALUE:
+    case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
         iDly = zu_fsto1000i(pfp->lAcsParam) / 1000;
 
         break;
@@ -437,7 +437,7 @@ unsafe internal static void awjd(CEffectMemory *fxmem, short block, short pid, i
     {xutl_onoff(fxmem, block, pid, 13, 6, 7, on); }
 
 /// <summary>
-/// On ACT_WRITE, lActParam is passed to awjf as a tempo, together with the stored base (2) and
+/// On PARAMFUNC_DATAWRITE, lActParam is passed to awjf as a tempo, together with the stored base (2) and
 /// value (3).
 /// </summary>
 unsafe internal static int awji(EParamFuncMessage msg, UPFParam* pfp)
@@ -446,7 +446,7 @@ unsafe internal static int awji(EParamFuncMessage msg, UPFParam* pfp)
     short sPid;
     int lBase, lTimes;
 
-    if (msg == EParamFuncMessage.ACT_WRITE) {
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         sPid = pfp->sPid;
         lTimes = pfp->lActParam;
         lBase = gp_getparamvalue(sPid, 2,0, 0);
@@ -462,7 +462,7 @@ unsafe internal static int awji(EParamFuncMessage msg, UPFParam* pfp)
             gp_directstorevalue(sPid, 31, 0);
         }
     }
-    else if (msg == EParamFuncMessage.STORE_VALUE) {
+    else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
         int lDtl = zu_fsto100000i(pfp->lAcsParam);
 
         // Values strictly between 0 and 4,000,000 are raised to 4,000,000. For example, 1,234,567
@@ -504,7 +504,7 @@ unsafe internal static int awjn(EParamFuncMessage msg, UPFParam* pfp)
     short sPid;
     int lTimes, lBase;
 
-    if (msg == EParamFuncMessage.ACT_WRITE) {
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         sPid = pfp->sPid;
         lBase = gp_getparamvalue(sPid, 1, 0, 0);
         lTimes = pfp->lActParam;
@@ -526,14 +526,14 @@ unsafe internal static int awjp(EParamFuncMessage msg, UPFParam* pfp)
     short sPid;
     int lBase;
 
-    if (msg == EParamFuncMessage.ACT_WRITE) {
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         sPid = pfp->sPid;
         lBase = gp_getparamvalue(sPid, 1, 0, 0);
 
         lVal = gp_getparamvalue(sPid, 2, 0, 0);
         awjf(pfp->lAdrs, pfp->sAdrsT, (short)lBase, (short)lVal, (short)pfp->lActParam, (short)plf);
     }
-    else if (msg == EParamFuncMessage.STORE_VALUE) {
+    else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
         int lDtl = zu_fsto1000i(pfp->lAcsParam);
 
         iDly = lDtl / 1000;
@@ -552,7 +552,7 @@ unsafe internal static int awjr(EParamFuncMessage msg, UPFParam* pfp)
 {
     int iDly;
 
-    if (msg == EParamFuncMessage.STORE_VALUE) {
+    if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE) {
         int lDtl = zu_fsto1000i(pfp->lAcsParam);
 
         iDly = lDtl / 1000;
@@ -638,20 +638,20 @@ unsafe internal static int awkw(EParamFuncMessage msg, UPFParam* pfp)
     int lDtl;
 
     switch (msg) {
-    case EParamFuncMessage.ACT_WRITE:
+    case EParamFuncMessage.PARAMFUNC_DATAWRITE:
         lVal70 = pfp->lActParam;
         // The 0-to-70 style parameter value is converted to a delay before it is passed on.
-        // STORE_VALUE applies the inverse conversion, so the two functions must stay paired.
+        // PFM_DISPLAY_TO_VALUE applies the inverse conversion, so the two functions must stay paired.
         lDlMidi = xutl_val2dly_l(lVal70, 0);
         sPid = pfp->sPid;
         lVal = gp_getparamvalue(sPid, 2, 0, 0);
         awks(pfp->lAdrs, pfp->sAdrsT, lDlMidi, lVal);
 
-        iDly = auiy(EParamFuncMessage.ACT_WRITE, pfp);
+        iDly = auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 
         break;
 
-    case EParamFuncMessage.STORE_VALUE:
+    case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
         lDtl = zu_fsto1000i(pfp->lAcsParam);
 
         iDly = xutl_dly2val_l(lDtl);
@@ -674,7 +674,7 @@ unsafe internal static int awkw(EParamFuncMessage msg, UPFParam* pfp)
 /// </summary>
 unsafe internal static int awkx(EParamFuncMessage msg, UPFParam* pfp)
 {
-    if (msg == EParamFuncMessage.ACT_WRITE) {
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         short sPid;
         int lDly;
         int lVal;
@@ -691,7 +691,7 @@ unsafe internal static int awkx(EParamFuncMessage msg, UPFParam* pfp)
 
 unsafe internal static int awky(EParamFuncMessage msg, UPFParam* pfp)
 {
-    if (msg == EParamFuncMessage.ACT_WRITE) {
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         int lFb = pfp->lActParam;
         // The scaling is done in double because 100 * 1073741823 overflows int. For example, a
         // feedback of 50 gives 536870911.5, which truncates to 536870911, and 100 gives
@@ -824,7 +824,7 @@ unsafe internal static int awmj(EParamFuncMessage msg, UPFParam* pfp)
     int lData;
     int iDly = 0;
 
-    if (msg == EParamFuncMessage.ACT_WRITE) {
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         lData = pfp->lActParam;
         lFrequency = gp_getparamvalue(pfp->sPid, 14, 0, 0);
         lFrequency2 = gp_getparamvalue(pfp->sPid, 15, 0, 0);
@@ -847,7 +847,7 @@ unsafe internal static int awmk(EParamFuncMessage msg, UPFParam* pfp)
     int lData;
     int iDly = 0;
 
-    if (msg == EParamFuncMessage.ACT_WRITE) {
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         lData = pfp->lActParam;
         lFrequency = gp_getparamvalue(pfp->sPid, 13, 0, 0);
         lFrequency2 = gp_getparamvalue(pfp->sPid, 15, 0, 0);
@@ -866,7 +866,7 @@ unsafe internal static int awml(EParamFuncMessage msg, UPFParam* pfp)
     int lResonance;
     int lFrequency, lFrequency2;
 
-    if (msg == EParamFuncMessage.ACT_WRITE) {
+    if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
         lResonance = pfp->lActParam;
         lFrequency = gp_getparamvalue(pfp->sPid, 13, 0, 0);
         lFrequency2 = gp_getparamvalue(pfp->sPid, 14, 0, 0);

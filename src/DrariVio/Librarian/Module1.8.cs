@@ -48,7 +48,7 @@ namespace DrariVio.Librarian
         internal static unsafe int axad(EParamFuncMessage msg, UPFParam* pfp)
         {
             int result = 0;
-            if ((EParamFuncMessage)20 == msg)
+            if (EParamFuncMessage.PARAMFUNC_DATAWRITE == msg)
             {
                 // The single value is split into separate wet and dry levels, written to addresses
                 // 12 and 13; both are written on every change so they stay a matching pair.
@@ -565,7 +565,7 @@ namespace DrariVio.Librarian
         internal static unsafe int axdo(EParamFuncMessage msg, UPFParam* pfp)
         {
             int result = 0;
-            if ((EParamFuncMessage)20 == msg)
+            if (EParamFuncMessage.PARAMFUNC_DATAWRITE == msg)
             {
                 int value = *(int*)((IntPtr)pfp + 8);
                 int wet = xutl_val2wet(value);
@@ -627,7 +627,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axds(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if ((EParamFuncMessage)20 == msg)
+            if (EParamFuncMessage.PARAMFUNC_DATAWRITE == msg)
             {
                 int fcutoff = *(int*)((IntPtr)pfp + 8);
                 // Cutoff, resonance and mode are recomputed together because the wah frequencies
@@ -646,7 +646,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axdt(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if ((EParamFuncMessage)20 == msg)
+            if (EParamFuncMessage.PARAMFUNC_DATAWRITE == msg)
             {
                 int fresonance = *(int*)((IntPtr)pfp + 8);
                 int fcutoff = gp_getparamvalue(*(short*)pfp, 0, 0, 0);
@@ -660,7 +660,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axdu(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if ((EParamFuncMessage)20 == msg)
+            if (EParamFuncMessage.PARAMFUNC_DATAWRITE == msg)
             {
                 int fmode = *(int*)((IntPtr)pfp + 8);
                 int fcutoff = gp_getparamvalue(*(short*)pfp, 0, 0, 0);
@@ -751,7 +751,7 @@ namespace DrariVio.Librarian
             uint ftime;
             switch (msg)
             {
-                case (EParamFuncMessage)20:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                     {
                         // Offset 8 holds the new parameter value; offset 16 holds the effect
                         // memory handle and offset 12 the block number, the same layout every
@@ -771,7 +771,7 @@ namespace DrariVio.Librarian
                         break;
                     }
 
-                case (EParamFuncMessage)31:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     {
                         // Message 31 turns the stored sample-count field at offset 12 into a
                         // display number. Up to 99000 the result is in hundredths of the
@@ -869,7 +869,7 @@ namespace DrariVio.Librarian
             uint ftime;
             switch (msg)
             {
-                case (EParamFuncMessage)20:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                     {
                         ulong fvalue = (ulong)(*(int*)((IntPtr)pfp + 8));
                         // Same derivation as the other decimator handler: drive times (480 -
@@ -882,7 +882,7 @@ namespace DrariVio.Librarian
                         break;
                     }
 
-                case (EParamFuncMessage)31:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     {
                         // Shares the two-range rule with the first decimator handler: at most
                         // 99000 divides by 100, above it divides by 100000.

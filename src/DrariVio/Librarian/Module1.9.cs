@@ -114,7 +114,7 @@ namespace DrariVio.Librarian
         /// </summary>
         internal static unsafe int axpp(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 short pid = (short)pfp->pvalue;
                 int iBpmSync = gp_getparamvalue(pid, 0x0b, 0, 0);
@@ -131,7 +131,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axpr(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int value;
                 if (pfp->mtvalue != 0)
@@ -151,7 +151,7 @@ namespace DrariVio.Librarian
         internal static unsafe int axpt(EParamFuncMessage msg, UPFParam* pfp)
         {
             int value;
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int mtvalue = pfp->mtvalue;
                 EDynaModSrc modSrc = (EDynaModSrc)gp_getparamvalue((short)pfp->pvalue, 2, 0, 0);
@@ -172,7 +172,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axpv(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Equals int.MaxValue * (100 - mtvalue) / 200. For example, 0 gives about
                 // 1073741823, 100 gives 0 and -100 gives 2147483647. Only mtvalue in -100..100
@@ -190,7 +190,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axpx(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 short pid = (short)pfp->pvalue;
                 int iBpmSync = pfp->mtvalue;
@@ -216,7 +216,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axpz(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 short pid = (short)pfp->pvalue;
                 int iBpmSync = gp_getparamvalue(pid, 0x0b, 0, 0);
@@ -237,7 +237,7 @@ namespace DrariVio.Librarian
                 }
                 return auiy(msg, pfp);
             }
-            else if (msg == EParamFuncMessage.ValueToText)
+            else if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
             {
                 int value = zu_fsto100000i(pfp->vtfval);
                 // Returns the raw value divided by 1000 only outside 0 < value < 4000000, and 4000
@@ -249,7 +249,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axqb(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 short pid = (short)pfp->pvalue;
                 int iBpmSync = gp_getparamvalue(pid, 0x0b, 0, 0);
@@ -264,7 +264,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axqd(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 short pid = (short)pfp->pvalue;
                 int iBpmSync = gp_getparamvalue(pid, 0x0b, 0, 0);
@@ -371,7 +371,7 @@ namespace DrariVio.Librarian
                     }
                     aumd(fxmem, block, 0x12, 0);
                     aumd(fxmem, block, 0x10, delay);
-                    // slk is refreshed after the write so that later Prepare calls through axpo,
+                    // slk is refreshed after the write so that later PARAMFUNC_DATAWRITE calls through axpo,
                     // and axqe, fall back to this same tempo.
                     slk = aujc();
                 }
@@ -422,7 +422,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axqy(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Maps mtvalue linearly so that 50 gives int.MaxValue and 25 gives about
                 // 1073741823. Values above 50 go beyond int range before the cast.
@@ -433,7 +433,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axqz(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 aumd((int*)(pfp->efmem), pfp->block, 4, (int)((((double)pfp->mtvalue) * 2147483647.0) / 50.0));
             }
@@ -442,7 +442,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axra(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 aumd((int*)(pfp->efmem), pfp->block, 5, (int)((((double)pfp->mtvalue) * 2147483647.0) / 50.0));
             }
@@ -648,7 +648,7 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-                case EParamFuncMessage.Prepare:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                     {
                         // The depth comes from the edited value, while param 2 supplies the other
                         // argument. axsh does the reverse with param 1, so both paths call axsc
@@ -659,7 +659,7 @@ namespace DrariVio.Librarian
                     }
                     return auiy(msg, pfp);
 
-                case EParamFuncMessage.ValueToText:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     return xutl_dly2val_l(zu_fsto1000i(pfp->vtfval));
             }
             return auiy(msg, pfp);
@@ -667,7 +667,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axsh(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int depth = xutl_val2dly_l(gp_getparamvalue((short)pfp->pvalue, 1, 0, 0), 0);
                 axsc(pfp->efmem, pfp->block, depth, pfp->mtvalue);
@@ -677,7 +677,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axsi(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 // Scales 0..100 onto 0..1073741823. For example, 50 gives 536870911.
                 aumd((int*)(pfp->efmem), pfp->block, 85, (int)((((double)pfp->mtvalue) * 1073741823.0) / 100.0));
@@ -708,7 +708,7 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-                case EParamFuncMessage.Prepare:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                     {
                         int level = aync(pfp->mtvalue, 0, 0x63, 0x40000000, 0);
                         int gain = aync(pfp->mtvalue, 0, 0x63, 0x3000000, 0x7fffffff);
@@ -718,7 +718,7 @@ namespace DrariVio.Librarian
                     }
                     return auiy(msg, pfp);
 
-                case EParamFuncMessage.ValueToText:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     // Converts the text value back to an index: thousandths are divided by 1000,
                     // then 1 is subtracted. For example, 5000 gives 4.
                     return ((zu_fsto1000i(pfp->vtfval) / 0x3e8) - 1);
@@ -730,14 +730,14 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-                case EParamFuncMessage.Prepare:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                     {
                         int value = ayna(pfp->mtvalue, 0, 0x63, 0xc00000, 0xb0000);
                         aumd((int*)(pfp->efmem), pfp->block, 4, value);
                     }
                     return auiy(msg, pfp);
 
-                case EParamFuncMessage.ValueToText:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     return ((zu_fsto1000i(pfp->vtfval) / 0x3e8) - 1);
             }
             return auiy(msg, pfp);
@@ -745,7 +745,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axsr(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int value = ayna(pfp->mtvalue, 0, 100, 0, 0x40000000);
                 aumd((int*)(pfp->efmem), pfp->block, 10, value);
@@ -802,14 +802,14 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-                case EParamFuncMessage.Prepare:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                     {
                         int value = ayna(pfp->mtvalue, 0, 0x63, 2127707392, 1982707712);
                         aumd((int*)(pfp->efmem), pfp->block, 8, value);
                     }
                     return auiy(msg, pfp);
 
-                case EParamFuncMessage.ValueToText:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     return ((zu_fsto1000i(pfp->vtfval) / 0x3e8) - 1);
             }
             return auiy(msg, pfp);
@@ -819,14 +819,14 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-                case EParamFuncMessage.Prepare:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                     {
                         int value = ayna(pfp->mtvalue, 0, 0x63, 2145821440, 2142878976);
                         aumd((int*)(pfp->efmem), pfp->block, 10, value);
                     }
                     return auiy(msg, pfp);
 
-                case EParamFuncMessage.ValueToText:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     return ((zu_fsto1000i(pfp->vtfval) / 0x3e8) - 1);
             }
             return auiy(msg, pfp);
@@ -855,7 +855,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axtc(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int mtvalue = pfp->mtvalue;
                 int polarity = gp_getparamvalue((short)pfp->pvalue, 7, 0, 0);
@@ -886,14 +886,14 @@ namespace DrariVio.Librarian
         {
             switch (msg)
             {
-                case EParamFuncMessage.Prepare:
+                case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                     {
                         int value = ayna(pfp->mtvalue, 0, 0x63, 0, 0x7fffffff);
                         aumd((int*)(pfp->efmem), pfp->block, 9, value);
                     }
                     return auiy(msg, pfp);
 
-                case EParamFuncMessage.ValueToText:
+                case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                     return ((zu_fsto1000i(pfp->vtfval) / 0x3e8) - 1);
             }
             return auiy(msg, pfp);
@@ -901,7 +901,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axte(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int value = ayna(pfp->mtvalue, 0, 100, 0, 0x7fffffff);
                 aumd((int*)(pfp->efmem), pfp->block, 0x10, value);
@@ -911,7 +911,7 @@ namespace DrariVio.Librarian
 
         internal static unsafe int axtg(EParamFuncMessage msg, UPFParam* pfp)
         {
-            if (msg == EParamFuncMessage.Prepare)
+            if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
             {
                 int switchValue;
                 int mode = gp_getparamvalue((short)pfp->pvalue, 3, 0, 0);

@@ -120,7 +120,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int xgp_amp_type(EParamFuncMessage msg, UPFParam* pfp, short sw1, short sw2)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int type = *(int*)((byte*)pfp + 8);
 			aumd(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), sw1, type == 0 ? int.MaxValue : 0);
@@ -135,7 +135,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int xgp_deci_length(EParamFuncMessage msg, UPFParam* pfp, short add)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int length = *(int*)((byte*)pfp + 8);
 			aumd(*(CEffectMemory**)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), add, length >= 0 ? int.MaxValue / (length + 1) : int.MaxValue);

@@ -11,7 +11,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void auqa(EParamFuncMessage msg, UPFParam* pfp, eEnvSrc src, eInputMode mode, int threshold)
 	{
-		if (msg == EParamFuncMessage.MSG_VALCHG)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			aumd(pfp->fxmem, pfp->block, 16, (int)mode == 0 ? int.MaxValue : 0);
 			aumd(pfp->fxmem, pfp->block, 17, (int)mode != 0 && (int)src != 0 ? int.MaxValue : 0);
@@ -25,7 +25,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void aurl(EParamFuncMessage msg, UPFParam* pfp, int value10, int value0, int value11)
 	{
-		if (msg == EParamFuncMessage.MSG_VALCHG)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			aumd(pfp->fxmem, pfp->block, 10, (int)(value10 * 2147483647L / 100L));
 			aumd(pfp->fxmem, pfp->block, 11, (int)(value0 * 2147483647L / 100L));

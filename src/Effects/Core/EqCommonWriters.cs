@@ -40,14 +40,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int P4EQCommon_Fc(EParamFuncMessage msg, UPFParam* pfp, EFcType type, short sidQ, short sidGain, short baseAddr, short band)
 	{
-		if (msg == EParamFuncMessage.paramValueIn)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			if (pfp->runMode == 0)
 			{
 				int fc = pfp->Value;
 				xutl_tpeqwrite_24_shift(pfp->fxmem, pfp->block, baseAddr, fc, type, gp_getparamvalue(pfp->fxNo, sidQ, 0, 0) + 5, gp_getparamvalue(pfp->fxNo, sidGain, 0, 0) << 1, P4EQBandShift(fc, band), 0);
 			}
-			return auiy(EParamFuncMessage.paramValueIn, pfp);
+			return auiy(EParamFuncMessage.PARAMFUNC_DATAWRITE, pfp);
 		}
 		return auiy(msg, pfp);
 	}
@@ -99,7 +99,7 @@ internal partial class Module1
 
 	internal unsafe static int OverdriveCommon_MidFc(EParamFuncMessage msg, UPFParam* pfp, ODBandType band, short sidQ, short sidGain, short baseAddr)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			short pid = *(short*)pfp;
 			OverdriveMidWrite(pfp, band, *(int*)((byte*)pfp + 8), gp_getparamvalue(pid, sidQ, 0, 0), gp_getparamvalue(pid, sidGain, 0, 0), baseAddr);
@@ -109,12 +109,12 @@ internal partial class Module1
 
 	internal unsafe static int OverdriveCommon_MidQ(EParamFuncMessage msg, UPFParam* pfp, ODBandType band, short sidFc, short sidGain, short baseAddr)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			short pid = *(short*)pfp;
 			OverdriveMidWrite(pfp, band, gp_getparamvalue(pid, sidFc, 0, 0), *(int*)((byte*)pfp + 8), gp_getparamvalue(pid, sidGain, 0, 0), baseAddr);
 		}
-		if (msg == (EParamFuncMessage)31)
+		if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 		{
 			// The Q text: 1.0 (1000 thousandths) is step 5, as the Q handlers read it.
 			return (zu_fsto1000i(*(int*)((byte*)pfp + 12)) - 500) / 100;
@@ -124,7 +124,7 @@ internal partial class Module1
 
 	internal unsafe static int OverdriveCommon_MidGain(EParamFuncMessage msg, UPFParam* pfp, ODBandType band, short sidFc, short sidQ, short baseAddr)
 	{
-		if (msg == (EParamFuncMessage)20)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			short pid = *(short*)pfp;
 			OverdriveMidWrite(pfp, band, gp_getparamvalue(pid, sidFc, 0, 0), gp_getparamvalue(pid, sidQ, 0, 0), *(int*)((byte*)pfp + 8), baseAddr);

@@ -51,7 +51,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int xutl_dly_bpmpf(EParamFuncMessage msg, UPFParam* pfp, short addL, short addR, short sidBaseL, short sidTimesL, short sidAdjustL, short sidBaseR, short sidTimesR, short sidAdjustR, short sidTempo, int tempoMidi, int dlyMax, int bpmMin)
 	{
-		if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			short pid = *(short*)pfp;
 			int set = *(int*)((byte*)pfp + 8);
@@ -61,7 +61,7 @@ internal partial class Module1
 			gp_directstorevalue(pid, sidTempo, set < bpmMin ? 1 : 0);
 			return 0;
 		}
-		if (msg == EParamFuncMessage.PFMSG_GETSTRING)
+		if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 		{
 			return TempoFromText(pfp);
 		}
@@ -71,7 +71,7 @@ internal partial class Module1
 	/// <summary>The note base of one tap: the set value is the base.</summary>
 	internal unsafe static int xutl_dly_basepf(EParamFuncMessage msg, UPFParam* pfp, short add, short sidBpm, short sidTimes, short sidAdjust, int tempoMidi, int dlyMax, int bpmMin)
 	{
-		if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			short pid = *(short*)pfp;
 			int bpm = TempoOrMidi(gp_getparamvalue(pid, sidBpm, 0, 0), tempoMidi, bpmMin);
@@ -84,14 +84,14 @@ internal partial class Module1
 	/// <summary>The note count of one tap: the set value is the times.</summary>
 	internal unsafe static int xutl_dly_timespf(EParamFuncMessage msg, UPFParam* pfp, short add, short sidBpm, short sidBase, short sidAdjust, int tempoMidi, int dlyMax, int bpmMin)
 	{
-		if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			short pid = *(short*)pfp;
 			int bpm = TempoOrMidi(gp_getparamvalue(pid, sidBpm, 0, 0), tempoMidi, bpmMin);
 			WriteTempoDelay(pfp, add, bpm, *(int*)((byte*)pfp + 8), gp_getparamvalue(pid, sidBase, 0, 0), gp_getparamvalue(pid, sidAdjust, 0, 0), dlyMax);
 			return 0;
 		}
-		if (msg == EParamFuncMessage.PFMSG_GETSTRING)
+		if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 		{
 			return zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 1000;
 		}
@@ -101,7 +101,7 @@ internal partial class Module1
 	/// <summary>The fine adjustment of one tap: the set value is the adjust.</summary>
 	internal unsafe static int xutl_dly_adjustpf(EParamFuncMessage msg, UPFParam* pfp, short add, short sidBpm, short sidBase, short sidTimes, int tempoMidi, int dlyMax, int bpmMin)
 	{
-		if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			short pid = *(short*)pfp;
 			int bpm = TempoOrMidi(gp_getparamvalue(pid, sidBpm, 0, 0), tempoMidi, bpmMin);
@@ -117,7 +117,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int xutl_lcdly_bpmpf(EParamFuncMessage msg, UPFParam* pfp, short addL, short addC, short addR, short sidBaseL, short sidTimesL, short sidBaseC, short sidTimesC, short sidBaseR, short sidTimesR, short sidTempo, int tempoMidi, int dlyMax, int bpmMin, int adjust)
 	{
-		if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			short pid = *(short*)pfp;
 			int set = *(int*)((byte*)pfp + 8);
@@ -128,7 +128,7 @@ internal partial class Module1
 			gp_directstorevalue(pid, sidTempo, set < bpmMin ? 1 : 0);
 			return 0;
 		}
-		if (msg == EParamFuncMessage.PFMSG_GETSTRING)
+		if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 		{
 			return TempoFromText(pfp);
 		}
@@ -137,7 +137,7 @@ internal partial class Module1
 
 	internal unsafe static int xutl_lcdly_basepf(EParamFuncMessage msg, UPFParam* pfp, short add, short sidBpm, short sidTimes, int tempoMidi, int dlyMax, int bpmMin, int adjust)
 	{
-		if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			short pid = *(short*)pfp;
 			int bpm = TempoOrMidi(gp_getparamvalue(pid, sidBpm, 0, 0), tempoMidi, bpmMin);
@@ -149,14 +149,14 @@ internal partial class Module1
 
 	internal unsafe static int xutl_lcdly_timespf(EParamFuncMessage msg, UPFParam* pfp, short add, short sidBpm, short sidBase, int tempoMidi, int dlyMax, int bpmMin, int adjust)
 	{
-		if (msg == EParamFuncMessage.PFMSG_SETPARAMVALUE)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			short pid = *(short*)pfp;
 			int bpm = TempoOrMidi(gp_getparamvalue(pid, sidBpm, 0, 0), tempoMidi, bpmMin);
 			WriteTempoDelay(pfp, add, bpm, *(int*)((byte*)pfp + 8), gp_getparamvalue(pid, sidBase, 0, 0), adjust, dlyMax);
 			return 0;
 		}
-		if (msg == EParamFuncMessage.PFMSG_GETSTRING)
+		if (msg == EParamFuncMessage.PFM_DISPLAY_TO_VALUE)
 		{
 			return zu_fsto1000i(*(int*)((byte*)pfp + 12)) / 1000;
 		}
@@ -173,7 +173,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int MultitapDelay_Mode(EParamFuncMessage msg, UPFParam* pfp)
 	{
-		if (msg == EParamFuncMessage.EP_ENG_MAINTE_1)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			zu_store32(*(int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), 4, *(int*)((byte*)pfp + 8) != 0 ? int.MaxValue : 0);
 		}

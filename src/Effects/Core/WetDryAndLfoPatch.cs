@@ -8,7 +8,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int xutl_wetdry(EParamFuncMessage msg, UPFParam* pfp, int wet_add, int dry_add)
 	{
-		if (msg == EParamFuncMessage.epfmValue2String)
+		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
 			int pval = *(int*)((byte*)pfp + 24) != 0 ? *(int*)((byte*)pfp + 8) : 0;
 			xutl_writefxmem(*(int*)((byte*)pfp + 16), *(short*)((byte*)pfp + 12), wet_add, xutl_val2wet(pval));

@@ -9,7 +9,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int xgp_gamp_typepf(EParamFuncMessage msg, UPFParam* pfp, short typeAddr, short v1, short v2, short v3, short v4, short v5, short sw1, short sw2, short l1, short l2, short l3, short l4, short add_hpf1a, short add_hpf1b, short g1, short g2, short add_mid, short l5, short l6, short add_treble, short l7, short add_cut, short add_heq, short bass_sid, short middle_sid, short treble_sid, short presence_sid)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             CEffectMemory* fxmem = pfp->fxmem;
             short block = pfp->block;

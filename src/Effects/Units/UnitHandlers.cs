@@ -100,7 +100,7 @@ internal partial class Module1
     /// <summary>Low cut: a first-order high pass at (value+1)*20 Hz (the overdrive fc1 scale).</summary>
     internal static unsafe int xgp_tubepre_lowcutpf(EParamFuncMessage msg, UPFParam* pfp, short addr_a, short addr_b0, short addr_b1)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             WriteHighPass1(pfp->fxmem, pfp->block, (pfp->val + 1) * 20, addr_a, addr_b0, addr_b1);
         }
@@ -110,7 +110,7 @@ internal partial class Module1
     /// <summary>High cut: the one-pole coefficient for (value+5)*100 Hz.</summary>
     internal static unsafe int xgp_tubepre_highcutpf(EParamFuncMessage msg, UPFParam* pfp, short addr)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             aumd(pfp->fxmem, pfp->block, addr, OnePoleQ23((pfp->val + 5) * 100));
         }
@@ -120,7 +120,7 @@ internal partial class Module1
     /// <summary>Gain on the squared curve of xgp_gamp_gainpf: 100 gives 8388607.</summary>
     internal static unsafe int xgp_tubepre_gainpf(EParamFuncMessage msg, UPFParam* pfp, short addr)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             long v = pfp->val;
             aumd(pfp->fxmem, pfp->block, addr, (int)(v * v * 8388607L / 10000L));
@@ -131,7 +131,7 @@ internal partial class Module1
     /// <summary>Output level, linear on the Q23 scale of the saturation word.</summary>
     internal static unsafe int xgp_tubepre_olevelpf(EParamFuncMessage msg, UPFParam* pfp, short addr)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             aumd(pfp->fxmem, pfp->block, addr, pfp->val * 8388607 / 100);
         }
@@ -168,7 +168,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int xgp_cabinet_typepf(EParamFuncMessage msg, UPFParam* pfp, short typeAddr, short addrLTap1, short addrLTap2, short addrRTap1, short addrRTap2, short addrTapMix1, short addrTapMix2, short trimAddr, short addrSw1, short addrSw2, short s1, short s2, short s3, short s4)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             CEffectMemory* fxmem = pfp->fxmem;
             short block = pfp->block;
@@ -190,7 +190,7 @@ internal partial class Module1
     /// <summary>Bass cabinet type: the type word and six sections (two more bands of body).</summary>
     internal static unsafe int xgp_bcabinet_typepf(EParamFuncMessage msg, UPFParam* pfp, short typeAddr, short s1, short s2, short s3, short s4, short s5, short s6)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             CEffectMemory* fxmem = pfp->fxmem;
             short block = pfp->block;
@@ -260,7 +260,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int xgp_bamp1_typepf(EParamFuncMessage msg, UPFParam* pfp, short typeAddr, short add_bassCoef, short add_bassB0, short add_midCoef, short add_midB0, short add_trebleCoef, short add_trebleB0, short add_postEQTrim, short add_PEQ1, short add_PEQ2, short bass_sid, short middle_sid, short treble_sid, short midrange_sid)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             CEffectMemory* fxmem = pfp->fxmem;
             short block = pfp->block;
@@ -303,7 +303,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_gamp_middlepf(EParamFuncMessage msg, UPFParam* pfp, short add_mid, short type_sid)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             WriteGuitarAmpLevel(pfp->fxmem, pfp->block, gp_getparamvalue(*(short*)pfp, type_sid, 0, 0), pfp->val, add_mid);
         }
@@ -312,7 +312,7 @@ internal partial class Module1
 
     internal static unsafe int xgp_gamp_treblepf(EParamFuncMessage msg, UPFParam* pfp, short add_treble, short type_sid)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             WriteGuitarAmpLevel(pfp->fxmem, pfp->block, gp_getparamvalue(*(short*)pfp, type_sid, 0, 0), pfp->val, add_treble);
         }
@@ -362,7 +362,7 @@ internal partial class Module1
     /// <summary>One voice's pan: value 0..100 left to right, the pair summing to full scale.</summary>
     internal static unsafe int axmg(EParamFuncMessage msg, UPFParam* pfp, short addrL, short addrR)
     {
-        if (msg == (EParamFuncMessage)20)
+        if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
         {
             long v = (long)ClampCoef(pfp->val, 0, 100);
             aumd(pfp->fxmem, pfp->block, addrR, (int)(v * 2147483647L / 100L));
@@ -430,10 +430,10 @@ internal partial class Module1
     {
         switch (msg)
         {
-            case (EParamFuncMessage)20:
+            case EParamFuncMessage.PARAMFUNC_DATAWRITE:
                 WriteBand(pfp->fxmem, pfp->block, (short)(2 + 5 * band), 63 << band, EFcType.EFC_PEAKING, pfp->val);
                 return auiy(msg, pfp);
-            case (EParamFuncMessage)31:
+            case EParamFuncMessage.PFM_DISPLAY_TO_VALUE:
                 return zu_fsto1000i(pfp->src) / 500;
             default:
                 return auiy(msg, pfp);
