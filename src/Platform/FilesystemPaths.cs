@@ -1,4 +1,4 @@
-// boost::filesystem (Windows flavour) as Module1.anx.cs calls it: path element iteration over the
+// boost::filesystem (Windows flavour) as Module1.ResBankAndFilesystem.cs calls it: path element iteration over the
 // wide string a path holds (chars inline below capacity 8, size at 16, capacity at 20), path
 // compare, root name/directory tests, status through System.IO, copy, plus the shared_ptr vector
 // and wide string pieces of the same file.

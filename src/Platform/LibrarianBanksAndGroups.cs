@@ -1,4 +1,4 @@
-// Gaps of src/DrariVio/Librarian/Module1.cs, Module1.2.cs and SoundsLayout.cs: physical bank
+// Called from src/DrariVio/Librarian/Module1.cs, Module1.GroupVectorsAndTokenizer.cs and SoundsLayout.cs: physical bank
 // copies (type 0, owned data block 4, size 8, base 12, as the physical bank code lays them out),
 // the shared_ptr vectors, the sounds group vector (32-byte groups) and the char separator tokenizer.
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Gaps of Module1.23.cs: the containers behind boost::regex matching. sub_match records are 12
+// Called from Module1.RegexStlInternals.cs: the containers behind boost::regex matching. sub_match records are 12
 // bytes (first, second, matched byte); recursion_info is 56 bytes (index, return address, the
 // 44-byte match_results at 8, repeater stack at 52); saved_recursion keeps its match_results at
 // 12 after the state id, recursion id and return address. The int set is a tree whose nodes hold

@@ -1,4 +1,4 @@
-// Gaps of Module1.22.cs/Module1.23.cs (boost::regex over char). The compiled regex engine is
+// Called from Module1.MultiSamplesAndRegex.cs and Module1.RegexStlInternals.cs (boost::regex over char). The compiled regex engine is
 // outside code, so compiling and matching hand on to System.Text.RegularExpressions; the objects
 // keep the layouts the first commit reads:
 //   basic_regex (8): implementation pointer, shared count block.

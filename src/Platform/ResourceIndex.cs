@@ -1,4 +1,4 @@
-// Module1.c.cs gaps beside the resource index walk (apxo, apxq, apxr): the resource info's set-up
+// Beside the resource index walk of Module1.StyleEditAndUnicode.cs (apxo, apxq, apxr): the resource info's set-up
 // and record read (wdw, wdl) and the search by triplet (apxp); the resource chunk's id check
 // (apzs) and the stdio synchronizer's close on a failed ftell (aqaq).
 internal partial class Module1

@@ -1,5 +1,6 @@
-// Gaps of Module1.21.cs and Module1.22.cs around the PCM sample records: the CPCMSample setters
-// that ExtSample_CopyFrom calls (fields as InitPcmSample and the getters of Module1.16/21 lay them
+// Called from Module1.DlsExportAndDrumSamples.cs and Module1.MultiSamplesAndRegex.cs around the PCM
+// sample records: the CPCMSample setters that ExtSample_CopyFrom calls (fields as InitPcmSample and
+// the getters of Module1.BitVectorAndBrowserItems and DlsExportAndDrumSamples lay them
 // out: number 0, second number 2, flags word 4, byte 6, words 8 and 10, addresses 12, 16..44,
 // 48, 52, 56, 60, 64), the 12-byte Sample2Sample move, and the multisample init/update.
 using System.Runtime.InteropServices;

@@ -1,4 +1,5 @@
-// Remaining gaps of R2's files: the shared_ptr/element vectors of Module1.11/12/21, string
+// The shared_ptr/element vectors of Module1.RemapElementsAndSongLists, ErrorCodesAndSoundsGroups
+// and DlsExportAndDrumSamples, string
 // compare (wgu), the category pointers and the regex match_results teardown.
 using System;
 using std;

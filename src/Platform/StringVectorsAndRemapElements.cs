@@ -1,4 +1,4 @@
-// Members Module1__.cs calls: the remap-element vector, the pointer vector growth, the
+// Members Module1.BankNamesAndRemapTable.cs calls: the remap-element vector, the pointer vector growth, the
 // vector<wstring> teardown, the map<int,string> iterators and the string/remap element copies.
 using DrariVio.Stash;
 

@@ -1,6 +1,6 @@
-// Module1.c.cs gaps: the UTF-16 to UTF-8 converter beside its siblings, the event buffer pool
+// Called from Module1.StyleEditAndUnicode.cs: the UTF-16 to UTF-8 converter beside its siblings, the event buffer pool
 // allocation that apxi/apxj free and copy, the style size and pattern lookups (forwarded to the
-// CNstStyle/CNstChordVar members of Module1.28).
+// CNstStyle/CNstChordVar members of Module1.EventEncoderAndNstStyle).
 using System;
 
 internal partial class Module1

@@ -1,6 +1,6 @@
 // Defaults, copies and compares of the Z102A, Z104A and Z110A style, song and performance records
-// whose readable twins live elsewhere (AssaultMemory.Generated.cs for Z104A, Module1.37/40/41/42
-// for Z110A), plus the few records that have no twin.
+// whose readable twins live elsewhere (Module1.Z104AStyleSongRecords.cs for Z104A, the Module1.Z110A*
+// files for Z110A), plus the few records that have no twin.
 using System.Runtime.InteropServices;
 using Z102 = DrariVio.Z102A.V1_11;
 using Z102Fo = DrariVio.Z102A.V1_11.XFoMan;

@@ -1,5 +1,5 @@
-// The Z104A general info and scale routines of Module1.35 are declared on the global SGeneralInfo
-// and SScale, and Module1.37 passes the global types to the Z110A routines; these overloads join
+// The Z104A general info and scale routines of Module1.Z104APerformanceSubRecords are declared on the global SGeneralInfo
+// and SScale, and Module1.Z110AMasterFxVectorAndRealTime passes the global types to the Z110A routines; these overloads join
 // the two names of the same record.
 using Z104Fo = DrariVio.Z104A.V1_00.XFoMan;
 using Z110Fo = DrariVio.Z110A.V1_00.XFoMan;

@@ -3,7 +3,7 @@
 // module's own static data.
 internal partial class Module1
 {
-    // Ids, versions and releases of the record chunks, set by the setters in Module1.18.
+    // Ids, versions and releases of the record chunks, set by the setters in Module1.Z104Z110Performance.
     internal static byte knp;
     internal static byte kno;
     internal static byte knq;
@@ -34,7 +34,7 @@ internal partial class Module1
     // sibling SDKFamiliesParams_Initialize writes 64 there.
     internal static byte ktz = 64;
 
-    // Performance deserialization state (Module1.37).
+    // Performance deserialization state (Module1.Z110AMasterFxVectorAndRealTime).
     internal static bool kpb;
     internal static unsafe CChordSequenceSerializer* kpe;
 

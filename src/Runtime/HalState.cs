@@ -1,6 +1,6 @@
 // Platform state the module reads and writes: scheduler/interrupt nesting, serial number length,
 // the testing flag, the unit name, the system time in milliseconds and the error categories
-// cached by Module1.8.
+// cached by Module1.SharedPtrVectorInternals.
 using System.Diagnostics;
 
 internal partial class Module1

@@ -22,7 +22,8 @@ public enum EDynaModSrc
 	DSRC_TE4,
 	DSRC_TE5,
 	DSRC_TE6,
-	// Module1.58 compares Frefd with the comment // 26; Module1.47/.48 cast (EDynaModSrc)(freq * 26).
+	// Module1.DmodEqAndDynamicsCommon compares Frefd with the comment // 26; Module1.ManualSweepAndVibratoMods
+	// and AnalogModDelayAndFormant cast (EDynaModSrc)(freq * 26).
 	Frefd = 26,
 	MODSRC_BKSFX4,
 	edmsMSGCLOCK,

@@ -3,7 +3,7 @@
 // shelving EQ a pre-EQ handler writes.
 public enum EDynaModAddr
 {
-	// Module1.48's avrp names these two words (iD_MB_WET = 19, iD_MB_WET_R = 20); no line gives
+	// Module1.AnalogModDelayAndFormant's avrp names these two words (iD_MB_WET = 19, iD_MB_WET_R = 20); no line gives
 	// the word of any other name, so the others only keep their names apart.
 	D_MB_WET = 19,
 	D_MB_WET_R = 20,

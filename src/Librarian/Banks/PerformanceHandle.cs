@@ -1,8 +1,8 @@
 using DrariVio.Librarian;
 
 // Members of the performance handle a song book entry keeps at 384 (a SingleStylePerfStorage).
-// Each loaded record layout keeps the values at its own offsets (see Module1.3, Module1.17,
-// Module1.18 and Module1.35):
+// Each loaded record layout keeps the values at its own offsets (see DrariVio/Librarian/Module1.StylePerfStorage,
+// Module1.Z102Z104Performance, Module1.Z104Z110Performance and Module1.Z104APerformanceSubRecords):
 //   layout (pointer in the storage)  packed arrangement  master transpose  STS data      STS stride
 //   newest Z110A (68)                20                  184 (style 180+4) 3072          1664
 //   middle Z104A (64)                21 (arr 18 + 3)     112 (style 112)   2688          1568
@@ -98,7 +98,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Stands just before affz (GetTriplet) as IsLatestFormat does in Module1.3.
+    /// Stands just before affz (GetTriplet) as IsLatestFormat does in Module1.StylePerfStorage.
     /// </summary>
     internal static unsafe bool affx(uint handle)
     {

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-// Gaps of the PCM program editor and of the multisample/drum-sample bank sync.
+// Members of the PCM program editor and of the multisample/drum-sample bank sync.
 // A program is a 332-byte header (oscillator count in the low 6 bits of byte 306, see alif)
 // followed by its 204-byte oscillators; a drum kit keeps its parts from offset 3100.
 // IMSBank, as used here, is one node of the chain of multisample banks that starts at
