@@ -128,7 +128,6 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ConstructBjyBkb(std.bkb* allocator, boost.re_detail.bjy* _Ptr, boost.re_detail.bjy* _V0)
     {
-        boost.re_detail.bjy* ptr = _Ptr;
         bool isCompleted = false;
         try
         {
@@ -146,7 +145,7 @@ internal partial class Module1
         {
             if (!isCompleted)
             {
-                delete((void*)ptr, _Ptr);
+                delete((void*)_Ptr, _Ptr);
             }
         }
     }
@@ -158,7 +157,6 @@ internal partial class Module1
 
     internal unsafe static void ConstructBjyAllocator(std.bjz* _Al, boost.re_detail.bjy* _Ptr, boost.re_detail.bjy* _V0)
     {
-        boost.re_detail.bjy* ptr = _Ptr;
         bool isCompleted = false;
         try
         {
@@ -176,7 +174,7 @@ internal partial class Module1
         {
             if (!isCompleted)
             {
-                delete((void*)ptr, _Ptr);
+                delete((void*)_Ptr, _Ptr);
             }
         }
     }
@@ -218,7 +216,6 @@ internal partial class Module1
 
     internal unsafe static void ConstructBjyCopy(std.bjz* allocator, boost.re_detail.bjy* _Ptr, boost.re_detail.bjy* _Val)
     {
-        boost.re_detail.bjy* ptr = _Ptr;
         bool isCompleted = false;
         try
         {
@@ -236,7 +233,7 @@ internal partial class Module1
         {
             if (!isCompleted)
             {
-                delete((void*)ptr, _Ptr);
+                delete((void*)_Ptr, _Ptr);
             }
         }
     }
@@ -248,7 +245,6 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ConstructBhu(std.bmb* allocator, std.bhu* _Ptr, std.bld* _V0)
     {
-        std.bhu* ptr = _Ptr;
         bool isCompleted = false;
         try
         {
@@ -271,7 +267,7 @@ internal partial class Module1
         {
             if (!isCompleted)
             {
-                delete((void*)ptr, _Ptr);
+                delete((void*)_Ptr, _Ptr);
             }
         }
     }
@@ -303,7 +299,6 @@ internal partial class Module1
 
     internal unsafe static void ConstructBjyMove(std.bjz* _Al, boost.re_detail.bjy* _Ptr, boost.re_detail.bjy* _V0)
     {
-        boost.re_detail.bjy* ptr = _Ptr;
         bool isCompleted = false;
         try
         {
@@ -321,7 +316,7 @@ internal partial class Module1
         {
             if (!isCompleted)
             {
-                delete((void*)ptr, _Ptr);
+                delete((void*)_Ptr, _Ptr);
             }
         }
     }
@@ -348,7 +343,6 @@ internal partial class Module1
 
     internal unsafe static void ConstructBjyForward(std.bjz* allocator, boost.re_detail.bjy* _Ptr, boost.re_detail.bjy* _V0)
     {
-        boost.re_detail.bjy* ptr = _Ptr;
         bool isCompleted = false;
         try
         {
@@ -366,7 +360,7 @@ internal partial class Module1
         {
             if (!isCompleted)
             {
-                delete((void*)ptr, _Ptr);
+                delete((void*)_Ptr, _Ptr);
             }
         }
     }
@@ -1061,8 +1055,7 @@ internal partial class Module1
 
     internal unsafe static std._Scalar_ptr_iterator_tag PointerCategory(std.ku** first, std.ku** last)
     {
-        std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
-        return result;
+        return default(std._Scalar_ptr_iterator_tag);
     }
 
     internal unsafe static void DestroyPointerRange(std.ku** _First, std.ku** _Last, std.bny* _Al, std._Scalar_ptr_iterator_tag tag)
@@ -1085,7 +1078,6 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ConstructEmptyStringAjl(std.ajl* allocator, std.cx* _Ptr)
     {
-        std.cx* ptr = _Ptr;
         bool isCompleted = false;
         try
         {
@@ -1104,7 +1096,7 @@ internal partial class Module1
         {
             if (!isCompleted)
             {
-                delete((void*)ptr, _Ptr);
+                delete((void*)_Ptr, _Ptr);
             }
         }
     }
@@ -1154,7 +1146,6 @@ internal partial class Module1
 
     internal unsafe static void ConstructEmptyStringAjj(std.ajj* _Al, std.cx* _Ptr)
     {
-        std.cx* ptr = _Ptr;
         bool isCompleted = false;
         try
         {
@@ -1173,14 +1164,13 @@ internal partial class Module1
         {
             if (!isCompleted)
             {
-                delete((void*)ptr, _Ptr);
+                delete((void*)_Ptr, _Ptr);
             }
         }
     }
 
     internal unsafe static void ConstructEmptyString(std.ajj* allocator, std.cx* _Ptr)
     {
-        std.cx* ptr = _Ptr;
         bool isCompleted = false;
         try
         {
@@ -1199,7 +1189,7 @@ internal partial class Module1
         {
             if (!isCompleted)
             {
-                delete((void*)ptr, _Ptr);
+                delete((void*)_Ptr, _Ptr);
             }
         }
     }

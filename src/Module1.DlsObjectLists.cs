@@ -8,7 +8,6 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ansp(std.bti* _Al, boost.re_detail.bth* _Ptr, boost.re_detail.bth* _V0)
     {
-        boost.re_detail.bth* _Ptr_1 = _Ptr;
         bool _Ptr__Ok = false;
         try
         {
@@ -25,7 +24,7 @@ internal partial class Module1
             // stays with the caller.
             if (!_Ptr__Ok)
             {
-                delete((void*)_Ptr_1, (void*)_Ptr);
+                delete((void*)_Ptr, (void*)_Ptr);
             }
         }
     }
@@ -36,7 +35,6 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ansq(std.but* _Al, std.brq* _Ptr, std.bvp* _V0)
     {
-        std.brq* _Ptr_1 = _Ptr;
         bool _Ptr__Ok = false;
         try
         {
@@ -51,7 +49,7 @@ internal partial class Module1
         {
             if (!_Ptr__Ok)
             {
-                delete((void*)_Ptr_1, (void*)_Ptr);
+                delete((void*)_Ptr, (void*)_Ptr);
             }
         }
     }
@@ -126,7 +124,6 @@ internal partial class Module1
 
     internal static unsafe void ansx(std.bti* _Al, boost.re_detail.bth* _Ptr, boost.re_detail.bth* _Val)
     {
-        boost.re_detail.bth* _Ptr_1 = _Ptr;
         bool _Ptr__Ok = false;
         try
         {
@@ -141,7 +138,7 @@ internal partial class Module1
         {
             if (!_Ptr__Ok)
             {
-                delete((void*)_Ptr_1, (void*)_Ptr);
+                delete((void*)_Ptr, (void*)_Ptr);
             }
         }
     }
@@ -184,7 +181,6 @@ internal partial class Module1
 
     internal static unsafe void antk(std.bti* _Al, boost.re_detail.bth* _Ptr, boost.re_detail.bth* _V0)
     {
-        boost.re_detail.bth* _Ptr_1 = _Ptr;
         bool _Ptr__Ok = false;
         try
         {
@@ -199,14 +195,13 @@ internal partial class Module1
         {
             if (!_Ptr__Ok)
             {
-                delete((void*)_Ptr_1, (void*)_Ptr);
+                delete((void*)_Ptr, (void*)_Ptr);
             }
         }
     }
 
     internal static unsafe void antl(std.bux* _Al, std.brq* _Ptr, std.bvp* _V0)
     {
-        std.brq* _Ptr_1 = _Ptr;
         bool _Ptr__Ok = false;
         try
         {
@@ -221,7 +216,7 @@ internal partial class Module1
         {
             if (!_Ptr__Ok)
             {
-                delete((void*)_Ptr_1, (void*)_Ptr);
+                delete((void*)_Ptr, (void*)_Ptr);
             }
         }
     }
@@ -238,7 +233,6 @@ internal partial class Module1
 
     internal static unsafe void antr(std.bti* _Al, boost.re_detail.bth* _Ptr, boost.re_detail.bth* _V0)
     {
-        boost.re_detail.bth* _Ptr_1 = _Ptr;
         bool _Ptr__Ok = false;
         try
         {
@@ -253,14 +247,13 @@ internal partial class Module1
         {
             if (!_Ptr__Ok)
             {
-                delete((void*)_Ptr_1, (void*)_Ptr);
+                delete((void*)_Ptr, (void*)_Ptr);
             }
         }
     }
 
     internal static unsafe void ants(std.bux* _Al, std.brq* _Ptr, std.bvp* _V0)
     {
-        std.brq* _Ptr_1 = _Ptr;
         bool _Ptr__Ok = false;
         try
         {
@@ -275,7 +268,7 @@ internal partial class Module1
         {
             if (!_Ptr__Ok)
             {
-                delete((void*)_Ptr_1, (void*)_Ptr);
+                delete((void*)_Ptr, (void*)_Ptr);
             }
         }
     }

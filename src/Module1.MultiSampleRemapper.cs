@@ -233,75 +233,58 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.arf* adet(std.arf* self)
 	{
-		std.arf* nThis = self;
-		*(int*)nThis = 0;
-		*(int*)((nint)nThis + 4) = 0;
-		*(int*)((nint)nThis + 8) = 0;
-		return nThis;
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+		return self;
 	}
 
 	internal static unsafe void adeu(std.arf* self)
 	{
-		std.arf* nThis = self;
 		// Frees the buffer and resets all three words, so a second call finds a null first word
 		// and does nothing.
-		adfw(nThis);
+		adfw(self);
 	}
 
 	internal static unsafe std.arg* adev(std.arf* self, std.arg* iterator)
 	{
-		std.arf* nThis = self;
-		std.arg* ptarg = iterator;
-		*(int*)ptarg = *(int*)nThis;
-		std.arg* result = ptarg;
-		return result;
+		*(int*)iterator = *(int*)self;
+		return iterator;
 	}
 
 	internal static unsafe std.arh* adev(std.arf* self, std.arh* iterator)
 	{
-		std.arf* nThis = self;
-		std.arh* ptarh = iterator;
-		*(int*)ptarh = *(int*)nThis;
-		std.arh* result = ptarh;
-		return result;
+		*(int*)iterator = *(int*)self;
+		return iterator;
 	}
 
 	internal static unsafe std.arg* adew(std.arf* self, std.arg* iterator)
 	{
-		std.arf* nThis = self;
-		std.arg* ptarg = iterator;
-		*(int*)ptarg = *(int*)((nint)nThis + 4);
-		std.arg* result = ptarg;
-		return result;
+		*(int*)iterator = *(int*)((nint)self + 4);
+		return iterator;
 	}
 
 	internal static unsafe std.arh* adew(std.arf* self, std.arh* iterator)
 	{
-		std.arf* nThis = self;
-		std.arh* ptarh = iterator;
-		*(int*)ptarh = *(int*)((nint)nThis + 4);
-		std.arh* result = ptarh;
-		return result;
+		*(int*)iterator = *(int*)((nint)self + 4);
+		return iterator;
 	}
 
 	internal static unsafe uint adex(std.arf* self)
 	{
-		std.arf* nThis = self;
 		// Used size in elements: used end minus first, divided by 4.
-		uint result = (uint)(*(int*)((nint)nThis + 4) - *(int*)nThis >> 2);
-		return result;
+		return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
 	}
 
 	internal static unsafe void adez(std.arf* self, SMSRemapTable** _Val)
 	{
-		std.arf* nThis = self;
 		SMSRemapTable** value = _Val;
-		uint num = *(uint*)((nint)nThis + 4);
+		uint num = *(uint*)((nint)self + 4);
 		int num2;
 		// Detects when the value being appended lives inside this list's own storage. A grow step
 		// would free that storage, so the element's index is saved first and its address is
 		// rebuilt after the grow.
-		if (((uint)value < num) && (*(uint*)nThis <= (uint)value))
+		if (((uint)value < num) && (*(uint*)self <= (uint)value))
 		{
 			num2 = 1;
 		}
@@ -313,18 +296,18 @@ internal partial class Module1
 		{
 			// Index of the aliased element, in 4-byte slots, taken before any reallocation can
 			// move the buffer.
-			nint num3 = ((nint)value - *(int*)nThis >> 2);
+			nint num3 = ((nint)value - *(int*)self >> 2);
 			// Grows by one when the used end has reached the capacity end, so there is always room
 			// for one more slot before writing.
-			if (num == *(uint*)((nint)nThis + 8))
+			if (num == *(uint*)((nint)self + 8))
 			{
-				adfv(nThis, 1u);
+				adfv(self, 1u);
 			}
 			// Rebuilds the element's address from the saved index against the possibly new buffer
 			// start; the old pointer may point into freed memory.
-			SMSRemapTable** ArgList = (SMSRemapTable**)((nint)((num3 * 4L) + *(uint*)nThis));
+			SMSRemapTable** ArgList = (SMSRemapTable**)((nint)((num3 * 4L) + *(uint*)self));
 			SMSRemapTable** ptr;
-			SMSRemapTable** ptr2 = ptr = *(SMSRemapTable***)((nint)nThis + 4);
+			SMSRemapTable** ptr2 = ptr = *(SMSRemapTable***)((nint)self + 4);
 			bool flag = false;
 			try
 			{
@@ -345,28 +328,27 @@ internal partial class Module1
 					delete(ptr2, ptr);
 				}
 			}
-			*(int*)((nint)nThis + 4) = *(int*)((nint)nThis + 4) + 4;
+			*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
 		}
 		else
 		{
-			if (num == *(uint*)((nint)nThis + 8))
+			if (num == *(uint*)((nint)self + 8))
 			{
-				adfv(nThis, 1u);
+				adfv(self, 1u);
 			}
-			SMSRemapTable** ptr3 = *(SMSRemapTable***)((nint)nThis + 4);
+			SMSRemapTable** ptr3 = *(SMSRemapTable***)((nint)self + 4);
 			if (ptr3 != null)
 			{
 				*ptr3 = *value;
 			}
-			*(int*)((nint)nThis + 4) = *(int*)((nint)nThis + 4) + 4;
+			*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
 		}
 	}
 
 	internal static unsafe ari* adfa(ari* self)
 	{
-		ari* nThis = self;
-		*(int*)nThis = 0;
-		return nThis;
+		*(int*)self = 0;
+		return self;
 	}
 
 	/// <summary>
@@ -375,8 +357,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void adfb(ari* self)
 	{
-		ari* nThis = self;
-		ari nThis2 = *(ari*)nThis;
+		ari nThis2 = *self;
 		ari* nThis3 = &nThis2;
 		CMSRemapper* ptr = *(CMSRemapper**)nThis3;
 		if (ptr != null)
@@ -388,105 +369,81 @@ internal partial class Module1
 
 	internal static unsafe void adfc(ari* self, CMSRemapper* poTheInstance)
 	{
-		ari* nThis = self;
-		*(int*)nThis = (int)poTheInstance;
+		*(int*)self = (int)poTheInstance;
 	}
 
 	internal static unsafe std.arg* adfd(std.arg* self)
 	{
-		std.arg* nThis = self;
-		*(int*)nThis = 0;
-		return nThis;
+		*(int*)self = 0;
+		return self;
 	}
 
 	internal static unsafe SMSRemapTable** adfe(std.arg* self)
 	{
-		std.arg* nThis = self;
-		SMSRemapTable** result = *(SMSRemapTable***)nThis;
-		return result;
+		return *(SMSRemapTable***)self;
 	}
 
 	internal static unsafe std.arg* adff(std.arg* self)
 	{
-		std.arg* nThis = self;
-		*(int*)nThis = *(int*)nThis + 4;
-		std.arg* result = nThis;
-		return result;
+		*(int*)self = *(int*)self + 4;
+		return self;
 	}
 
 	internal static unsafe SMSRemapTable** adfg(std.arh* self)
 	{
-		std.arh* nThis = self;
-		SMSRemapTable** result = *(SMSRemapTable***)nThis;
-		return result;
+		return *(SMSRemapTable***)self;
 	}
 
 	internal static unsafe std.arh* adfh(std.arh* self)
 	{
-		std.arh* nThis = self;
-		*(int*)nThis = *(int*)nThis + 4;
-		std.arh* result = nThis;
-		return result;
+		*(int*)self = *(int*)self + 4;
+		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool adfi(std.arh* self, std.arh* _Right)
 	{
-		std.arh* nThis = self;
-		std.arh* ptarh = _Right;
-		bool result = *(int*)nThis != *(int*)ptarh;
-		return result;
+		return *(int*)self != *(int*)_Right;
 	}
 
 	internal static unsafe std.arj* adfj(std.arj* self)
 	{
-		std.arj* nThis = self;
-		*(int*)nThis = 0;
-		*(int*)((nint)nThis + 4) = 0;
-		*(int*)((nint)nThis + 8) = 0;
-		return nThis;
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+		return self;
 	}
 
 	internal static unsafe void adfk(std.arj* self)
 	{
-		std.arj* nThis = self;
-		adgg(nThis);
+		adgg(self);
 	}
 
 	internal static unsafe std.ark* adfl(std.arj* self, std.ark* iterator)
 	{
-		std.arj* nThis = self;
-		std.ark* ptark = iterator;
-		*(int*)ptark = *(int*)nThis;
-		std.ark* result = ptark;
-		return result;
+		*(int*)iterator = *(int*)self;
+		return iterator;
 	}
 
 	internal static unsafe std.ark* adfm(std.arj* self, std.ark* iterator)
 	{
-		std.arj* nThis = self;
-		std.ark* ptark = iterator;
-		*(int*)ptark = *(int*)((nint)nThis + 4);
-		std.ark* result = ptark;
-		return result;
+		*(int*)iterator = *(int*)((nint)self + 4);
+		return iterator;
 	}
 
 	internal static unsafe uint adfn(std.arj* self)
 	{
-		std.arj* nThis = self;
-		uint result = (uint)(*(int*)((nint)nThis + 4) - *(int*)nThis >> 2);
-		return result;
+		return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
 	}
 
 	internal static unsafe void adfo(std.arj* self, CMSRemapper.SMapsListNode** _Val)
 	{
-		std.arj* nThis = self;
 		CMSRemapper.SMapsListNode** value = _Val;
-		uint num = *(uint*)((nint)nThis + 4);
+		uint num = *(uint*)((nint)self + 4);
 		int num2;
 		// Same self-aliasing check as the table-pointer append: a value stored inside the list
 		// must be re-located by index after a grow.
-		if (((uint)value < num) && (*(uint*)nThis <= (uint)value))
+		if (((uint)value < num) && (*(uint*)self <= (uint)value))
 		{
 			num2 = 1;
 		}
@@ -496,16 +453,16 @@ internal partial class Module1
 		}
 		if (num2 != 0)
 		{
-			nint num3 = ((nint)value - *(int*)nThis >> 2);
-			if (num == *(uint*)((nint)nThis + 8))
+			nint num3 = ((nint)value - *(int*)self >> 2);
+			if (num == *(uint*)((nint)self + 8))
 			{
-				adgf(nThis, 1u);
+				adgf(self, 1u);
 			}
 			// Re-derives the source slot from the index, because growing may have moved the
 			// buffer.
-			CMSRemapper.SMapsListNode** ArgList = (CMSRemapper.SMapsListNode**)((nint)((num3 * 4L) + *(uint*)nThis));
+			CMSRemapper.SMapsListNode** ArgList = (CMSRemapper.SMapsListNode**)((nint)((num3 * 4L) + *(uint*)self));
 			CMSRemapper.SMapsListNode** ptr;
-			CMSRemapper.SMapsListNode** ptr2 = ptr = *(CMSRemapper.SMapsListNode***)((nint)nThis + 4);
+			CMSRemapper.SMapsListNode** ptr2 = ptr = *(CMSRemapper.SMapsListNode***)((nint)self + 4);
 			bool flag = false;
 			try
 			{
@@ -526,52 +483,44 @@ internal partial class Module1
 					delete(ptr2, ptr);
 				}
 			}
-			*(int*)((nint)nThis + 4) = *(int*)((nint)nThis + 4) + 4;
+			*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
 		}
 		else
 		{
-			if (num == *(uint*)((nint)nThis + 8))
+			if (num == *(uint*)((nint)self + 8))
 			{
-				adgf(nThis, 1u);
+				adgf(self, 1u);
 			}
-			CMSRemapper.SMapsListNode** ptr3 = *(CMSRemapper.SMapsListNode***)((nint)nThis + 4);
+			CMSRemapper.SMapsListNode** ptr3 = *(CMSRemapper.SMapsListNode***)((nint)self + 4);
 			if (ptr3 != null)
 			{
 				*ptr3 = *value;
 			}
-			*(int*)((nint)nThis + 4) = *(int*)((nint)nThis + 4) + 4;
+			*(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
 		}
 	}
 
 	internal static unsafe std.ark* adfp(std.ark* self)
 	{
-		std.ark* nThis = self;
-		*(int*)nThis = 0;
-		return nThis;
+		*(int*)self = 0;
+		return self;
 	}
 
 	internal static unsafe CMSRemapper.SMapsListNode** adfq(std.ark* self)
 	{
-		std.ark* nThis = self;
-		CMSRemapper.SMapsListNode** result = *(CMSRemapper.SMapsListNode***)nThis;
-		return result;
+		return *(CMSRemapper.SMapsListNode***)self;
 	}
 
 	internal static unsafe std.ark* adfr(std.ark* self)
 	{
-		std.ark* nThis = self;
-		*(int*)nThis = *(int*)nThis + 4;
-		std.ark* result = nThis;
-		return result;
+		*(int*)self = *(int*)self + 4;
+		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool adfs(std.arl* self, std.arl* _Right)
 	{
-		std.arl* nThis = self;
-		std.arl* ptarl = _Right;
-		bool result = *(int*)nThis != *(int*)ptarl;
-		return result;
+		return *(int*)self != *(int*)_Right;
 	}
 
 	/// <summary>
@@ -580,22 +529,20 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* adft(CMSRemapper* self, uint flags)
 	{
-		CMSRemapper* nThis = self;
-		adej(nThis);
+		adej(self);
 		if ((flags & 1) != 0)
 		{
-			delete(nThis);
+			delete(self);
 		}
-		return nThis;
+		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool adfu(std.arf* self, SMSRemapTable** _Ptr)
 	{
-		std.arf* nThis = self;
 		SMSRemapTable** pointer = _Ptr;
 		bool result;
-		if (((uint)pointer < *(uint*)((nint)nThis + 4)) && (*(uint*)nThis <= (uint)pointer))
+		if (((uint)pointer < *(uint*)((nint)self + 4)) && (*(uint*)self <= (uint)pointer))
 		{
 			result = true;
 		}
@@ -611,14 +558,13 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void adfw(std.arf* self)
 	{
-		std.arf* nThis = self;
-		if (*(int*)nThis != 0)
+		if (*(int*)self != 0)
 		{
-			aytk((std._Container_base0*)nThis);
-			delete(*(void**)nThis);
-			*(int*)nThis = 0;
-			*(int*)((nint)nThis + 4) = 0;
-			*(int*)((nint)nThis + 8) = 0;
+			aytk((std._Container_base0*)self);
+			delete(*(void**)self);
+			*(int*)self = 0;
+			*(int*)((nint)self + 4) = 0;
+			*(int*)((nint)self + 8) = 0;
 		}
 	}
 
@@ -628,62 +574,52 @@ internal partial class Module1
 
 	internal static unsafe std.arm* adfz(std.arm* self)
 	{
-		std.arm* nThis = self;
-		return nThis;
+		return self;
 	}
 
 	internal static unsafe std.arn* adga(std.arn* self, std.arm* allocator)
 	{
-		std.arn* nThis = self;
-		*(int*)nThis = 0;
-		*(int*)((nint)nThis + 4) = 0;
-		*(int*)((nint)nThis + 8) = 0;
-		return nThis;
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+		return self;
 	}
 
 	internal static unsafe std.aro* adgb(std.arn* self, std.aro* result)
 	{
-		std.aro* ptaro = result;
-		return ptaro;
+		return result;
 	}
 
 	internal static unsafe std.arg* adfd(std.arg* self, SMSRemapTable** _Parg, std._Container_base0* _Pvector)
 	{
-		std.arg* nThis = self;
-		*(int*)nThis = (int)_Parg;
-		return nThis;
+		*(int*)self = (int)_Parg;
+		return self;
 	}
 
 	internal static unsafe std.arh* adgc(std.arh* self)
 	{
-		std.arh* nThis = self;
-		*(int*)nThis = 0;
-		return nThis;
+		*(int*)self = 0;
+		return self;
 	}
 
 	internal static unsafe std.arh* adgc(std.arh* self, SMSRemapTable** _Parg, std._Container_base0* _Pvector)
 	{
-		std.arh* nThis = self;
-		*(int*)nThis = (int)_Parg;
-		return nThis;
+		*(int*)self = (int)_Parg;
+		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool adgd(std.arh* self, std.arh* _Right)
 	{
-		std.arh* nThis = self;
-		std.arh* ptarh = _Right;
-		bool result = *(int*)nThis == *(int*)ptarh;
-		return result;
+		return *(int*)self == *(int*)_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool adge(std.arj* self, CMSRemapper.SMapsListNode** _Ptr)
 	{
-		std.arj* nThis = self;
 		CMSRemapper.SMapsListNode** pointer = _Ptr;
 		bool result;
-		if (((uint)pointer < *(uint*)((nint)nThis + 4)) && (*(uint*)nThis <= (uint)pointer))
+		if (((uint)pointer < *(uint*)((nint)self + 4)) && (*(uint*)self <= (uint)pointer))
 		{
 			result = true;
 		}
@@ -696,14 +632,13 @@ internal partial class Module1
 
 	internal static unsafe void adgg(std.arj* self)
 	{
-		std.arj* nThis = self;
-		if (*(int*)nThis != 0)
+		if (*(int*)self != 0)
 		{
-			aytk((std._Container_base0*)nThis);
-			delete(*(void**)nThis);
-			*(int*)nThis = 0;
-			*(int*)((nint)nThis + 4) = 0;
-			*(int*)((nint)nThis + 8) = 0;
+			aytk((std._Container_base0*)self);
+			delete(*(void**)self);
+			*(int*)self = 0;
+			*(int*)((nint)self + 4) = 0;
+			*(int*)((nint)self + 8) = 0;
 		}
 	}
 
@@ -713,75 +648,60 @@ internal partial class Module1
 
 	internal static unsafe std.ars* adgi(std.ars* self)
 	{
-		std.ars* nThis = self;
-		return nThis;
+		return self;
 	}
 
 	internal static unsafe std.art* adgj(std.art* self, std.ars* allocator)
 	{
-		std.art* nThis = self;
-		*(int*)nThis = 0;
-		*(int*)((nint)nThis + 4) = 0;
-		*(int*)((nint)nThis + 8) = 0;
-		return nThis;
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+		return self;
 	}
 
 	internal static unsafe std.aru* adgk(std.art* self, std.aru* result)
 	{
-		std.aru* ptaru = result;
-		return ptaru;
+		return result;
 	}
 
 	internal static unsafe std.ark* adfp(std.ark* self, CMSRemapper.SMapsListNode** _Parg, std._Container_base0* _Pvector)
 	{
-		std.ark* nThis = self;
-		*(int*)nThis = (int)_Parg;
-		return nThis;
+		*(int*)self = (int)_Parg;
+		return self;
 	}
 
 	internal static unsafe std.arl* adgl(std.arl* self)
 	{
-		std.arl* nThis = self;
-		*(int*)nThis = 0;
-		return nThis;
+		*(int*)self = 0;
+		return self;
 	}
 
 	internal static unsafe CMSRemapper.SMapsListNode** adgm(std.arl* self)
 	{
-		std.arl* nThis = self;
-		CMSRemapper.SMapsListNode** result = *(CMSRemapper.SMapsListNode***)nThis;
-		return result;
+		return *(CMSRemapper.SMapsListNode***)self;
 	}
 
 	internal static unsafe std.arl* adgn(std.arl* self)
 	{
-		std.arl* nThis = self;
-		*(int*)nThis = *(int*)nThis + 4;
-		std.arl* result = nThis;
-		return result;
+		*(int*)self = *(int*)self + 4;
+		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool adgo(std.arl* self, std.arl* _Right)
 	{
-		std.arl* nThis = self;
-		std.arl* ptarl = _Right;
-		bool result = *(int*)nThis == *(int*)ptarl;
-		return result;
+		return *(int*)self == *(int*)_Right;
 	}
 
 	internal static unsafe uint adgp(std.arf* self)
 	{
-		std.arf* nThis = self;
 		// Spare room in elements: capacity end minus used end.
-		uint result = (uint)(*(int*)((nint)nThis + 8) - *(int*)((nint)nThis + 4) >> 2);
-		return result;
+		return (uint)(*(int*)((nint)self + 8) - *(int*)((nint)self + 4) >> 2);
 	}
 
 	internal static unsafe uint adgq(std.arf* self)
 	{
-		uint result = 1073741823u;
-		return result;
+		return 1073741823u;
 	}
 
 	internal static unsafe void adgr(std.arf* self, SMSRemapTable** _First, SMSRemapTable** _Last)
@@ -790,8 +710,7 @@ internal partial class Module1
 
 	internal static unsafe uint adgs(std.arf* self, uint _Count)
 	{
-		std.arf* nThis = self;
-		uint num = (uint)(*(int*)((nint)nThis + 8) - *(int*)nThis >> 2);
+		uint num = (uint)(*(int*)((nint)self + 8) - *(int*)self >> 2);
 		uint num2 = num >> 1;
 		uint num3;
 		// Growth policy: new capacity is the old capacity plus half, unless that would pass the
@@ -821,8 +740,7 @@ internal partial class Module1
 
 	internal static unsafe std.aro* adgv(std.aro* self)
 	{
-		std.aro* nThis = self;
-		return nThis;
+		return self;
 	}
 
 	internal static unsafe void adgw(std.aro* self, SMSRemapTable** _Ptr, uint _Count)
@@ -833,11 +751,10 @@ internal partial class Module1
 
 	internal static unsafe std.arx* adgx(std.arx* self)
 	{
-		std.arx* nThis = self;
-		*(int*)nThis = 0;
-		*(int*)((nint)nThis + 4) = 0;
-		*(int*)((nint)nThis + 8) = 0;
-		return nThis;
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+		return self;
 	}
 
 	internal static unsafe void adgy(std.arh* self, std.arh* other)
@@ -846,15 +763,12 @@ internal partial class Module1
 
 	internal static unsafe uint adgz(std.arj* self)
 	{
-		std.arj* nThis = self;
-		uint result = (uint)(*(int*)((nint)nThis + 8) - *(int*)((nint)nThis + 4) >> 2);
-		return result;
+		return (uint)(*(int*)((nint)self + 8) - *(int*)((nint)self + 4) >> 2);
 	}
 
 	internal static unsafe uint adha(std.arj* self)
 	{
-		uint result = 1073741823u;
-		return result;
+		return 1073741823u;
 	}
 
 	internal static unsafe void adhb(std.arj* self, CMSRemapper.SMapsListNode** _First, CMSRemapper.SMapsListNode** _Last)
@@ -863,8 +777,7 @@ internal partial class Module1
 
 	internal static unsafe uint adhc(std.arj* self, uint _Count)
 	{
-		std.arj* nThis = self;
-		uint num = (uint)(*(int*)((nint)nThis + 8) - *(int*)nThis >> 2);
+		uint num = (uint)(*(int*)((nint)self + 8) - *(int*)self >> 2);
 		uint num2 = num >> 1;
 		uint num3;
 		// Same 1.5x growth with the overflow guard as the table-pointer list; the guard subtracts
@@ -893,8 +806,7 @@ internal partial class Module1
 
 	internal static unsafe std.aru* adhf(std.aru* self)
 	{
-		std.aru* nThis = self;
-		return nThis;
+		return self;
 	}
 
 	internal static unsafe void adhg(std.aru* self, CMSRemapper.SMapsListNode** _Ptr, uint _Count)
@@ -905,18 +817,16 @@ internal partial class Module1
 
 	internal static unsafe std.ary* adhh(std.ary* self)
 	{
-		std.ary* nThis = self;
-		*(int*)nThis = 0;
-		*(int*)((nint)nThis + 4) = 0;
-		*(int*)((nint)nThis + 8) = 0;
-		return nThis;
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
+		return self;
 	}
 
 	internal static unsafe std.arl* adgl(std.arl* self, CMSRemapper.SMapsListNode** _Parg, std._Container_base0* _Pvector)
 	{
-		std.arl* nThis = self;
-		*(int*)nThis = (int)_Parg;
-		return nThis;
+		*(int*)self = (int)_Parg;
+		return self;
 	}
 
 	internal static unsafe void adhi(std.arl* self, std.arl* other)
@@ -925,10 +835,8 @@ internal partial class Module1
 
 	internal static unsafe uint adhj(std.arf* self)
 	{
-		std.arf* nThis = self;
 		// Capacity in elements, including unused slots.
-		uint result = (uint)(*(int*)((nint)nThis + 8) - *(int*)nThis >> 2);
-		return result;
+		return (uint)(*(int*)((nint)self + 8) - *(int*)self >> 2);
 	}
 
 	internal static unsafe void adhk(std.arm* self, SMSRemapTable** _Ptr, uint count)
@@ -964,15 +872,12 @@ internal partial class Module1
 
 	internal static unsafe uint adhm(std.aro* self)
 	{
-		uint result = 1073741823u;
-		return result;
+		return 1073741823u;
 	}
 
 	internal static unsafe uint adhn(std.arj* self)
 	{
-		std.arj* nThis = self;
-		uint result = (uint)(*(int*)((nint)nThis + 8) - *(int*)nThis >> 2);
-		return result;
+		return (uint)(*(int*)((nint)self + 8) - *(int*)self >> 2);
 	}
 
 	internal static unsafe void adho(std.ars* self, CMSRemapper.SMapsListNode** _Ptr, uint count)
@@ -1003,8 +908,7 @@ internal partial class Module1
 
 	internal static unsafe uint adhq(std.aru* self)
 	{
-		uint result = 1073741823u;
-		return result;
+		return 1073741823u;
 	}
 
 	internal static unsafe SMSRemapTable** adhr(std.arm* self, uint _Count)
@@ -1059,14 +963,12 @@ internal partial class Module1
 
 	internal static unsafe uint adhv(std.arm* self)
 	{
-		uint result = 1073741823u;
-		return result;
+		return 1073741823u;
 	}
 
 	internal static unsafe uint adhw(std.ars* self)
 	{
-		uint result = 1073741823u;
-		return result;
+		return 1073741823u;
 	}
 
 	internal static unsafe SMSRemapTable** adia(SMSRemapTable** _Val)
@@ -1315,8 +1217,7 @@ internal partial class Module1
 
 	internal static unsafe std._Scalar_ptr_iterator_tag adiz(SMSRemapTable** first, SMSRemapTable** last)
 	{
-		std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
-		return result;
+		return default(std._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe void adig(SMSRemapTable** _First, SMSRemapTable** _Last, std.aro* _Al, std._Scalar_ptr_iterator_tag tag)
@@ -1327,14 +1228,12 @@ internal partial class Module1
 	{
 		SMSRemapTable** argument = _First;
 		uint count = (uint)((int)((nint)_Last - (nint)_First >> 2) * 4L);
-		SMSRemapTable** result = (SMSRemapTable**)((nint)memmove(_Dest, argument, count) + (int)count);
-		return result;
+		return (SMSRemapTable**)((nint)memmove(_Dest, argument, count) + (int)count);
 	}
 
 	internal static unsafe std._Scalar_ptr_iterator_tag adjb(CMSRemapper.SMapsListNode** first, CMSRemapper.SMapsListNode** last)
 	{
-		std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
-		return result;
+		return default(std._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe void adii(CMSRemapper.SMapsListNode** _First, CMSRemapper.SMapsListNode** _Last, std.aru* _Al, std._Scalar_ptr_iterator_tag tag)
@@ -1345,8 +1244,7 @@ internal partial class Module1
 	{
 		CMSRemapper.SMapsListNode** argument = _First;
 		uint count = (uint)((int)((nint)_Last - (nint)_First >> 2) * 4L);
-		CMSRemapper.SMapsListNode** result = (CMSRemapper.SMapsListNode**)((nint)memmove(_Dest, argument, count) + (int)count);
-		return result;
+		return (CMSRemapper.SMapsListNode**)((nint)memmove(_Dest, argument, count) + (int)count);
 	}
 
 	internal static unsafe void adjd(std.arm* self, SMSRemapTable** _Ptr, SMSRemapTable** _Val)
@@ -1429,8 +1327,7 @@ internal partial class Module1
 	{
 		SMSRemapTable** argument = _First;
 		uint count = (uint)((int)((nint)_Last - (nint)_First >> 2) * 4L);
-		SMSRemapTable** result = (SMSRemapTable**)((nint)memmove(_Dest, argument, count) + (int)count);
-		return result;
+		return (SMSRemapTable**)((nint)memmove(_Dest, argument, count) + (int)count);
 	}
 
 	internal static unsafe CMSRemapper.SMapsListNode** adjj(CMSRemapper.SMapsListNode** value)
@@ -1443,8 +1340,7 @@ internal partial class Module1
 	{
 		CMSRemapper.SMapsListNode** argument = _First;
 		uint count = (uint)((int)((nint)_Last - (nint)_First >> 2) * 4L);
-		CMSRemapper.SMapsListNode** result = (CMSRemapper.SMapsListNode**)((nint)memmove(_Dest, argument, count) + (int)count);
-		return result;
+		return (CMSRemapper.SMapsListNode**)((nint)memmove(_Dest, argument, count) + (int)count);
 	}
 
 	#endregion

@@ -19,8 +19,7 @@ internal partial class Module1
 
 	internal unsafe static bok* RebindAllocator(boj* self, bok* b)
 	{
-		bok* result = b;
-		return result;
+		return b;
 	}
 
 	internal unsafe static boh* ConstructIterator(boh* self, DrariVio.Stash.CTripletRemapTable.Element* _Parg, _Container_base0* _Pvector)
@@ -81,8 +80,7 @@ internal partial class Module1
 
 	internal unsafe static bok* GetAllocator(bok* self)
 	{
-		bok* result = self;
-		return result;
+		return self;
 	}
 
 	internal unsafe static void DeallocateElements(bok* self, DrariVio.Stash.CTripletRemapTable.Element* _Ptr, uint _Count)
@@ -170,7 +168,6 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ConstructElement(bok* self, DrariVio.Stash.CTripletRemapTable.Element* _Ptr, DrariVio.Stash.CTripletRemapTable.Element* _V0)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* ptr = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -188,14 +185,13 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.delete(ptr, _Ptr);
+				Module1.delete(_Ptr, _Ptr);
 			}
 		}
 	}
 
 	internal unsafe static void ConstructElementCopy(bok* self, DrariVio.Stash.CTripletRemapTable.Element* _Ptr, DrariVio.Stash.CTripletRemapTable.Element* _V0)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* ptr = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -213,7 +209,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.delete(ptr, _Ptr);
+				Module1.delete(_Ptr, _Ptr);
 			}
 		}
 	}
@@ -256,13 +252,11 @@ internal partial class Module1
 
 	internal unsafe static DrariVio.Stash.CTripletRemapTable.Element* IdentityElement(DrariVio.Stash.CTripletRemapTable.Element* _Arg)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* result = _Arg;
-		return result;
+		return _Arg;
 	}
 
 	internal unsafe static void ConstructElement(boi* _Al, DrariVio.Stash.CTripletRemapTable.Element* _Ptr, DrariVio.Stash.CTripletRemapTable.Element* _V0)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* ptr = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -280,20 +274,18 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.delete(ptr, _Ptr);
+				Module1.delete(_Ptr, _Ptr);
 			}
 		}
 	}
 
 	internal unsafe static DrariVio.Stash.CTripletRemapTable.Element* AddressOfElement(DrariVio.Stash.CTripletRemapTable.Element* _Arg)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* result = _Arg;
-		return result;
+		return _Arg;
 	}
 
 	internal unsafe static void ConstructElementCopy(boi* _Al, DrariVio.Stash.CTripletRemapTable.Element* _Ptr, DrariVio.Stash.CTripletRemapTable.Element* _V0)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* ptr = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -311,7 +303,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.delete(ptr, _Ptr);
+				Module1.delete(_Ptr, _Ptr);
 			}
 		}
 	}
@@ -361,7 +353,6 @@ internal partial class Module1
 
 	internal unsafe static void ConstructElementValue(boi* self, DrariVio.Stash.CTripletRemapTable.Element* _Ptr, DrariVio.Stash.CTripletRemapTable.Element* _Val)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* ptr = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -379,7 +370,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.delete(ptr, _Ptr);
+				Module1.delete(_Ptr, _Ptr);
 			}
 		}
 	}
@@ -423,13 +414,11 @@ internal partial class Module1
 
 	internal unsafe static random_access_iterator_tag* IteratorCategory(random_access_iterator_tag* self, lf* iterator)
 	{
-		random_access_iterator_tag* result = self;
-		return result;
+		return self;
 	}
 
 	internal unsafe static void ConstructElementAt(boi* self, DrariVio.Stash.CTripletRemapTable.Element* _Ptr, DrariVio.Stash.CTripletRemapTable.Element* _V0)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* ptr = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -447,7 +436,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.delete(ptr, _Ptr);
+				Module1.delete(_Ptr, _Ptr);
 			}
 		}
 	}
@@ -523,7 +512,6 @@ internal partial class Module1
 
 	internal unsafe static void ConstructElementAt(bok* self, DrariVio.Stash.CTripletRemapTable.Element* _Ptr, DrariVio.Stash.CTripletRemapTable.Element* _V0)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* ptr = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -541,15 +529,14 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.delete(ptr, _Ptr);
+				Module1.delete(_Ptr, _Ptr);
 			}
 		}
 	}
 
 	internal unsafe static DrariVio.Stash.CTripletRemapTable.Element* MoveElement(DrariVio.Stash.CTripletRemapTable.Element* _Arg)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* result = _Arg;
-		return result;
+		return _Arg;
 	}
 
 	internal unsafe static DrariVio.Stash.CTripletRemapTable.Element* UninitializedCopy(lf _First, lf _Last, DrariVio.Stash.CTripletRemapTable.Element* _Dest, bok* _Al)
@@ -561,14 +548,12 @@ internal partial class Module1
 
 	internal unsafe static DrariVio.Stash.CTripletRemapTable.Element* UncheckedElement(DrariVio.Stash.CTripletRemapTable.Element* _Src)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* result = _Src;
-		return result;
+		return _Src;
 	}
 
 	internal unsafe static random_access_iterator_tag* IteratorCategory(random_access_iterator_tag* self, DrariVio.Stash.CTripletRemapTable.Element** iterator)
 	{
-		random_access_iterator_tag* result = self;
-		return result;
+		return self;
 	}
 
 	internal unsafe static void Rotate(DrariVio.Stash.CTripletRemapTable.Element* _First, DrariVio.Stash.CTripletRemapTable.Element* _Mid, DrariVio.Stash.CTripletRemapTable.Element* _Last, random_access_iterator_tag tag)
@@ -596,13 +581,11 @@ internal partial class Module1
 
 	internal unsafe static DrariVio.Stash.CTripletRemapTable.Element* ForwardElement(DrariVio.Stash.CTripletRemapTable.Element* _Arg)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* result = _Arg;
-		return result;
+		return _Arg;
 	}
 
 	internal unsafe static void ConstructElementFrom(boi* _Al, DrariVio.Stash.CTripletRemapTable.Element* _Ptr, DrariVio.Stash.CTripletRemapTable.Element* _V0)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* ptr = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -620,7 +603,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.delete(ptr, _Ptr);
+				Module1.delete(_Ptr, _Ptr);
 			}
 		}
 	}
@@ -724,7 +707,6 @@ internal partial class Module1
 
 	internal unsafe static void ConstructElementFill(boi* self, DrariVio.Stash.CTripletRemapTable.Element* _Ptr, DrariVio.Stash.CTripletRemapTable.Element* _V0)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* ptr = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -742,7 +724,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				Module1.delete(ptr, _Ptr);
+				Module1.delete(_Ptr, _Ptr);
 			}
 		}
 	}
@@ -754,8 +736,7 @@ internal partial class Module1
 
 	internal unsafe static DrariVio.Stash.CTripletRemapTable.Element* UnwrapElement(DrariVio.Stash.CTripletRemapTable.Element* _Arg)
 	{
-		DrariVio.Stash.CTripletRemapTable.Element* result = _Arg;
-		return result;
+		return _Arg;
 	}
 
 	/// <summary>

@@ -15,7 +15,6 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void acie(nl* allocator, CProgramChangeRemapTable.Element* _Ptr, CProgramChangeRemapTable.Element* _Val)
 	{
-		CProgramChangeRemapTable.Element* target = _Ptr;
 		try
 		{
 			if (_Ptr == null)
@@ -28,7 +27,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			Module1.delete((void*)target, (void*)_Ptr);
+			Module1.delete((void*)_Ptr, (void*)_Ptr);
 			throw;
 		}
 	}
@@ -66,7 +65,6 @@ internal partial class Module1
 
 	internal unsafe static void acil(nl* allocator, CProgramChangeRemapTable.Element* _Ptr, CProgramChangeRemapTable.Element* _V0)
 	{
-		CProgramChangeRemapTable.Element* target = _Ptr;
 		try
 		{
 			if (_Ptr == null)
@@ -79,7 +77,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			Module1.delete((void*)target, (void*)_Ptr);
+			Module1.delete((void*)_Ptr, (void*)_Ptr);
 			throw;
 		}
 	}
@@ -276,7 +274,6 @@ internal partial class Module1
 
 	internal unsafe static void acjr(mv* allocator, CProgramChangeRemapTable.Element* _Ptr, CProgramChangeRemapTable.Element* _V0)
 	{
-		CProgramChangeRemapTable.Element* target = _Ptr;
 		try
 		{
 			if (_Ptr == null)
@@ -289,7 +286,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			Module1.delete((void*)target, (void*)_Ptr);
+			Module1.delete((void*)_Ptr, (void*)_Ptr);
 			throw;
 		}
 	}
@@ -363,7 +360,6 @@ internal partial class Module1
 
 	internal unsafe static void ackf(nl* _Al, CProgramChangeRemapTable.Element* _Ptr, CProgramChangeRemapTable.Element* _V0)
 	{
-		CProgramChangeRemapTable.Element* target = _Ptr;
 		try
 		{
 			if (_Ptr == null)
@@ -376,7 +372,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			Module1.delete((void*)target, (void*)_Ptr);
+			Module1.delete((void*)_Ptr, (void*)_Ptr);
 			throw;
 		}
 	}
@@ -487,7 +483,6 @@ internal partial class Module1
 
 	internal unsafe static void ackp(nl* allocator, CProgramChangeRemapTable.Element* _Ptr, CProgramChangeRemapTable.Element* _V0)
 	{
-		CProgramChangeRemapTable.Element* target = _Ptr;
 		try
 		{
 			if (_Ptr == null)
@@ -500,7 +495,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			Module1.delete((void*)target, (void*)_Ptr);
+			Module1.delete((void*)_Ptr, (void*)_Ptr);
 			throw;
 		}
 	}
@@ -979,8 +974,7 @@ internal partial class Module1
 		uint half = capacity >> 1;
 		uint grown = ((536870911u - half < capacity) ? 0u : (half + capacity));
 		// Never returns less than the count asked for.
-		uint result = ((grown < _Count) ? _Count : grown);
-		return result;
+		return ((grown < _Count) ? _Count : grown);
 	}
 
 	internal unsafe static void acqj(lu* self, lv* first, lv* last)

@@ -623,19 +623,18 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void zcb(boost.hx* _First, boost.hx* _Last, std.abv* _Al)
 	{
-		boost.hx* _Cur = _First;
 		uint _Val = default(uint);
-		if (_Cur != _Last)
+		if (_First != _Last)
 		{
 			do
 			{
-				(_Val) = (uint)(*(int*)((nint)(_Cur) + (4)));
+				(_Val) = (uint)(*(int*)((nint)(_First) + (4)));
 				if ((uint)(_Val) != (uint)(int)0u)
 				{
 					vbt((uint)(_Val));
 				}
-				(_Cur) = (boost.hx*)((nint)(_Cur) + (8));
-			} while ((_Cur) != (_Last));
+				(_First) = (boost.hx*)((nint)(_First) + (8));
+			} while ((_First) != (_Last));
 		}
 	}
 
@@ -649,14 +648,13 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void zce(boost.hx* _First, boost.hx* _Last, boost.hx* _Val)
 	{
-		boost.hx* _Cur = _First;
-		if ((_Cur) != (_Last))
+		if ((_First) != (_Last))
 		{
 			do
 			{
-				zeh((boost.hx*)(_Cur), (boost.hx*)(_Val));
-				(_Cur) = (boost.hx*)((nint)(_Cur) + (8));
-			} while ((_Cur) != (_Last));
+				zeh((boost.hx*)(_First), (boost.hx*)(_Val));
+				(_First) = (boost.hx*)((nint)(_First) + (8));
+			} while ((_First) != (_Last));
 		}
 	}
 
@@ -684,55 +682,52 @@ internal partial class Module1
 
 	internal unsafe static void zcg(boost.abj* _First, boost.abj* _Last, std.aca* _Al)
 	{
-		boost.abj* _Cur = _First;
 		uint _Val = default(uint);
-		if ((_Cur) != (_Last))
+		if ((_First) != (_Last))
 		{
 			do
 			{
-				(_Val) = (uint)(*(int*)((nint)(_Cur) + (4)));
+				(_Val) = (uint)(*(int*)((nint)(_First) + (4)));
 				if ((uint)(_Val) != (uint)(int)0u)
 				{
 					vbt((uint)(_Val));
 				}
-				(_Cur) = (boost.abj*)((nint)(_Cur) + (8));
-			} while ((_Cur) != (_Last));
+				(_First) = (boost.abj*)((nint)(_First) + (8));
+			} while ((_First) != (_Last));
 		}
 	}
 
 	internal unsafe static void zch(boost.jl* _First, boost.jl* _Last, std.acf* _Al)
 	{
-		boost.jl* _Cur = _First;
 		uint _Val = default(uint);
-		if ((_Cur) != (_Last))
+		if ((_First) != (_Last))
 		{
 			do
 			{
-				(_Val) = (uint)(*(int*)((nint)(_Cur) + (4)));
+				(_Val) = (uint)(*(int*)((nint)(_First) + (4)));
 				if ((uint)(_Val) != (uint)(int)0u)
 				{
 					vbt((uint)(_Val));
 				}
-				(_Cur) = (boost.jl*)((nint)(_Cur) + (8));
-			} while ((_Cur) != (_Last));
+				(_First) = (boost.jl*)((nint)(_First) + (8));
+			} while ((_First) != (_Last));
 		}
 	}
 
 	internal unsafe static void zci(boost.jm* _First, boost.jm* _Last, std.ack* _Al)
 	{
-		boost.jm* _Cur = _First;
 		uint _Val = default(uint);
-		if ((_Cur) != (_Last))
+		if ((_First) != (_Last))
 		{
 			do
 			{
-				(_Val) = (uint)(*(int*)((nint)(_Cur) + (4)));
+				(_Val) = (uint)(*(int*)((nint)(_First) + (4)));
 				if ((uint)(_Val) != (uint)(int)0u)
 				{
 					vbt((uint)(_Val));
 				}
-				(_Cur) = (boost.jm*)((nint)(_Cur) + (8));
-			} while ((_Cur) != (_Last));
+				(_First) = (boost.jm*)((nint)(_First) + (8));
+			} while ((_First) != (_Last));
 		}
 	}
 
@@ -848,8 +843,7 @@ internal partial class Module1
 
 	internal unsafe static std._Nonscalar_ptr_iterator_tag zdd(boost.hx* A_0, boost.hx* A_1)
 	{
-		std._Nonscalar_ptr_iterator_tag _Tag = default(std._Nonscalar_ptr_iterator_tag);
-		return _Tag;
+		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -963,8 +957,7 @@ internal partial class Module1
 
 	internal unsafe static std._Nonscalar_ptr_iterator_tag zdt(boost.abj* A_0, boost.abj* A_1)
 	{
-		std._Nonscalar_ptr_iterator_tag _Tag = default(std._Nonscalar_ptr_iterator_tag);
-		return _Tag;
+		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal unsafe static void zcg(boost.abj* _First, boost.abj* _Last, std.aca* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -986,8 +979,7 @@ internal partial class Module1
 
 	internal unsafe static std._Nonscalar_ptr_iterator_tag zdu(boost.jl* A_0, boost.jl* A_1)
 	{
-		std._Nonscalar_ptr_iterator_tag _Tag = default(std._Nonscalar_ptr_iterator_tag);
-		return _Tag;
+		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal unsafe static void zch(boost.jl* _First, boost.jl* _Last, std.acf* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -1009,8 +1001,7 @@ internal partial class Module1
 
 	internal unsafe static std._Nonscalar_ptr_iterator_tag zdv(boost.jm* A_0, boost.jm* A_1)
 	{
-		std._Nonscalar_ptr_iterator_tag _Tag = default(std._Nonscalar_ptr_iterator_tag);
-		return _Tag;
+		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal unsafe static void zci(boost.jm* _First, boost.jm* _Last, std.ack* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)

@@ -38,7 +38,6 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void abuz(std.ajj* allocator, std.cx* _Ptr, std.cx* _V0)
 	{
-		std.cx* target = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -57,20 +56,18 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)_Ptr);
+				delete((void*)_Ptr, (void*)_Ptr);
 			}
 		}
 	}
 
 	internal static unsafe std._Nonscalar_ptr_iterator_tag abva(std.aer* allocator, uint** pointer)
 	{
-		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe void abvc(std.ajo* allocator, uint* _Ptr, uint* _V0)
 	{
-		uint* target = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -86,14 +83,13 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)_Ptr);
+				delete((void*)_Ptr, (void*)_Ptr);
 			}
 		}
 	}
 
 	internal static unsafe void abvd(std.ajo* allocator, uint* _Ptr, uint* _V0)
 	{
-		uint* target = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -109,7 +105,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)_Ptr);
+				delete((void*)_Ptr, (void*)_Ptr);
 			}
 		}
 	}

@@ -9,8 +9,7 @@ using DrariVio.Librarian;
 namespace DrariVio.Librarian {
     internal unsafe static partial class Module1 {
         internal unsafe static CBank.SoundsGroup* ForwardSoundsGroup(CBank.SoundsGroup* _Val) {
-            CBank.SoundsGroup* local = _Val;
-            return local;
+            return _Val;
         }
 
         internal unsafe static std.aqc* GetIteratorTarget(std.aqa* self) {
@@ -19,30 +18,26 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static boost.app* CopyAssignSeparator(boost.app* self, boost.app* source) {
-            void* pointer = self;
-            void* pointer2 = source;
-            vfe((std.cl*)pointer, (std.cl*)pointer2);
+            vfe((std.cl*)self, (std.cl*)source);
             // The second string member sits at offset 24. The flags at 48 and 49, the int at 52
             // and the flag at 56 follow and are copied field by field, with padding skipped.
-            vfe((std.cl*)((nint)pointer + 24), (std.cl*)((nint)pointer2 + 24));
-            *(byte*)((nint)pointer + 48) = *(byte*)((nint)pointer2 + 48);
-            *(byte*)((nint)pointer + 49) = *(byte*)((nint)pointer2 + 49);
-            *(int*)((nint)pointer + 52) = *(int*)((nint)pointer2 + 52);
-            *(byte*)((nint)pointer + 56) = *(byte*)((nint)pointer2 + 56);
-            return (boost.app*)pointer;
+            vfe((std.cl*)((nint)self + 24), (std.cl*)((nint)source + 24));
+            *(byte*)((nint)self + 48) = *(byte*)((nint)source + 48);
+            *(byte*)((nint)self + 49) = *(byte*)((nint)source + 49);
+            *(int*)((nint)self + 52) = *(int*)((nint)source + 52);
+            *(byte*)((nint)self + 56) = *(byte*)((nint)source + 56);
+            return self;
         }
 
         internal unsafe static std.bm* ClearIterator(std.bm* self) {
-            void* pointer = self;
-            *(int*)pointer = 0;
-            return (std.bm*)pointer;
+            *(int*)self = 0;
+            return self;
         }
 
         internal unsafe static uint SoundsGroupUnusedCapacity(std.kv* self) {
-            void* pointer = self;
             // Unused capacity is the end of storage (offset 8) minus the end of the used elements
             // (offset 4), divided by the 32-byte element size.
-            return (uint)(*(int*)((nint)pointer + 8) - *(int*)((nint)pointer + 4) >> 5);
+            return (uint)(*(int*)((nint)self + 8) - *(int*)((nint)self + 4) >> 5);
         }
 
         internal unsafe static uint SoundsGroupVectorMaxSize(std.kv* self) {
@@ -64,10 +59,9 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static uint SoundsGroupGrowTo(std.kv* self, uint _Count) {
-            void* pointer = self;
             // Capacity counts elements, so the storage span from offset 0 to offset 8 is divided
             // by 32, the size of one sounds group.
-            uint num = (uint)(*(int*)((nint)pointer + 8) - *(int*)pointer >> 5);
+            uint num = (uint)(*(int*)((nint)self + 8) - *(int*)self >> 5);
             uint num2 = num >> 1;
             uint num3;
             // The request grows by half the current capacity. If that would pass the 134217727
@@ -92,21 +86,18 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static std.apv* SoundsGroupAllocatorSelf(std.apv* self) {
-            void* pointer = self;
-            return (std.apv*)pointer;
+            return self;
         }
 
         internal unsafe static void DeallocateSoundsGroups(std.apv* self, CBank.SoundsGroup* _Ptr, uint _Count) {
-            CBank.SoundsGroup* pointer = _Ptr;
-            delete(pointer);
+            delete(_Ptr);
         }
 
         internal unsafe static std.aqf* InitEmptyVector(std.aqf* self) {
-            void* pointer = self;
-            *(int*)pointer = 0;
-            *(int*)((nint)pointer + 4) = 0;
-            *(int*)((nint)pointer + 8) = 0;
-            return (std.aqf*)pointer;
+            *(int*)self = 0;
+            *(int*)((nint)self + 4) = 0;
+            *(int*)((nint)self + 8) = 0;
+            return self;
         }
 
         internal unsafe static void SwapAllocators(std.apq* self, std.apq* other) {
@@ -121,83 +112,70 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static std.aqk* EntryAllocatorSelf(std.aqk* self) {
-            void* pointer = self;
-            return (std.aqk*)pointer;
+            return self;
         }
 
         internal unsafe static std.aql* InitEntryVectorStorage(std.aql* self, std.aqk* allocator) {
-            void* pointer = self;
-            *(int*)pointer = 0;
-            *(int*)((nint)pointer + 4) = 0;
-            *(int*)((nint)pointer + 8) = 0;
-            return (std.aql*)pointer;
+            *(int*)self = 0;
+            *(int*)((nint)self + 4) = 0;
+            *(int*)((nint)self + 8) = 0;
+            return self;
         }
 
         internal unsafe static std.aqm* GetEntryAllocator(std.aql* self, std.aqm* allocator) {
-            void* pointer = allocator;
-            return (std.aqm*)pointer;
+            return allocator;
         }
 
         internal unsafe static void DeallocateEntries(std.aqm* self, std.aqc* _Ptr, uint _Count) {
-            std.aqc* pointer = _Ptr;
-            delete(pointer);
+            delete(_Ptr);
         }
 
         internal unsafe static std.aqa* InitEntryIterator(std.aqa* self, std.aqc* _Parg, std._Container_base0* _Pvector) {
-            void* pointer = self;
-            *(int*)pointer = (int)_Parg;
-            return (std.aqa*)pointer;
+            *(int*)self = (int)_Parg;
+            return self;
         }
 
         internal unsafe static std.aqc* DereferenceEntryIterator(std.aqa* self) {
-            void* pointer = self;
-            return (std.aqc*)(*(int*)pointer);
+            return (std.aqc*)(*(int*)self);
         }
 
         internal unsafe static std.aqa* AdvanceEntryIterator(std.aqa* self, int _Off) {
-            void* ptr = self;
-            *(int*)ptr = *(int*)ptr + (_Off << 3);
-            return (std.aqa*)ptr;
+            *(int*)self = *(int*)self + (_Off << 3);
+            return self;
         }
 
         internal unsafe static std.aqc* InitEntry(std.aqc* self) {
-            void* ptr = self;
-            *(int*)ptr = 0;
-            *(int*)((nint)ptr + 4) = 0;
-            return (std.aqc*)ptr;
+            *(int*)self = 0;
+            *(int*)((nint)self + 4) = 0;
+            return self;
         }
 
         internal unsafe static std.cl* GetCurrentToken(boost.aqp* self) {
-            void* pointer = self;
             // The current token string lives at offset 72 in every token iterator.
-            return (std.cl*)((nint)pointer + 72);
+            return (std.cl*)((nint)self + 72);
         }
 
         internal unsafe static boost.aqe* InitTokenIterator(boost.aqp* self) {
-            void* ptr = self;
             // Constructing the iterator reads the first token at once, so an empty range yields an
             // iterator already equal to end.
-            if (*(int*)((nint)ptr + 60) != *(int*)((nint)ptr + 64)) {
-                ReadNextToken((boost.aqe*)ptr);
+            if (*(int*)((nint)self + 60) != *(int*)((nint)self + 64)) {
+                ReadNextToken((boost.aqe*)self);
             } else {
-                *(bool*)((nint)ptr + 68) = false;
+                *(bool*)((nint)self + 68) = false;
             }
-            return (boost.aqe*)ptr;
+            return (boost.aqe*)self;
         }
 
         internal unsafe static std.aqc* AddressOfEntry(std.aqc* _Val) {
-            std.aqc* local = _Val;
-            return local;
+            return _Val;
         }
 
         internal unsafe static uint SoundsGroupCapacity(std.kv* self) {
-            void* pointer = self;
-            return (uint)(*(int*)((nint)pointer + 8) - *(int*)pointer >> 5);
+            return (uint)(*(int*)((nint)self + 8) - *(int*)self >> 5);
         }
 
         internal unsafe static void FreeSoundsGroups(std.apt* self, CBank.SoundsGroup* _Ptr, uint count) {
-            CBank.SoundsGroup* pointer = _Ptr;
-            delete(pointer);
+            delete(_Ptr);
         }
 
         internal unsafe static CBank.SoundsGroup* AllocateSoundsGroups(std.apv* self, uint _Count) {
@@ -242,31 +220,26 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static void FreeEntries(std.aqk* self, std.aqc* _Ptr, uint count) {
-            std.aqc* pointer = _Ptr;
-            delete(pointer);
+            delete(_Ptr);
         }
 
         internal unsafe static std.aqm* EntryAllocatorCopy(std.aqm* self) {
-            void* pointer = self;
-            return (std.aqm*)pointer;
+            return self;
         }
 
         internal unsafe static std.aqr* InitEmptyEntryVector(std.aqr* self) {
-            void* pointer = self;
-            *(int*)pointer = 0;
-            *(int*)((nint)pointer + 4) = 0;
-            *(int*)((nint)pointer + 8) = 0;
-            return (std.aqr*)pointer;
+            *(int*)self = 0;
+            *(int*)((nint)self + 4) = 0;
+            *(int*)((nint)self + 8) = 0;
+            return self;
         }
 
         internal unsafe static boost.aqe* TokenIteratorBase(boost.aqp* self) {
-            void* pointer = self;
-            return (boost.aqe*)pointer;
+            return (boost.aqe*)self;
         }
 
         internal unsafe static boost.aqe* TokenIteratorBaseConst(boost.aqp* self) {
-            void* pointer = self;
-            return (boost.aqe*)pointer;
+            return (boost.aqe*)self;
         }
 
         internal unsafe static CBank.SoundsGroup* AllocateSoundsGroupsRaw(std.apt* self, uint _Count) {
@@ -290,10 +263,9 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static uint EntryUnusedCapacity(std.aps* self) {
-            void* pointer = self;
             // The same spare-room count as for sounds groups, but divided by the 8-byte entry
             // size.
-            return (uint)(*(int*)((nint)pointer + 8) - *(int*)((nint)pointer + 4) >> 3);
+            return (uint)(*(int*)((nint)self + 8) - *(int*)((nint)self + 4) >> 3);
         }
 
         internal unsafe static uint EntryVectorMaxSize(std.aps* self) {
@@ -303,9 +275,8 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static uint EntryGrowTo(std.aps* self, uint _Count) {
-            void* pointer = self;
             // Entries are 8 bytes each, so the storage span is shifted right by 3 to count them.
-            uint num = (uint)(*(int*)((nint)pointer + 8) - *(int*)pointer >> 3);
+            uint num = (uint)(*(int*)((nint)self + 8) - *(int*)self >> 3);
             uint num2 = num >> 1;
             uint num3;
             // This works like SoundsGroupGrowTo but caps at 536870911. For example, a capacity of
@@ -328,22 +299,21 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static void InitializeToken(boost.aqe* self) {
-            void* pointer = self;
-            if (*(byte*)((nint)pointer + 68) == 0) {
+            if (*(byte*)((nint)self + 68) == 0) {
                 bool value;
-                void* ptr = (void*)((nint)pointer + 64);
+                void* ptr = (void*)((nint)self + 64);
                 bool flag;
-                void* ptr2 = (void*)((nint)pointer + 60);
+                void* ptr2 = (void*)((nint)self + 60);
                 // The token is read only once: the flag at 68 records the result, and a read is
                 // tried only while the current position (60) differs from the end (64). At the end
                 // the flag is set false without calling adaf.
                 flag = (*(int*)ptr2 != *(int*)ptr) ? true : false;
                 if (flag) {
-                    value = adaf((boost.app*)pointer, (std.bm*)ptr2, *(std.bm*)ptr, (std.cl*)((nint)pointer + 72));
+                    value = adaf((boost.app*)self, (std.bm*)ptr2, *(std.bm*)ptr, (std.cl*)((nint)self + 72));
                 } else {
                     value = false;
                 }
-                *(bool*)((nint)pointer + 68) = value;
+                *(bool*)((nint)self + 68) = value;
             }
         }
 
@@ -355,8 +325,7 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static uint EntryCapacity(std.aps* self) {
-            void* pointer = self;
-            return (uint)(*(int*)((nint)pointer + 8) - *(int*)pointer >> 3);
+            return (uint)(*(int*)((nint)self + 8) - *(int*)self >> 3);
         }
 
         internal unsafe static std.aqc* AllocateEntries(std.aqm* self, uint _Count) {
@@ -406,8 +375,7 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static std.cx* AddressOfString(std.cx* _Val) {
-            std.cx* local = _Val;
-            return local;
+            return _Val;
         }
 
         internal unsafe static void ConstructString(std.ajl* self, std.cx* _Ptr, std.cx* _V0) {
@@ -419,12 +387,10 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static CBank.SoundsGroup* AddressOfSoundsGroup(CBank.SoundsGroup* _Val) {
-            CBank.SoundsGroup* local = _Val;
-            return local;
+            return _Val;
         }
 
         internal unsafe static void ConstructSoundsGroup(std.apv* self, CBank.SoundsGroup* _Ptr, CBank.SoundsGroup* _V0) {
-            CBank.SoundsGroup* pointer = _Ptr;
             bool flag = false;
             // The flag is set only after construction returns. If vcm throws, the finally block
             // releases the slot and the exception keeps propagating.
@@ -435,13 +401,12 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
 
         internal unsafe static void ConstructSoundsGroupCopy(std.apv* self, CBank.SoundsGroup* _Ptr, CBank.SoundsGroup* _V0) {
-            CBank.SoundsGroup* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -450,7 +415,7 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
@@ -486,21 +451,18 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static std.aqc* ForwardEntry(std.aqc* _Val) {
-            std.aqc* local = _Val;
-            return local;
+            return _Val;
         }
 
         internal unsafe static void DestroyEntries(std.aqc* _First, std.aqc* _Last, std.aqm* _Al) {
         }
 
         internal unsafe static std.cl* TokenOf(boost.aqe* f) {
-            void* pointer = f;
-            return (std.cl*)((nint)pointer + 72);
+            return (std.cl*)((nint)f + 72);
         }
 
         internal unsafe static void IncrementTokenIterator(boost.aqe* f) {
-            void* pointer = f;
-            ReadNextToken((boost.aqe*)pointer);
+            ReadNextToken(f);
         }
 
         internal unsafe static CBank.SoundsGroup* AllocateSoundsGroupBlock(uint _Count, CBank.SoundsGroup* hint) {
@@ -536,13 +498,11 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static void ReadNextToken(boost.aqe* self) {
-            void* pointer = self;
-            *(bool*)((nint)pointer + 68) = adaf((boost.app*)pointer, (std.bm*)((nint)pointer + 60), *(std.bm*)((nint)pointer + 64), (std.cl*)((nint)pointer + 72));
+            *(bool*)((nint)self + 68) = adaf((boost.app*)self, (std.bm*)((nint)self + 60), *(std.bm*)((nint)self + 64), (std.cl*)((nint)self + 72));
         }
 
         internal unsafe static std.cl* CurrentTokenOf(boost.aqe* self) {
-            void* pointer = self;
-            return (std.cl*)((nint)pointer + 72);
+            return (std.cl*)((nint)self + 72);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -566,8 +526,7 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static std.cx* ForwardString(std.cx* _Arg) {
-            std.cx* local = _Arg;
-            return local;
+            return _Arg;
         }
 
         internal unsafe static void AllocatorConstructString(std.ajj* _Al, std.cx* _Ptr, std.cx* _V0) {
@@ -575,8 +534,7 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static std.cx* ForwardStringArg(std.cx* _Arg) {
-            std.cx* local = _Arg;
-            return local;
+            return _Arg;
         }
 
         internal unsafe static void AllocatorConstructStringCopy(std.ajj* _Al, std.cx* _Ptr, std.cx* _V0) {
@@ -584,12 +542,10 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static CBank.SoundsGroup* ForwardSoundsGroupArg(CBank.SoundsGroup* _Arg) {
-            CBank.SoundsGroup* local = _Arg;
-            return local;
+            return _Arg;
         }
 
         internal unsafe static void AllocatorConstructSoundsGroup(std.apt* _Al, CBank.SoundsGroup* _Ptr, CBank.SoundsGroup* _V0) {
-            CBank.SoundsGroup* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -598,18 +554,16 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
 
         internal unsafe static CBank.SoundsGroup* MoveSoundsGroupArg(CBank.SoundsGroup* _Arg) {
-            CBank.SoundsGroup* local = _Arg;
-            return local;
+            return _Arg;
         }
 
         internal unsafe static void AllocatorConstructSoundsGroupCopy(std.apt* _Al, CBank.SoundsGroup* _Ptr, CBank.SoundsGroup* _V0) {
-            CBank.SoundsGroup* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -618,7 +572,7 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
@@ -629,8 +583,7 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static std._Nonscalar_ptr_iterator_tag SoundsGroupIteratorCategory(CBank.SoundsGroup* first, CBank.SoundsGroup* last) {
-            std._Nonscalar_ptr_iterator_tag value = default(std._Nonscalar_ptr_iterator_tag);
-            return value;
+            return default(std._Nonscalar_ptr_iterator_tag);
         }
 
         internal unsafe static void DestroySoundsGroups(CBank.SoundsGroup* _First, CBank.SoundsGroup* _Last, std.apv* _Al, std._Nonscalar_ptr_iterator_tag tag) {
@@ -651,18 +604,15 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static std.aqc* ForwardEntryArg(std.aqc* _Arg) {
-            std.aqc* local = _Arg;
-            return local;
+            return _Arg;
         }
 
         internal unsafe static std.aqc* MoveEntryArg(std.aqc* _Arg) {
-            std.aqc* local = _Arg;
-            return local;
+            return _Arg;
         }
 
         internal unsafe static std._Nonscalar_ptr_iterator_tag EntryIteratorCategory(std.aqc* first, std.aqc* last) {
-            std._Nonscalar_ptr_iterator_tag value = default(std._Nonscalar_ptr_iterator_tag);
-            return value;
+            return default(std._Nonscalar_ptr_iterator_tag);
         }
 
         internal unsafe static void DestroyEntries(std.aqc* _First, std.aqc* _Last, std.aqm* _Al, std._Nonscalar_ptr_iterator_tag tag) {
@@ -686,7 +636,6 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static void ConstructStringAt(std.ajj* self, std.cx* _Ptr, std.cx* _Val) {
-            std.cx* pointer = _Ptr;
             bool flag = false;
             try {
                 // Null _Ptr skips construction but still counts as success, so nothing is freed.
@@ -699,13 +648,12 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
 
         internal unsafe static void ConstructSoundsGroupAt(std.apt* self, CBank.SoundsGroup* _Ptr, CBank.SoundsGroup* _Val) {
-            CBank.SoundsGroup* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -714,13 +662,12 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
 
         internal unsafe static void ConstructStringAtCopy(std.ajj* self, std.cx* _Ptr, std.cx* _V0) {
-            std.cx* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -732,13 +679,12 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
 
         internal unsafe static void ConstructSoundsGroupAtCopy(std.apt* self, CBank.SoundsGroup* _Ptr, CBank.SoundsGroup* _V0) {
-            CBank.SoundsGroup* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -747,7 +693,7 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
@@ -755,14 +701,12 @@ namespace DrariVio.Librarian {
         [return: MarshalAs(UnmanagedType.U1)]
         internal unsafe static bool TokenIteratorsEqual(boost.aqe* lhs, boost.aqe* rhs) {
             bool flag;
-            void* ptr = rhs;
-            void* ptr2 = lhs;
-            byte rhsValid = *(byte*)((nint)ptr + 68);
+            byte rhsValid = *(byte*)((nint)rhs + 68);
             // Two valid iterators are equal only if both their current position (60) and their end
             // (64) match.
-            if (rhsValid != 0 && *(byte*)((nint)ptr2 + 68) != 0) {
-                if ((*(int*)((nint)ptr + 60) == *(int*)((nint)ptr2 + 60)) ? true : false) {
-                    if ((*(int*)((nint)ptr + 64) == *(int*)((nint)ptr2 + 64)) ? true : false) {
+            if (rhsValid != 0 && *(byte*)((nint)lhs + 68) != 0) {
+                if ((*(int*)((nint)rhs + 60) == *(int*)((nint)lhs + 60)) ? true : false) {
+                    if ((*(int*)((nint)rhs + 64) == *(int*)((nint)lhs + 64)) ? true : false) {
                         flag = true;
                     } else {
                         flag = false;
@@ -773,7 +717,7 @@ namespace DrariVio.Librarian {
             } else {
                 // If either iterator is invalid, they are equal only when both are invalid. This
                 // is how any past-the-end token iterator matches another.
-                flag = rhsValid == *(byte*)((nint)ptr2 + 68);
+                flag = rhsValid == *(byte*)((nint)lhs + 68);
             }
             return flag ? true : false;
         }
@@ -790,8 +734,7 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static std.aqc* NullEntry(std.aqc* value) {
-            std.aqc* result = null;
-            return result;
+            return null;
         }
 
         internal unsafe static void AllocatorDestroySoundsGroup(std.apt* _Al, CBank.SoundsGroup* _Ptr) {
@@ -799,7 +742,6 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static void PlaceSoundsGroup(std.apv* self, CBank.SoundsGroup* _Ptr, CBank.SoundsGroup* _V0) {
-            CBank.SoundsGroup* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -808,7 +750,7 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
@@ -817,7 +759,6 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static void PlaceEntry(std.aqm* self, std.aqc* _Ptr, std.aqc* _V0) {
-            std.aqc* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -827,7 +768,7 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
@@ -837,12 +778,10 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static CBank.SoundsGroup* ForwardSoundsGroupValue(CBank.SoundsGroup* _Arg) {
-            CBank.SoundsGroup* local = _Arg;
-            return local;
+            return _Arg;
         }
 
         internal unsafe static void EmplaceSoundsGroup(std.apt* _Al, CBank.SoundsGroup* _Ptr, CBank.SoundsGroup* _V0) {
-            CBank.SoundsGroup* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -851,7 +790,7 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
@@ -860,12 +799,10 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static std.aqc* AddressOfEntryArg(std.aqc* _Arg) {
-            std.aqc* local = _Arg;
-            return local;
+            return _Arg;
         }
 
         internal unsafe static void EmplaceEntry(std.aqk* _Al, std.aqc* _Ptr, std.aqc* _V0) {
-            std.aqc* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -875,7 +812,7 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
@@ -891,7 +828,6 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static void PushSoundsGroup(std.apt* self, CBank.SoundsGroup* _Ptr, CBank.SoundsGroup* _V0) {
-            CBank.SoundsGroup* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -900,13 +836,12 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
 
         internal unsafe static void PushEntry(std.aqk* self, std.aqc* _Ptr, std.aqc* _V0) {
-            std.aqc* pointer = _Ptr;
             bool flag = false;
             try {
                 if (_Ptr != null) {
@@ -916,22 +851,19 @@ namespace DrariVio.Librarian {
                 flag = true;
             } finally {
                 if (!flag) {
-                    delete((void*)pointer, _Ptr);
+                    delete((void*)_Ptr, _Ptr);
                 }
             }
         }
 
         internal unsafe static std.aqc* CopyEntry(std.aqc* self, std.aqc* _Right, void** proxy) {
-            void* ptr = self;
-            void* pointer = _Right;
-            *(int*)ptr = *(int*)pointer;
-            *(int*)((nint)ptr + 4) = *(int*)((nint)pointer + 4);
-            return (std.aqc*)ptr;
+            *(int*)self = *(int*)_Right;
+            *(int*)((nint)self + 4) = *(int*)((nint)_Right + 4);
+            return self;
         }
 
         internal unsafe static int* ForwardInt(int* _Arg) {
-            int* local = _Arg;
-            return local;
+            return _Arg;
         }
 
         internal unsafe static void RegisterAtExit() {
@@ -940,62 +872,53 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static void SetMultiSampleNumber(CPCMOsc.CMultiSample* self, ushort wNumber) {
-            void* pointer = self;
-            *(ushort*)((nint)pointer + 8) = wNumber;
+            *(ushort*)((nint)self + 8) = wNumber;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         internal unsafe static bool IsDrumKitExtended(CPCMDrumKit* self) {
-            void* pointer = self;
             // True only when bit 15 of the 16-bit word at offset 3096 is set. GetDrumKitPart tests
             // the same bit to choose the wider part stride, so the two must stay in step.
-            return *(ushort*)((nint)pointer + 3096) >> 15 != 0;
+            return *(ushort*)((nint)self + 3096) >> 15 != 0;
         }
 
         internal unsafe static CPCMDrumKit.CPart* GetDrumKitPart(CPCMDrumKit* self, int iIdx) {
-            void* pointer = self;
             // The 16-bit word at offset 3096 picks the part layout: with its top bit clear, parts
             // are 26 bytes apart, and with it set they are 34 bytes apart. Both layouts start at
             // offset 3100. For example, index 2 gives offset 3152 in the short layout and 3168 in
             // the long one. The index is not range-checked here.
-            return (*(ushort*)((nint)pointer + 3096) >> 15 == 0) ? ((CPCMDrumKit.CPart*)((nint)pointer + iIdx * 26 + 3100)) : ((CPCMDrumKit.CPart*)((nint)pointer + iIdx * 34 + 3100));
+            return (*(ushort*)((nint)self + 3096) >> 15 == 0) ? ((CPCMDrumKit.CPart*)((nint)self + iIdx * 26 + 3100)) : ((CPCMDrumKit.CPart*)((nint)self + iIdx * 34 + 3100));
         }
 
         internal unsafe static void SetRemapSource(SMSRemapTableItem* self, byte byBank, ushort wIndex) {
-            void* pointer = self;
-            *(int*)pointer = (byBank << 24) | wIndex;
+            *(int*)self = (byBank << 24) | wIndex;
         }
 
         internal unsafe static void SetRemapTarget(SMSRemapTableItem* self, byte byBank, ushort wIndex) {
-            void* pointer = self;
-            *(int*)((nint)pointer + 4) = (byBank << 24) | wIndex;
+            *(int*)((nint)self + 4) = (byBank << 24) | wIndex;
         }
 
         internal unsafe static byte GetRemapSourceBank(SMSRemapTableItem* self) {
-            void* pointer = self;
             // Byte 3 of the little-endian source word is its top byte, which is where
             // SetRemapSource puts the bank.
-            return *(byte*)((nint)pointer + 3);
+            return *(byte*)((nint)self + 3);
         }
 
         internal unsafe static ushort GetRemapSourceIndex(SMSRemapTableItem* self) {
-            void* pointer = self;
             // Truncating to 16 bits drops the bank byte and keeps only the index written by
             // SetRemapSource.
-            return (ushort)(*(int*)pointer);
+            return (ushort)(*(int*)self);
         }
 
         internal unsafe static byte GetRemapTargetBank(SMSRemapTableItem* self) {
-            void* pointer = self;
             // Byte 7 is the top byte of the target word at offset 4, which holds the bank written
             // by SetRemapTarget.
-            return *(byte*)((nint)pointer + 7);
+            return *(byte*)((nint)self + 7);
         }
 
         internal unsafe static ushort GetRemapTargetIndex(SMSRemapTableItem* self) {
-            void* pointer = self;
             // Truncating to 16 bits keeps only the target index and drops the bank byte.
-            return (ushort)(*(int*)((nint)pointer + 4));
+            return (ushort)(*(int*)((nint)self + 4));
         }
 
         internal static void InitFty() {
@@ -1011,11 +934,10 @@ namespace DrariVio.Librarian {
         }
 
         internal unsafe static CMSRemapper.SMapsListNode* InitMapsListNode(CMSRemapper.SMapsListNode* self, CMSRemapper.SMapsListNode* poPreviousNode, SMSRemapTable* poMap) {
-            CMSRemapper.SMapsListNode* ptr = self;
-            *(int*)ptr = (int)poPreviousNode;
-            *(int*)((nint)ptr + 4) = (int)poMap;
-            *(int*)((nint)ptr + 8) = 0;
-            return ptr;
+            *(int*)self = (int)poPreviousNode;
+            *(int*)((nint)self + 4) = (int)poMap;
+            *(int*)((nint)self + 8) = 0;
+            return self;
         }
 
         internal unsafe static void DeleteMapsListTail(CMSRemapper.SMapsListNode* self) {

@@ -190,8 +190,7 @@ namespace DrariVio.Librarian
 		}
 		internal static unsafe _Scalar_ptr_iterator_tag aapc(ProgramsStore** first, ProgramsStore** last)
 		{
-			_Scalar_ptr_iterator_tag result = default(_Scalar_ptr_iterator_tag);
-			return result;
+			return default(_Scalar_ptr_iterator_tag);
 		}
 		internal static unsafe ProgramsStore** aape(ProgramsStore** _Arg)
 		{
@@ -245,8 +244,7 @@ namespace DrariVio.Librarian
 		}
 		internal static unsafe _Scalar_ptr_iterator_tag aapj(DrumKitsStore** first, DrumKitsStore** last)
 		{
-			_Scalar_ptr_iterator_tag result = default(_Scalar_ptr_iterator_tag);
-			return result;
+			return default(_Scalar_ptr_iterator_tag);
 		}
 		internal static unsafe DrumKitsStore** aapl(DrumKitsStore** _Arg)
 		{
@@ -292,7 +290,6 @@ namespace DrariVio.Librarian
 		}
 		internal static unsafe void aapp(afl* _Al, CPhysicalBank* _Ptr, CPhysicalBank* _V0)
 		{
-			CPhysicalBank* ptr = _Ptr;
 			bool flag = false;
 			try
 			{
@@ -312,7 +309,7 @@ namespace DrariVio.Librarian
 				bool flag3 = !flag;
 				if (flag3)
 				{
-					delete(ptr, _Ptr);
+					delete(_Ptr, _Ptr);
 				}
 			}
 		}
@@ -322,17 +319,14 @@ namespace DrariVio.Librarian
 		}
 		internal static unsafe _Nonscalar_ptr_iterator_tag aapr(CPhysicalBank* first, CPhysicalBank* last)
 		{
-			_Nonscalar_ptr_iterator_tag result = default(_Nonscalar_ptr_iterator_tag);
-			return result;
+			return default(_Nonscalar_ptr_iterator_tag);
 		}
 		internal static unsafe _Nonscalar_ptr_iterator_tag aapu(SRelocation* first, SRelocation* last)
 		{
-			_Nonscalar_ptr_iterator_tag result = default(_Nonscalar_ptr_iterator_tag);
-			return result;
+			return default(_Nonscalar_ptr_iterator_tag);
 		}
 		internal static unsafe void aapw(afv* _Al, uint* _Ptr, uint* _V0)
 		{
-			uint* ptr = _Ptr;
 			bool flag = false;
 			try
 			{
@@ -352,7 +346,7 @@ namespace DrariVio.Librarian
 				bool flag3 = !flag;
 				if (flag3)
 				{
-					delete(ptr, _Ptr);
+					delete(_Ptr, _Ptr);
 				}
 			}
 		}
@@ -366,10 +360,8 @@ namespace DrariVio.Librarian
 			// bytes between the pointers gives 3 entries and 12 bytes copied. memmove is used so
 			// that the source and destination ranges may overlap.
 			uint num = (uint)((int)((byte*)_Last - (byte*)_First >> 2) * 4);
-			void* src = _First;
-			void* dest = _Dest;
 			uint num2 = num;
-			memmove((void*)dest, src, (uint)num2);
+			memmove((void*)_Dest, _First, (uint)num2);
 			// Returns one past the last written entry. For an empty range that is _Dest itself,
 			// since zero bytes are moved.
 			return (ProgramsStore**)(num + (byte*)_Dest);
@@ -377,10 +369,8 @@ namespace DrariVio.Librarian
 		internal static unsafe DrumKitsStore** aahk(DrumKitsStore** _First, DrumKitsStore** _Last, DrumKitsStore** _Dest, _Scalar_ptr_iterator_tag tag)
 		{
 			uint num = (uint)((int)((byte*)_Last - (byte*)_First >> 2) * 4);
-			void* src = _First;
-			void* dest = _Dest;
 			uint num2 = num;
-			memmove((void*)dest, src, (uint)num2);
+			memmove((void*)_Dest, _First, (uint)num2);
 			return (DrumKitsStore**)(num + (byte*)_Dest);
 		}
 		internal static unsafe CPhysicalBank* aahl(CPhysicalBank* _First, CPhysicalBank* _Last, CPhysicalBank* _Dest, _Nonscalar_ptr_iterator_tag tag)
@@ -418,12 +408,10 @@ namespace DrariVio.Librarian
 		internal static unsafe ProgramsStore** aaqa(ProgramsStore** _First, ProgramsStore** _Last, ProgramsStore** _Dest, afc* _Al)
 		{
 			uint num = (uint)((int)((byte*)_Last - (byte*)_First >> 2) * 4);
-			void* src = _First;
-			void* dest = _Dest;
 			uint num2 = num;
 			// This variant builds its return value from memmove's result, which is the
 			// destination, plus the number of bytes copied.
-			void* result = memmove((void*)dest, src, (uint)num2);
+			void* result = memmove((void*)_Dest, _First, (uint)num2);
 			return (ProgramsStore**)((byte*)result + num);
 		}
 		internal static unsafe void aaht(DrumKitsStore** _First, DrumKitsStore** _Last, afh* _Al, _Scalar_ptr_iterator_tag tag)
@@ -432,10 +420,8 @@ namespace DrariVio.Librarian
 		internal static unsafe DrumKitsStore** aaqb(DrumKitsStore** _First, DrumKitsStore** _Last, DrumKitsStore** _Dest, afh* _Al)
 		{
 			uint num = (uint)((int)((byte*)_Last - (byte*)_First >> 2) * 4);
-			void* src = _First;
-			void* dest = _Dest;
 			uint num2 = num;
-			void* result = memmove((void*)dest, src, (uint)num2);
+			void* result = memmove((void*)_Dest, _First, (uint)num2);
 			return (DrumKitsStore**)((byte*)result + num);
 		}
 		internal static unsafe void aahv(CPhysicalBank* _First, CPhysicalBank* _Last, afn* _Al, _Nonscalar_ptr_iterator_tag tag)
@@ -464,8 +450,7 @@ namespace DrariVio.Librarian
 		}
 		internal static unsafe _Scalar_ptr_iterator_tag aaqe(uint* first, uint* last)
 		{
-			_Scalar_ptr_iterator_tag result = default(_Scalar_ptr_iterator_tag);
-			return result;
+			return default(_Scalar_ptr_iterator_tag);
 		}
 		internal static unsafe void aahy(uint* _First, uint* _Last, afx* _Al, _Scalar_ptr_iterator_tag tag)
 		{
@@ -473,10 +458,8 @@ namespace DrariVio.Librarian
 		internal static unsafe uint* aaqf(uint* _First, uint* _Last, uint* _Dest, afx* _Al)
 		{
 			uint num = (uint)((int)((byte*)_Last - (byte*)_First >> 2) * 4);
-			void* src = _First;
-			void* dest = _Dest;
 			uint num2 = num;
-			void* result = memmove((void*)dest, src, (uint)num2);
+			void* result = memmove((void*)_Dest, _First, (uint)num2);
 			return (uint*)((byte*)result + num);
 		}
 		internal static unsafe void aaqg(SinglePCMInfoStorage** _Left, SinglePCMInfoStorage** _Right)
@@ -528,10 +511,8 @@ namespace DrariVio.Librarian
 		internal static unsafe IStoreObserver** aaqk(IStoreObserver** _First, IStoreObserver** _Last, IStoreObserver** _Dest)
 		{
 			uint num = (uint)((int)((byte*)_Last - (byte*)_First >> 2) * 4);
-			void* src = _First;
-			void* dest = _Dest;
 			uint num2 = num;
-			memmove((void*)dest, src, (uint)num2);
+			memmove((void*)_Dest, _First, (uint)num2);
 			return (IStoreObserver**)(num + (byte*)_Dest);
 		}
 		internal static unsafe void aaql(IStoreObserver** _First, IStoreObserver** _Last, oc* _Al)
@@ -605,10 +586,8 @@ namespace DrariVio.Librarian
 		internal static unsafe IStoreObserver** aaqt(nw* self, IStoreObserver** _First, IStoreObserver** _Last, IStoreObserver** _Ptr)
 		{
 			uint num = (uint)((int)((byte*)_Last - (byte*)_First >> 2) * 4);
-			void* src = _First;
-			void* dest = _Ptr;
 			uint num2 = num;
-			void* result = memmove((void*)dest, src, (uint)num2);
+			void* result = memmove((void*)_Ptr, _First, (uint)num2);
 			return (IStoreObserver**)((byte*)result + num);
 		}
 		internal static unsafe void aaqu(hy* _First, hy* _Last, ou* _Al)
@@ -695,7 +674,6 @@ namespace DrariVio.Librarian
 		}
 		internal static unsafe void aare(afn* self, CPhysicalBank* _Ptr)
 		{
-			CPhysicalBank* ptr = _Ptr;
 			bool flag = false;
 			try
 			{
@@ -715,7 +693,7 @@ namespace DrariVio.Librarian
 				bool flag3 = !flag;
 				if (flag3)
 				{
-					delete(ptr, _Ptr);
+					delete(_Ptr, _Ptr);
 				}
 			}
 		}
@@ -868,7 +846,6 @@ namespace DrariVio.Librarian
 		}
 		internal static unsafe void aasp(afl* self, CPhysicalBank* _Ptr, CPhysicalBank* _V0)
 		{
-			CPhysicalBank* ptr = _Ptr;
 			bool flag = false;
 			try
 			{
@@ -888,7 +865,7 @@ namespace DrariVio.Librarian
 				bool flag3 = !flag;
 				if (flag3)
 				{
-					delete(ptr, _Ptr);
+					delete(_Ptr, _Ptr);
 				}
 			}
 		}
@@ -902,7 +879,6 @@ namespace DrariVio.Librarian
 		}
 		internal static unsafe void aasu(afv* self, uint* _Ptr, uint* _V0)
 		{
-			uint* ptr = _Ptr;
 			bool flag = false;
 			try
 			{
@@ -922,7 +898,7 @@ namespace DrariVio.Librarian
 				bool flag3 = !flag;
 				if (flag3)
 				{
-					delete(ptr, _Ptr);
+					delete(_Ptr, _Ptr);
 				}
 			}
 		}
@@ -936,19 +912,15 @@ namespace DrariVio.Librarian
 		internal static unsafe ProgramsStore** aasy(ProgramsStore** _First, ProgramsStore** _Last, ProgramsStore** _Dest, afc* allocator, ProgramsStore** hint, _Scalar_ptr_iterator_tag tag)
 		{
 			uint num = (uint)((int)((byte*)_Last - (byte*)_First >> 2) * 4);
-			void* src = _First;
-			void* dest = _Dest;
 			uint num2 = num;
-			void* result = memmove((void*)dest, src, (uint)num2);
+			void* result = memmove((void*)_Dest, _First, (uint)num2);
 			return (ProgramsStore**)((byte*)result + num);
 		}
 		internal static unsafe DrumKitsStore** aasz(DrumKitsStore** _First, DrumKitsStore** _Last, DrumKitsStore** _Dest, afh* allocator, DrumKitsStore** hint, _Scalar_ptr_iterator_tag tag)
 		{
 			uint num = (uint)((int)((byte*)_Last - (byte*)_First >> 2) * 4);
-			void* src = _First;
-			void* dest = _Dest;
 			uint num2 = num;
-			void* result = memmove((void*)dest, src, (uint)num2);
+			void* result = memmove((void*)_Dest, _First, (uint)num2);
 			return (DrumKitsStore**)((byte*)result + num);
 		}
 		internal static unsafe SRelocation* aata(SRelocation* first)
@@ -966,10 +938,8 @@ namespace DrariVio.Librarian
 		internal static unsafe uint* aatf(uint* _First, uint* _Last, uint* _Dest, afx* allocator, uint* hint, _Scalar_ptr_iterator_tag tag)
 		{
 			uint num = (uint)((int)((byte*)_Last - (byte*)_First >> 2) * 4);
-			void* src = _First;
-			void* dest = _Dest;
 			uint num2 = num;
-			void* result = memmove((void*)dest, src, (uint)num2);
+			void* result = memmove((void*)_Dest, _First, (uint)num2);
 			return (uint*)((byte*)result + num);
 		}
 		internal static unsafe SinglePCMInfoStorage** aatg(SinglePCMInfoStorage** _Arg)
@@ -1020,8 +990,7 @@ namespace DrariVio.Librarian
 		}
 		internal static unsafe _Scalar_ptr_iterator_tag aatl(IStoreObserver** first, IStoreObserver** last)
 		{
-			_Scalar_ptr_iterator_tag result = default(_Scalar_ptr_iterator_tag);
-			return result;
+			return default(_Scalar_ptr_iterator_tag);
 		}
 	}
 }
