@@ -328,7 +328,7 @@ internal partial class Module1
     aqut(pPrev, (CPropPattMerge.CPropPatt**)((nint)self + 4));
   }
 
-  internal static unsafe CPatternData* aqjf(CPatternData* self, byte byId)
+  internal static unsafe CPatternData* CPatternData_Construct(CPatternData* self, byte byId)
   {
     *(byte*)self = byId;
     *(int*)((nint)self + 4) = 0;
@@ -342,7 +342,7 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void aqvb(CPatternData* self)
+  internal static unsafe void CPatternData_Destroy(CPatternData* self)
   {
     uint puMem = (uint)(*(int*)((nint)self + 28));
     if (puMem != 0u)
@@ -353,10 +353,10 @@ internal partial class Module1
 
   /// <summary>
   /// Serialized size is the payload length plus an 8-byte header of two big-endian words. Types 3
-  /// to 5 add 2 more bytes, for a total of 10. Other types add only the header, so aqve must write the same
+  /// to 5 add 2 more bytes, for a total of 10. Other types add only the header, so CPatternData_Write must write the same
   /// layout.
   /// </summary>
-  internal static unsafe uint aqvd(CPatternData* self)
+  internal static unsafe uint CPatternData_GetSize(CPatternData* self)
   {
     uint uLength = (uint)(*(int*)((nint)self + 8));
     int byType = *(byte*)self;
@@ -380,7 +380,7 @@ internal partial class Module1
     return uLength;
   }
 
-  internal static unsafe void aqve(CPatternData* self, byte* pbyData)
+  internal static unsafe void CPatternData_Write(CPatternData* self, byte* pbyData)
   {
     writeDWBigEndian(pbyData, (uint)(*(int*)((nint)self + 4)));
     writeDWBigEndian((byte*)((nint)pbyData + 4), (uint)(*(int*)((nint)self + 8)));

@@ -391,7 +391,7 @@ internal partial class Module1
 
 	internal unsafe static void PatternDataReset(CPatternData* self)
 	{
-		aqjf(self, (byte)0);
+		CPatternData_Construct(self, (byte)0);
 	}
 
 	internal unsafe static void MemInOpen(CMemIn* self, sbyte* name, CStream.EAccessMode mode)

@@ -77,10 +77,10 @@ public unsafe class PlatformLayerTests
         a[0] = b[0] = b[2] = 0;
         a[1] = 4; a[2] = (int)data;
         b[1] = 4;
-        Assert.Equal(0, DrariVio.Librarian.Module1.wyk((CDeviceParams*)a, (CDeviceParams*)b));
-        DrariVio.Librarian.Module1.wyj((CDeviceParams*)b, (CDeviceParams*)a);
-        Assert.Equal(1, DrariVio.Librarian.Module1.wyk((CDeviceParams*)a, (CDeviceParams*)b));
+        Assert.Equal(0, DrariVio.Librarian.Module1.CDeviceParams_Equals((CDeviceParams*)a, (CDeviceParams*)b));
+        DrariVio.Librarian.Module1.CDeviceParams_Copy((CDeviceParams*)b, (CDeviceParams*)a);
+        Assert.Equal(1, DrariVio.Librarian.Module1.CDeviceParams_Equals((CDeviceParams*)a, (CDeviceParams*)b));
         b[1] = 2;
-        Assert.Equal(0, DrariVio.Librarian.Module1.wyk((CDeviceParams*)a, (CDeviceParams*)b));
+        Assert.Equal(0, DrariVio.Librarian.Module1.CDeviceParams_Equals((CDeviceParams*)a, (CDeviceParams*)b));
     }
 }

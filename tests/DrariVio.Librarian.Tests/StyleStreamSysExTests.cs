@@ -132,7 +132,7 @@ public unsafe class StyleStreamSysExTests
     }
 
     // The size of a pattern's data covers its 8-byte header, the payload and, for types 3 to 5,
-    // two more bytes: all that aqve writes.
+    // two more bytes: all that CPatternData_Write writes.
     [Fact]
     public void PatternDataSizeCoversAllItWrites()
     {
@@ -140,16 +140,16 @@ public unsafe class StyleStreamSysExTests
         foreach (byte type in new byte[] { 0, 2, 4 })
         {
             byte* pattern = Zeroed(32);
-            Module1.aqjf((CPatternData*)pattern, type);
+            Module1.CPatternData_Construct((CPatternData*)pattern, type);
             *(int*)(pattern + 4) = 0x01020304;
             *(int*)(pattern + 8) = 3;
             *(byte**)(pattern + 16) = payload;
             pattern[12] = 0xAA; pattern[13] = 0xBB;
-            uint size = Module1.aqvd((CPatternData*)pattern);
+            uint size = Module1.CPatternData_GetSize((CPatternData*)pattern);
             Assert.Equal(type == 4 ? 13u : 11u, size);
             byte* buffer = Zeroed(16);
             for (int i = 0; i < 16; i++) buffer[i] = 0xEE;
-            Module1.aqve((CPatternData*)pattern, buffer);
+            Module1.CPatternData_Write((CPatternData*)pattern, buffer);
             byte[] written = new byte[11];
             Marshal.Copy((IntPtr)buffer, written, 0, 11);
             Assert.Equal(new byte[] { 1, 2, 3, 4, 0, 0, 0, 3, 0x90, 0x40, 0x7F }, written);

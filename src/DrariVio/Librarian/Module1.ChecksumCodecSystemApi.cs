@@ -31,28 +31,28 @@ namespace DrariVio.Librarian
             return self;
         }
 
-        internal static void wxy(CDeviceParams *self)
+        internal static void CDeviceParams_Clear(CDeviceParams *self)
         {
             aytg(*(void **)((byte *)self + 8));
             *(void **)((byte *)self + 8) = null;
             *(uint *)((byte *)self + 4) = 0;
         }
 
-        internal static CDeviceParams *wya(CDeviceParams *self, CDeviceParams *kroOther)
+        internal static CDeviceParams *CDeviceParams_Assign(CDeviceParams *self, CDeviceParams *kroOther)
         {
             if (self != kroOther)
             {
-                wyj(self, kroOther);
+                CDeviceParams_Copy(self, kroOther);
             }
             return self;
         }
 
-        internal static uint wyb(CDeviceParams *self)
+        internal static uint CDeviceParams_GetSize(CDeviceParams *self)
         {
             return *(uint *)((byte *)self + 4);
         }
 
-        internal static byte *wyc(CDeviceParams *self)
+        internal static byte *CDeviceParams_GetData(CDeviceParams *self)
         {
             return *(byte **)((byte *)self + 8);
         }
@@ -72,7 +72,7 @@ namespace DrariVio.Librarian
             return result;
         }
 
-        internal static void wyj(CDeviceParams *self, CDeviceParams *kroOther)
+        internal static void CDeviceParams_Copy(CDeviceParams *self, CDeviceParams *kroOther)
         {
             *(uint *)((byte *)self + 4) = *(uint *)((byte *)kroOther + 4);
             aytg(*(void **)((byte *)self + 8));
@@ -86,7 +86,7 @@ namespace DrariVio.Librarian
             }
         }
 
-        internal static int wyk(CDeviceParams *self, CDeviceParams *kroOther)
+        internal static int CDeviceParams_Equals(CDeviceParams *self, CDeviceParams *kroOther)
         {
             int result;
             bool dataEqual;
