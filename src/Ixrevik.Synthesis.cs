@@ -114,9 +114,8 @@ internal partial class Module1
 	{
 		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE)
 		{
-			// Store 53 uses aymz where 51 and 52 use ayna. Amp1 passes the last two arguments in
-			// the opposite order to Amp2 and Amp3.
-			int val = aymz(*(int*)((nint)pfp + 8), 0, 100, int.MaxValue, 0);
+			// Store 53 uses aymz where 51 and 52 use ayna.
+			int val = aymz(*(int*)((nint)pfp + 8), 0, 100, 0, int.MaxValue);
 			aumd(*(int*)((nint)pfp + 16), *(short*)((nint)pfp + 12), 53, val);
 		}
 		return auiy(msg, pfp);

@@ -191,4 +191,29 @@ public unsafe class EffectUnitTests : IDisposable
 		UPFParam p = TextParam("2.00");
 		Assert.Equal(100, Module1.xutl_frqpf(EParamFuncMessage.PFM_DISPLAY_TO_VALUE, &p, 3));
 	}
+
+	// Outside Sweep_low1 a larger response still lowers the sweep word 13 as it crosses 50.
+	[Fact]
+	public void Sweep_ResponseLowersCoefficientAcrossFifty()
+	{
+		Module1.gp_directstorevalue(807, 7, 1);
+		UPFParam p = Param(807, 10, 49, 0);
+		DrariVio.Librarian.Module1.auws(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
+		int at49 = Word(13);
+		p = Param(807, 10, 50, 0);
+		DrariVio.Librarian.Module1.auws(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
+		Assert.InRange(at49 - Word(13), 1, 70000);
+	}
+
+	// Store 53 of the first amp rises from 0 to full scale, as on the other amps.
+	[Fact]
+	public void Amp1Store53_RisesWithValue()
+	{
+		UPFParam p = Param(808, 5, 100, 0);
+		Module1.Amp1_Store53Pf(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
+		Assert.Equal(int.MaxValue, Word(53));
+		p = Param(808, 5, 0, 0);
+		Module1.Amp1_Store53Pf(EParamFuncMessage.PARAMFUNC_DATAWRITE, &p);
+		Assert.Equal(0, Word(53));
+	}
 }

@@ -910,16 +910,15 @@ namespace DrariVio.Librarian
             else
             {
                 // In the other modes the slope below 50 is twice as steep, about 65536 per step.
-                // From 50 upward the code uses the gentler slope on (response - 40), so response
-                // 49 gives about 3276800 + 65536 and response 50 gives about 327680 + 65536. The
-                // curve drops back sharply at 50 rather than running on smoothly.
+                // From 50 upward the gentler slope runs on from there on (response + 50), so
+                // response 49 gives about 3211264 + 65536 and response 50 about 3276800 + 65536.
                 if (response < 50)
                 {
                     coef = (int)((double)response * 6553600.668036882/100.0 + 65536.006680368816);
                 }
                 else
                 {
-                    coef = (int)((double)(response - 40) * 3276799.998474121/100.0 + 65536.006680368816);
+                    coef = (int)((double)(response + 50) * 3276799.998474121/100.0 + 65536.006680368816);
                 }
             }
             return int.MaxValue - coef;
