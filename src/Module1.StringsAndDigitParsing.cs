@@ -1002,7 +1002,7 @@ static unsafe internal partial class Module1
     internal static unsafe bool wwz(sbyte *pInput, uint Num, int *rOutput)
     {
         bool bTakes2 = true;
-        int iTakes1;
+        double iTakes1;
         uint uiTakesX;
         sbyte *v6;
         sbyte* v7;
@@ -1079,10 +1079,9 @@ static unsafe internal partial class Module1
             do
             {
                 var v16 = *pInput;
-                // Each digit is weighted by a power of ten computed in floating point and
-                // truncated to int, so "123" sums 100*1 + 10*2 + 1*3. Values above the int range
-                // wrap rather than fail.
-                iTakes1 = (int)pow(10, uiTakesX) * (v16 - 48) + iTakes1;
+                // Each digit is weighted by a power of ten computed in floating point, so "123"
+                // sums 100*1 + 10*2 + 1*3.
+                iTakes1 = pow(10, uiTakesX) * (v16 - 48) + iTakes1;
                 pInput = &pInput[1];
                 uiTakesX = uiTakesX - 1;
             } while (pInput != v6);
@@ -1093,7 +1092,13 @@ static unsafe internal partial class Module1
             iTakes1 = -iTakes1;
         }
 
-        *rOutput = iTakes1;
+        // A value outside the int range is rejected.
+        if (iTakes1 < int.MinValue || iTakes1 > int.MaxValue)
+        {
+            return false;
+        }
+
+        *rOutput = (int)iTakes1;
         return true;
     }
 
@@ -1103,7 +1108,7 @@ static unsafe internal partial class Module1
     internal static unsafe bool wwz(char *pInput, uint Num, int *rOutput)
     {
         bool bTakes2 = true;
-        int iTakes1;
+        double iTakes1;
         uint uiTakesX;
         char *v6;
         char* v7;
@@ -1172,7 +1177,7 @@ static unsafe internal partial class Module1
             do
             {
                 var v16 = *pInput;
-                iTakes1 = (int)pow(10, uiTakesX) * (v16 - 48) + iTakes1;
+                iTakes1 = pow(10, uiTakesX) * (v16 - 48) + iTakes1;
                 pInput = &pInput[1];
                 uiTakesX = uiTakesX - 1;
             } while (pInput != v6);
@@ -1183,7 +1188,13 @@ static unsafe internal partial class Module1
             iTakes1 = -iTakes1;
         }
 
-        *rOutput = iTakes1;
+        // A value outside the int range is rejected.
+        if (iTakes1 < int.MinValue || iTakes1 > int.MaxValue)
+        {
+            return false;
+        }
+
+        *rOutput = (int)iTakes1;
         return true;
     }
 

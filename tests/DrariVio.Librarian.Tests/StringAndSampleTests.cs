@@ -52,4 +52,20 @@ public unsafe class StringAndSampleTests
         Assert.Equal(0x1020u, Module1.GetSampleLoopAddress((CPCMSample*)dst));
         Assert.Equal(99u, *(uint*)(dst + 64));
     }
+
+    // A decimal past the int range is rejected, narrow and wide; the int's own ends parse.
+    [Fact]
+    public void DecimalParseRejectsValuesPastIntRange()
+    {
+        int r = 0;
+        foreach (string text in new[] { "2147483648", "12345678901", "-12345678901" })
+        {
+            IntPtr a = Marshal.StringToHGlobalAnsi(text), w = Marshal.StringToHGlobalUni(text);
+            Assert.False(Module1.wwz((sbyte*)a, &r));
+            Assert.False(Module1.wwz((char*)w, &r));
+        }
+        IntPtr min = Marshal.StringToHGlobalUni("-2147483648");
+        Assert.True(Module1.wwz((char*)min, &r));
+        Assert.Equal(int.MinValue, r);
+    }
 }
