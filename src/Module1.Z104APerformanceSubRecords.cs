@@ -442,8 +442,8 @@ internal partial class Module1
 	{
 		*((sbyte*)thisPtr + 8) = *(sbyte*)rktFx;
 		*((sbyte*)thisPtr + 9) = *((sbyte*)rktFx + 72);
-		*(int*)((sbyte*)thisPtr + 12) = (sbyte)(*((sbyte*)rktFx + 73));
-		*(int*)((sbyte*)thisPtr + 16) = (sbyte)(*(int*)((sbyte*)rktFx + 76));
+		*(int*)((sbyte*)thisPtr + 12) = (sbyte)(*((sbyte*)rktFx + 73)) + 1;
+		*(int*)((sbyte*)thisPtr + 16) = *(int*)((sbyte*)rktFx + 76);
 		*(short*)((sbyte*)thisPtr + 22) = (short)(*(int*)((sbyte*)rktFx + 4));
 		int num = 0;
 		SFxDescriptor* ptr = (SFxDescriptor* )((IntPtr)thisPtr + 24);

@@ -342,7 +342,7 @@ internal partial class Module1 {
         byte* source = (byte*)rktFx;
         target[8] = source[0];
         target[9] = source[72];
-        *(int*)(target + 12) = *(sbyte*)(source + 74);
+        *(int*)(target + 12) = *(sbyte*)(source + 74) + 1;
         *(int*)(target + 16) = *(int*)(source + 76);
         *(short*)(target + 22) = (short)*(int*)(source + 4);
         CopyBytes(target + 24, source + 8, FxParamsLength);

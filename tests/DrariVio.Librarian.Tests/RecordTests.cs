@@ -209,4 +209,20 @@ public unsafe class RecordTests
         Assert.False(DrariVio.Librarian.Module1.CopySTS((DrariVio.Librarian.SingleStylePerfStorage*)a, 4, (DrariVio.Librarian.SingleStylePerfStorage*)b, 4));
         Assert.False(DrariVio.Librarian.Module1.CopySTS((DrariVio.Librarian.SingleStylePerfStorage*)a, 4, (DrariVio.Librarian.SingleStylePerfStorage*)b, 2));
     }
+
+    // An insert effect taken into a descriptor and stored back keeps its target slot (Z104A
+    // byte 73, Z110A byte 74) and its word at 76.
+    [Fact]
+    public void InsertFxDescriptorRoundTripKeepsSlotAndWord76()
+    {
+        byte* ifx = Alloc(84), desc = Alloc(96), back = Alloc(84);
+        ifx[73] = 2; ifx[74] = 2; *(int*)(ifx + 76) = 300;
+        Module1.asqj((Z104Fo.SFxDescriptor*)desc, (CIFXData*)ifx);
+        Module1.asqs((Z104Fo.SFxDescriptor*)desc, (CIFXData*)back);
+        Assert.Equal(2, back[73]);
+        Assert.Equal(300, *(int*)(back + 76));
+        Module1.AssignFxDescriptor((Z110Fo.SFxDescriptor*)desc, (CIFXData*)ifx);
+        Module1.StoreFxDescriptorToInsertFXData((Z110Fo.SFxDescriptor*)desc, (CIFXData*)back);
+        Assert.Equal(2, back[74]);
+    }
 }
