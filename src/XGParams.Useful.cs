@@ -113,8 +113,9 @@ internal unsafe partial class Module1 {
 	internal static int xgp_inputmod1_source(EParamFuncMessage msg, UPFParam* pfp) {
 		if (msg == EParamFuncMessage.PARAMFUNC_DATAWRITE) {
 			var rawAmount = pfp->v;
-			// Amount and source for modulator 1 live in slots 11 and 12, and for modulator 2 in
-			// slots 17 and 18. Both pairs write through base 9.
+			// Source and amount for modulator 1 live in slots 11 and 12, and for modulator 2 in
+			// slots 17 and 18, as their dmod handlers read them. Both pairs write through base 9;
+			// xutl_inputmod_store takes the source first.
 			var rawSource = gp_getparamvalue(pfp->r, 12, 0, 0);
 			xutl_inputmod_store(pfp, rawAmount, rawSource, 9, int.MaxValue);
 		}
