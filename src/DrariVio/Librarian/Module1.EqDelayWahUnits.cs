@@ -910,7 +910,7 @@ namespace DrariVio.Librarian
             else
             {
                 // In the other modes the slope below 50 is twice as steep, about 65536 per step.
-                // From 50 upward the gentler slope runs on from there on (response + 50), so
+                // From 50 upward the gentler slope carries on from that point (response + 50), so
                 // response 49 gives about 3211264 + 65536 and response 50 about 3276800 + 65536.
                 if (response < 50)
                 {
